@@ -1,0 +1,12 @@
+namespace App.Data
+{
+    /// <summary>
+    /// Has no members beyond the constructor and carries no state.
+    /// </summary>
+    public class Marker
+    {
+        public Marker()
+        {
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Security;
+using System.Threading;
+using System.Runtime.CompilerServices;
+
+namespace App.Data
+{
+	public class ThreadEntry
+	{
+		public ThreadStart Starter;
+		public Action Callback;
+		
+		/// <summary>
+		/// Leaves Starter null; a WorkerThread built from it throws ArgumentNullException.
+		/// </summary>
+		public ThreadEntry()
+		{
+		}
+		
+		public ThreadEntry(Action action)
+		{
+			this.Starter = new ThreadStart(action.Invoke);
+			Callback = action;
+		}
+		
+		[SecuritySafeCritical]
+		internal static object CloneValue<T0>(T0 value, short key, char seed) where T0 : class
+		{
+			// String.Clone returns the same instance, not a copy.
+			object copy = ((string)(object)value).Clone();
+			return copy;
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+namespace App.Data
+{
+  /// <summary>
+  /// Thrown by DictionaryStore.Set for a null key; internal, so invisible outside.
+  /// </summary>
+  internal sealed class WrappedException : Exception
+  {
+    public WrappedException()
+    {
+    }
+
+    public WrappedException(string m)
+      : base(m)
+    {
+    }
+
+    public WrappedException(string m, Exception i)
+      : base(m, i)
+    {
+    }
+  }
+}
