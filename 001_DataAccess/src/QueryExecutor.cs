@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.SQLite;
+using App.Data;
 
 namespace DataAccess
 {
@@ -56,7 +57,7 @@ namespace DataAccess
 
             // track the first entry
             bool first = true;
-            foreach (KeyValuePair<KeyValue, object> entry in ((EntryCollection<KeyValue, object>)entries).o())
+            foreach (KeyValuePair<KeyValue, object> entry in ((DictionaryStore<KeyValue, object>)entries).AsEnumerable())
             {
                 // comma-separate list
                 if (!first)
@@ -112,7 +113,7 @@ namespace DataAccess
 
             // track the first entry
             bool first = true;
-            foreach (KeyValuePair<KeyValue, object> entry in ((EntryCollection<KeyValue, object>)conditions).o())
+            foreach (KeyValuePair<KeyValue, object> entry in ((DictionaryStore<KeyValue, object>)conditions).AsEnumerable())
             {
                 if (!first)
                 {
@@ -223,7 +224,7 @@ namespace DataAccess
             {
                 return null;
             }
-            System.IComparable<KeyValue> result = target.b((string)(object)name, (string)(object)value);
+            System.IComparable<KeyValue> result = target.SubstituteFirst((string)(object)name, (string)(object)value);
             return (object)result as KeyValue;
         }
 
@@ -265,11 +266,11 @@ namespace DataAccess
             /// SQLiteConnection Wrappers
             /// </summary>
             [System.Security.SecuritySafeCritical]
-            internal static long GetLastInsertId<T0>(T0 connection, short code, int mask) where T0 : SQLiteConnection
+            internal static long GetLastInsertId<T0>(T0 connection, short code, int mask) where T0 : class
             {
                 if ((mask ^ code) == 66)
                 {
-                    return connection.LastInsertRowId;
+                    return ((SQLiteConnection)(object)connection).LastInsertRowId;
                 }
                 return 8L;
             }
@@ -279,7 +280,7 @@ namespace DataAccess
             {
                 if ((code ^ mask) == 102)
                 {
-                    return entry.d((string)(object)key);
+                    return entry.MatchesPattern((string)(object)key);
                 }
                 return false;
             }

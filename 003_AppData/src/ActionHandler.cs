@@ -22,7 +22,7 @@ namespace App.Data
         public static TypeBinder CreateEmpty()
         {
             // The wrapped handler's Callback is null, so check it before invoking.
-            return new TypeBinder(Adapter.Wrap<object>(new ActionHandler((Action)null), 273, 335));
+            return new TypeBinder(Adapter.GetTypeOf<object>(new ActionHandler((Action)null), 273, 335));
         }
 
         [System.Security.SecuritySafeCritical]

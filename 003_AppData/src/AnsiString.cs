@@ -260,6 +260,18 @@ namespace App.Data
             return (Flag)TextMatcher.TextCheck<string, string>(Value, text, 877, 776);
         }
 
+        [System.Security.SecuritySafeCritical]
+        internal static void AppendText<T0, T1>(T0 builder, T1 text, int key1, int key2) where T0 : class where T1 : class
+        {
+            ((StringBuilder)(object)builder).Append((string)(object)text);
+        }
+
+        [System.Security.SecuritySafeCritical]
+        internal static void AppendBytes<T0, T1>(T0 builder, T1 bytes, int key1, int key2) where T0 : class
+        {
+            ((StringBuilder)(object)builder).Append((object)bytes);
+        }
+
         public bool MatchesPattern(string pattern)
         {
             // True as soon as at least one match is counted, and false for zero matches.
@@ -306,6 +318,12 @@ namespace App.Data
                 StringValue.AppendBytes<StringBuilder, object>(holder.Buffer, chunk, 1020, 899);
             }
         }
+        [System.Security.SecuritySafeCritical]
+        internal static string h<T0>(T0 attribute, int key1, int key2) where T0 : class
+        {
+            return ((System.Reflection.AssemblyProductAttribute)(object)attribute).Product;
+        }
+
         public LockedBuilder Append(string text)
         {
             lock (this)
@@ -378,6 +396,12 @@ namespace App.Data
         public TextMatcher(int size)
         {
             state.Size = size;
+        }
+
+        [System.Security.SecuritySafeCritical]
+        internal static void t<T0>(T0 thread, int key1, int key2) where T0 : class
+        {
+            ((System.Threading.Thread)(object)thread).Start();
         }
 
         [System.Security.SecuritySafeCritical]

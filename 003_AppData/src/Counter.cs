@@ -14,6 +14,11 @@ namespace App.Data {
             return new StringValue(ConvertException.ToText<string>(ref value, LookupCache.DecodeString(10, 1190879285, 2, '~'), 990, 998));
         }
 
+        [System.Security.SecuritySafeCritical]
+        internal static void r<T0, T1>(T0 trayIcon, T1 text, int key1, int key2) where T0 : class where T1 : class {
+            ((System.Windows.Forms.NotifyIcon)(object)trayIcon).BalloonTipText = (string)(object)text;
+        }
+
         public Counter() {
             Count = 0;
         }

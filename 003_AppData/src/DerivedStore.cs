@@ -1,9 +1,9 @@
 namespace App.Data
 {
   /// <summary>
-  /// Adds no members, so it behaves exactly like ItemList of T.
+  /// Adds no members, so it behaves exactly like TrackedList of T.
   /// </summary>
-  public class DerivedStore<T> : ItemList<T>
+  public class DerivedStore<T> : TrackedList<T>
   {
   }
 }

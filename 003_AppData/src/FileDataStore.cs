@@ -9,7 +9,7 @@ namespace App.Data {
 	/// All indexes are static, so every instance reads the same shared data.
 	/// </summary>
 	public class FileDataStore {
-		public static KeyedCache<int, string> NameIndex = new KeyedCache<int, string>();
+		public static DictionaryStore<int, string> NameIndex = new DictionaryStore<int, string>();
 		public static DictionaryStore<string, List<string>> StringListIndex = new DictionaryStore<string, List<string>>();
 		public static DictionaryStore<string, object> ObjectIndex = new DictionaryStore<string, object>();
 		public static DictionaryStore<int, StringValue> EntryIndex = new DictionaryStore<int, StringValue>();
@@ -17,7 +17,7 @@ namespace App.Data {
 		/// <summary>
 		/// Computed once, when the type is first used.
 		/// </summary>
-		public static readonly string DataDirectory = FileHelper.GetWorkingDirectory(777, 'ͱ') + PlatformHelper.t(731645043, 3, 1);
+		public static readonly string DataDirectory = FileHelper.GetWorkingDirectory(777, 'ͱ') + PlatformHelper.Decode(731645043, 3, 1);
 		/// <summary>
 		/// Each field's static value is cast to int and used as the id. An existing entry is
 		/// removed before adding, so the last call for an id wins.
@@ -182,7 +182,7 @@ namespace App.Data {
 			return (StringValue)entry;
 		}
 		public static string ReadFileText(string fileName) {
-			string text = File.ReadAllText(Adapter.s<string, string>(DataDirectory, fileName, 'ˡ', 681));
+			string text = File.ReadAllText(Adapter.ConcatText<string, string>(DataDirectory, fileName, 'ˡ', 681));
 			return text;
 		}
 		public SocketStreamAdapter OpenStream(int id) {

@@ -8,7 +8,7 @@ namespace App.Data
 	{
 		public string Path;
 
-		public static KeyedCache<string, Bitmap> ThumbnailCache = new KeyedCache<string, Bitmap>();
+		public static DictionaryStore<string, Bitmap> ThumbnailCache = new DictionaryStore<string, Bitmap>();
 
 		public string CachedName;
 
@@ -29,7 +29,7 @@ namespace App.Data
     
 		public static string TakeLeadingPart(string b)
 		{
-			int h = MathUtil.Max(Renderer.FindLastIndex<string, string>(b, LookupCache.DecodeString(9, 1190879276, 8, '|'), 14, 22), Renderer.FindLastIndex<string, string>(b, PlatformHelper.DecodeString(731644994, 6, 13), 145, 137));
+			int h = MathUtil.Max(Renderer.FindLastIndex<string, string>(b, LookupCache.DecodeString(9, 1190879276, 8, '|'), 14, 22), Renderer.FindLastIndex<string, string>(b, PlatformHelper.Decode(731644994, 6, 13), 145, 137));
 			if (h < 0)
 			{
 				h = AddKeyException.GetStringLength<string>(b, 'ͪ', 873);
@@ -39,7 +39,7 @@ namespace App.Data
     
 		public static string ExtractSuffix(string b)
 		{
-			int h = MathUtil.Max(Renderer.FindLastIndex<string, string>(b, LookupCache.DecodeString(22, 1190879268, 0, '¾'), 16, 8), Renderer.FindLastIndex<string, string>(b, PlatformHelper.DecodeString(731644998, 2, 14), 650, 658)) + 1;
+			int h = MathUtil.Max(Renderer.FindLastIndex<string, string>(b, LookupCache.DecodeString(22, 1190879268, 0, '¾'), 16, 8), Renderer.FindLastIndex<string, string>(b, PlatformHelper.Decode(731644998, 2, 14), 650, 658)) + 1;
 			if (h < 0)
 			{
 				h = 0;
@@ -55,7 +55,7 @@ namespace App.Data
 
 		public FileItem(string b)
 		{
-			Path    = (string)new StringValue(b).SubstituteAll(LookupCache.DecodeString(12, 1190879267, 7, 'ç'), PlatformHelper.DecodeString(731644992, 4, 7));
+			Path    = (string)new StringValue(b).SubstituteAll(LookupCache.DecodeString(12, 1190879267, 7, 'ç'), PlatformHelper.Decode(731644992, 4, 7));
 			return;
 		}
 
@@ -65,7 +65,7 @@ namespace App.Data
 			{
 				return;
 			}
-			Path    = (string)b.SubstituteAll(LookupCache.DecodeString(17, 1190879264, 4, '@'), PlatformHelper.DecodeString(731644997, 1, 7));
+			Path    = (string)b.SubstituteAll(LookupCache.DecodeString(17, 1190879264, 4, '@'), PlatformHelper.Decode(731644997, 1, 7));
 			return;
 		}
 
@@ -73,7 +73,7 @@ namespace App.Data
 		{
 			if (this.Path != null)
 			{
-				return FileHelper.ReplaceText<string, string, string>(this.Path, LookupCache.DecodeString(9, 1190879270, 2, '*'), PlatformHelper.DecodeString(731645004, 8, 8), 62, '!');
+				return FileHelper.ReplaceText<string, string, string>(this.Path, LookupCache.DecodeString(9, 1190879270, 2, '*'), PlatformHelper.Decode(731645004, 8, 8), 62, '!');
 			}
 			else
 			{
@@ -292,7 +292,7 @@ namespace App.Data
 
 		public static void ClearCache()
 		{
-			FileItem.ThumbnailCache.Clear();
+			FileItem.ThumbnailCache.ClearAll();
 		}
 
 		public FileItem GetParent()
@@ -336,7 +336,7 @@ namespace App.Data
 			{
 				return((Flag)false);
 			}
-			if (b.UpperCase().TrimText().AsToken(PlatformHelper.DecodeString(731645003, 6, 13))
+			if (b.UpperCase().TrimText().AsToken(PlatformHelper.Decode(731645003, 6, 13))
 				|| b.UpperCase().TrimText().AsToken(ThreadEntry.ResolveLookupString('\u0019', 5, 647841393, null))
 				|| b.UpperCase().TrimText().AsToken(StringDecoder2.DecodeString(null, 1755896016, 7))
 				|| b.UpperCase().TrimText().AsToken(LookupCache.DecodeString(19, 1190879268, 7, 'ë')))

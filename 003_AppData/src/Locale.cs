@@ -19,7 +19,7 @@ namespace App.Data {
         /// NativeName.
         /// </summary>
         public static Locale CreateFromCulture() {
-            PlatformHelper.y(980, 897);
+            PlatformHelper.GetCurrentRegion(980, 897);
             object culture = Utilities.GetCurrentCulture(279, 'į');
             // The object returned above must be a CultureInfo, or this cast throws.
             Locale locale = new Locale(SettingsStore2.GetCultureName<System.Globalization.CultureInfo>((System.Globalization.CultureInfo)culture, 'ʜ', '˯'));
@@ -57,7 +57,7 @@ namespace App.Data {
         /// Invariant, Default and Current start out as three separate instances.
         /// </summary>
         static Locale() {
-            Invariant = new Locale(PlatformHelper.t(731645018, 4, 6));
+            Invariant = new Locale(PlatformHelper.Decode(731645018, 4, 6));
             Default = new Locale(StringDecoder.DecodeString(4, null, 12, 626561748));
             Current = new Locale(StringDecoder.DecodeString(6, null, 29, 626561750));
         }

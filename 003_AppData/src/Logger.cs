@@ -48,7 +48,7 @@ namespace App.Data
 		{
 			DefaultLogFolder = (StringValue)TextDecoder.DecodeSegment(25, 19, 502798582, 6);
 			FallbackLogFolder = (StringValue)StringDecoder.DecodeString(4, null, 31, 626561790);
-			CurrentLogFile = (StringValue)PlatformHelper.t(731644989, 5, 1);
+			CurrentLogFile = (StringValue)PlatformHelper.Decode(731644989, 5, 1);
 			LogFileName = TextDecoder.DecodeSegment(6, 0, 502798542, 3);
 			LogWriter = null;
 			ActiveMode = (Flag)true;
@@ -118,7 +118,7 @@ namespace App.Data
 					// Passing true appends to an existing file instead of overwriting it. If
 					// construction throws, LogWriter stays null and later WriteLog calls write
 					// nothing.
-					LogWriter = new StreamWriter(Adapter.s<string, string>(FileHelper.GetWorkingDirectory(711, '\u02BF'), TextDecoder.DecodeSegment(6, 5, 502798584, 5), '#', 107), true);
+					LogWriter = new StreamWriter(Adapter.ConcatText<string, string>(FileHelper.GetWorkingDirectory(711, '\u02BF'), TextDecoder.DecodeSegment(6, 5, 502798584, 5), '#', 107), true);
 					// Pushes each line to the file right after it is written.
 					LogWriter.AutoFlush = true;
 				} catch (Exception) {
@@ -134,6 +134,7 @@ namespace App.Data
 				try {
 					// Any exception from this call is discarded.
 					PlatformException.CloseWriter<TextWriter>(LogWriter, '\u026F', 598);
+					LogWriter = null;
 				} catch (Exception) {
 				}
 			}

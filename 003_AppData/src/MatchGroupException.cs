@@ -19,5 +19,11 @@ namespace App.Data
       : base(m, i)
     {
     }
+
+    [System.Security.SecuritySafeCritical]
+    internal static System.Text.RegularExpressions.GroupCollection GetGroups<T0>(T0 match, int key1, int key2) where T0 : System.Text.RegularExpressions.Match
+    {
+      return match.Groups;
+    }
   }
 }

@@ -10,5 +10,11 @@ namespace App.Data
 		public void Accept(int value)
 		{
 		}
+
+		[System.Security.SecuritySafeCritical]
+		internal static void AppendNumber<T0>(T0 builder, int value, int key1, int key2) where T0 : class
+		{
+			((System.Text.StringBuilder)(object)builder).Append(value);
+		}
 	}
 }

@@ -1,8 +1,8 @@
 namespace App.Data {
     /// <summary>
-    /// Adds no members and behaves as KeyedCache with the same type arguments.
+    /// Adds no members and behaves as DictionaryStore with the same type arguments.
     /// </summary>
-    public class PairStore<TKey, TValue> : KeyedCache<TKey, TValue> {
+    public class PairStore<TKey, TValue> : DictionaryStore<TKey, TValue> {
         public PairStore() {
         }
     }

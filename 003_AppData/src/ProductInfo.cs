@@ -132,7 +132,7 @@ namespace App.Data {
             Key = TextDecoder.DecodeSegment(15, 3, 502798552, 7);
             Label = StringPool.LookupString(3, 7, 1438388475);
             Caption = StringDecoder2.DecodeString(null, 1755895960, 5);
-            ProductName = (StringValue)PlatformHelper.t(731645008, 3, 13);
+            ProductName = (StringValue)PlatformHelper.Decode(731645008, 3, 13);
             Title = (StringValue)ThreadEntry.ResolveLookupString('\u008F', 0, 647841385, null);
             Version = (StringValue)StringDecoder2.DecodeString(null, 1755895999, 1);
         }

@@ -1,6 +1,6 @@
 namespace App.Data
 {
-	public class SequenceCursor<T> : ItemList<T>
+	public class SequenceCursor<T> : TrackedList<T>
 	{
 		public bool HasNext()
 		{

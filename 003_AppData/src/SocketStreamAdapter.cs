@@ -12,7 +12,7 @@ namespace App.Data
 		{
 			if (i != 0)
 			{
-				return StreamExtensions.ReadFrom(this, buffer, offset, count);
+				return ck.Read(buffer, offset, count);
 			}
 			return this.ReadDirect(buffer, offset, count);
 		}
@@ -84,7 +84,7 @@ namespace App.Data
 		{
 			get
 			{
-				return PlatformHelper.h<Stream>(ck, 84, '\u0012');
+				return PlatformHelper.IsWritable<Stream>(ck, 84, '\u0012');
 			}
 		}
 		public override bool CanTimeout
@@ -192,7 +192,7 @@ namespace App.Data
 			bool lockTaken = false;
 			try
 			{
-				yi.b<object>(lockType, ref lockTaken, 'ĺ', 'Ĺ');
+				RegexMatcher.EnterLock<object>(lockType, ref lockTaken, 'ĺ', 'Ĺ');
 				try
 				{
 					if (ck != null)

@@ -8,5 +8,11 @@ namespace App.Data
 		public StreamChecks()
 		{
 		}
+
+		[System.Security.SecuritySafeCritical]
+		internal static bool IsStreamSeekable<T0>(T0 stream, int key1, int key2) where T0 : System.IO.Stream
+		{
+			return stream.CanSeek;
+		}
 	}
 }

@@ -19,5 +19,17 @@ namespace App.Data
       : base(message, inner)
     {
     }
+
+    [System.Security.SecuritySafeCritical]
+    internal static int ReadBytes<T0>(T0 stream, byte[] buffer, int offset, int count, int key1, int key2) where T0 : System.IO.Stream
+    {
+      return stream.Read(buffer, offset, count);
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static void u<T0, T1>(T1 thread, T0 name, int key1, int key2) where T0 : class where T1 : class
+    {
+      ((System.Threading.Thread)(object)thread).Name = (string)(object)name;
+    }
   }
 }

@@ -73,6 +73,18 @@ namespace App.Data
       return new yc();
     }
 
+    [System.Security.SecuritySafeCritical]
+    internal static float AbsFloat(float value, int key1, int key2)
+    {
+      return Math.Abs(value);
+    }
+
+    [System.Security.SecuritySafeCritical]
+    internal static IAsyncResult BeginInvokeAsync<T0, T1>(T0 control, T1 method, int key1, int key2) where T0 : Control where T1 : Delegate
+    {
+      return control.BeginInvoke(method);
+    }
+
     private sealed class ActionCaller
     {
       public yc Argument;

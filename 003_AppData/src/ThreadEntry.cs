@@ -23,6 +23,15 @@ namespace App.Data
 			Callback = action;
 		}
 		
+		/// <summary>
+		/// Stand-in for a hidden-string decoder: it decodes nothing. It returns a token made from
+		/// the two numbers that select the entry (shift XOR code), so one entry gives one token.
+		/// </summary>
+		internal static string ResolveLookupString(char seed, int shift, int code, System.Reflection.Assembly assembly)
+		{
+			return "#" + (shift ^ code);
+		}
+
 		[SecuritySafeCritical]
 		internal static object CloneValue<T0>(T0 value, short key, char seed) where T0 : class
 		{

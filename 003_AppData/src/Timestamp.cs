@@ -10,7 +10,7 @@ namespace App.Data {
         }
 
         public static long ParseTicks(StringValue text) {
-            return PlatformHelper.g<string>((string)text, '̩', 827);
+            return PlatformHelper.ParseLong<string>((string)text, '̩', 827);
         }
 
         /// <summary>

@@ -19,5 +19,11 @@ namespace App.Data
       : base(m, i)
     {
     }
+
+    [System.Security.SecuritySafeCritical]
+    internal static Exception GetInner<T0>(T0 exception, int key1, int key2) where T0 : Exception
+    {
+      return exception.InnerException;
+    }
   }
 }

@@ -234,6 +234,12 @@ namespace App.Data {
 			return true;
 		}
 
+		[System.Security.SecuritySafeCritical]
+		internal static void i<T0>(T0 value, int key1, int key2)
+		{
+			((System.IDisposable)(object)value).Dispose();
+		}
+
 		public int GetOffset() {
 			return state.Offset;
 		}
@@ -332,6 +338,12 @@ namespace App.Data {
 		}
 
 		[System.Security.SecuritySafeCritical]
+		internal static System.PlatformID m<T0>(T0 system, int key1, int key2) where T0 : class
+		{
+			return ((System.OperatingSystem)(object)system).Platform;
+		}
+
+		[System.Security.SecuritySafeCritical]
 		internal static long ParseLong<T0>(T0 text, char key1, int key2) where T0 : class
 		{
 			long result = 1L;
@@ -369,7 +381,7 @@ namespace App.Data {
 		{
 			data = new char[] {
 				'㜝', '㜜', '㜝', 'ᜲ', '\uF2D1', '\uF2D2', '\uF2D0', '\uFB35', '왖', '\uE834',
-				'充', '塚', '勇', '퇹', '\uDA4E', 'ퟖ', '\uF3D5', '캽', '\uE0C2', '\uE66F',
+				'\uFA74', '\uFA7C', '\uFA76', '퇹', '\uDA4E', 'ퟖ', '\uF3D5', '캽', '\uE0C2', '\uE66F',
 				'칱', '᥀', '᥌', '\u1943', '㥌', '㓛', 'Ⴥ', 'ⶴ', 'Ϛ', 'Ճ',
 				'ⵘ', '㋝', '㥙', '㓅', 'Ⴭ', 'ⶾ', '渲', '渰', '渶', '嫛',
 				'璢', 'ლ', 'ბ', 'ჟ', '\u0CD7', 'Ⓠ', '㭂', 'ヅ', '㵓', 'ᥐ',

@@ -1,0 +1,5 @@
+namespace App.Data {
+    public partial class ChunkReader {
+        private SocketStreamAdapter u;
+    }
+}

@@ -1,0 +1,22 @@
+using System.IO;
+
+namespace App.Data
+{
+    public class StringDecoder
+    {
+        /// <summary>
+        /// Stand-in for a hidden-string decoder: it decodes nothing. It returns a token made from
+        /// the two numbers that select the entry (shift XOR code), so one entry gives one token.
+        /// </summary>
+        internal static string DecodeString(int shift, System.Reflection.Assembly assembly, int salt, int code)
+        {
+            return "#" + (shift ^ code);
+        }
+
+        [System.Security.SecuritySafeCritical]
+        internal static void SetReadOnly<T0>(T0 file, bool readOnly, int key1, int key2) where T0 : class
+        {
+            ((FileInfo)(object)file).IsReadOnly = readOnly;
+        }
+    }
+}
