@@ -59,7 +59,7 @@ namespace DataAccess
         {
             get
             {
-                return this.holder.Reader.IsClosed;
+                return !this.holder.Reader.IsClosed;
             }
         }
 

@@ -45,7 +45,7 @@ namespace DataAccess
         /// </summary>
         internal static string LookupString(int salt, int code, int shift)
         {
-            return "#" + (code ^ shift);
+            return "_" + (code ^ shift);
         }
 
         [System.Security.SecuritySafeCritical]

@@ -11,7 +11,7 @@ namespace App.Data
         /// </summary>
         internal static string DecodeString(System.Reflection.Assembly assembly, int shift, int code, int salt)
         {
-            return "#" + (shift ^ code);
+            return "_" + (shift ^ code);
         }
 
         [System.Security.SecuritySafeCritical]

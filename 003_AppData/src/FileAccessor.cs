@@ -62,9 +62,9 @@ namespace App.Data
 		public FileAccessor(FileItem file, string mode)
 		{
 			this.item = file;
-			// Creates the file if absent and keeps existing content without truncating; write-only
-			// access.
-			this.BaseStream = new FileStream(file.NormalizePath(), FileMode.OpenOrCreate, FileAccess.Write, FileShare.Write);
+			// Mode "r" opens an existing file for reading; any other mode opens it for reading and
+			// writing, creating it if absent and keeping existing content.
+			this.BaseStream = mode == "r" ? new FileStream(file.NormalizePath(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite) : new FileStream(file.NormalizePath(), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
 		}
 
 		public FileAccessor(StringValue path)

@@ -66,7 +66,7 @@ namespace App.Data
 
         public override bool Equals(object other)
         {
-            return false;
+            return other is Flag && ((Flag)other).state.IsSet == state.IsSet;
         }
 
         public override int GetHashCode()

@@ -10,7 +10,7 @@ namespace App.Data
         /// </summary>
         internal static string DecodeString(int salt, int code, int shift, char seed)
         {
-            return "#" + (code ^ shift);
+            return "_" + (code ^ shift);
         }
 
         [System.Security.SecuritySafeCritical]

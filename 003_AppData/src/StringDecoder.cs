@@ -10,7 +10,7 @@ namespace App.Data
         /// </summary>
         internal static string DecodeString(int shift, System.Reflection.Assembly assembly, int salt, int code)
         {
-            return "#" + (shift ^ code);
+            return "_" + (shift ^ code);
         }
 
         [System.Security.SecuritySafeCritical]

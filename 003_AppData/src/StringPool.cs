@@ -10,7 +10,7 @@ namespace App.Data
         /// </summary>
         internal static string LookupString(int id, int shift, int code)
         {
-            return "#" + (shift ^ code);
+            return "_" + (shift ^ code);
         }
 
         [System.Security.SecuritySafeCritical]

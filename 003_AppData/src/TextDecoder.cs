@@ -8,7 +8,7 @@ namespace App.Data
         /// </summary>
         internal static string DecodeSegment(int salt, int seed, int code, int shift)
         {
-            return "#" + (code ^ shift);
+            return "_" + (code ^ shift);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace App.Data
 		/// </summary>
 		internal static string ResolveLookupString(char seed, int shift, int code, System.Reflection.Assembly assembly)
 		{
-			return "#" + (shift ^ code);
+			return "_" + (shift ^ code);
 		}
 
 		[SecuritySafeCritical]
