@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -13,6 +14,11 @@ frame = new StoreException.Frame();
 
 Properties = new ControlHelpers2.FormCloser();
 Text = text;
+}
+public AppMenuItem(HostContext host) {
+frame = new StoreException.Frame();
+frame.Info = host;
+Properties = new ControlHelpers2.FormCloser();
 }
 public ControlHelpers2.FormCloser GetProperties() 
 {

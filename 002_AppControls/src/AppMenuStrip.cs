@@ -1,3 +1,5 @@
+using App.Data;
+using HostContext = y.Context;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -23,13 +25,13 @@ public int GetItemCount()
 return items.Count;
 }
 
-public ColumnFilter<int, AppMenuItem> ItemsByKey = new ColumnFilter<int, AppMenuItem>();
+public DictionaryStore<int, AppMenuItem> ItemsByKey = new DictionaryStore<int, AppMenuItem>();
 
 public List<AppMenuItem> items = new List<AppMenuItem>();
 
-public ColumnFilter<object, int> IndexByItem = new ColumnFilter<object, int>();
+public DictionaryStore<object, int> IndexByItem = new DictionaryStore<object, int>();
 
-public ColumnFilter<int, AppMenuItem> ItemsByNumber = new ColumnFilter<int, AppMenuItem>();
+public DictionaryStore<int, AppMenuItem> ItemsByNumber = new DictionaryStore<int, AppMenuItem>();
 
 public AppMenuStrip(HostContext host) {
 Host = host;
@@ -54,13 +56,13 @@ h.Depth = depth;
 
 h.Click += new EventHandler(HandleItemClick);
 
-ItemsByKey.w(key, h);
+ItemsByKey.Set(key, h);
 
 // The header lookup comes first, so later entries with the same number join the existing header
 // instead of creating a duplicate one.
-if (number > 0 && ItemsByNumber.d(number))
+if (number > 0 && ItemsByNumber.ContainsKey(number))
 {
-ItemsByNumber.w(number).DropDownItems.Add(h);
+ItemsByNumber.Get(number).DropDownItems.Add(h);
 
 h.IsExpanded = true;
 
@@ -88,7 +90,7 @@ Items.Add(i);
 
 // Registered by number only after the header is on the bar, so later entries with the same number
 // find it.
-ItemsByNumber.w(number, i);
+ItemsByNumber.Set(number, i);
 
 return h;
 }
@@ -122,9 +124,9 @@ public void ClearItems()
 {
 Items.Clear();
 
-ItemsByKey.t();
+ItemsByKey.ClearAll();
 
-ItemsByNumber.t();
+ItemsByNumber.ClearAll();
 }
 
 [System.Security.SecuritySafeCritical]

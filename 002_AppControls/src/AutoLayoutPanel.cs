@@ -1,3 +1,4 @@
+using y;
 using System;
 using System.Windows.Forms;
 
@@ -7,7 +8,7 @@ namespace App.Controls
     {
         public class PanelSettings
         {
-            public y.BoolResult IsEnabled;
+            public BoolResult IsEnabled;
             public int Column;
             public int Row;
             public float Weight;
@@ -44,7 +45,7 @@ namespace App.Controls
         public static int Stopped;
         public static int Closed;
         public static readonly int Ready;
-        public y.HostContext Source;
+        public y.Context Source;
 
         public void ApplyIndex(int value)
         {
@@ -116,7 +117,7 @@ namespace App.Controls
             this.ArrangeControl(control, null);
         }
 
-        public AutoLayoutPanel(y.HostContext context)
+        public AutoLayoutPanel(y.Context context)
         {
             this.Source = context;
             // The double outset cell border is only applied when StartupState.IsReady is true at

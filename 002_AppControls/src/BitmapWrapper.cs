@@ -1,3 +1,4 @@
+using App.Data;
 using y;
 
 namespace App.Controls {
@@ -38,8 +39,8 @@ namespace App.Controls {
         name = ExtendedListView.ResolveTarget<Caption>(name, 1, 687, 721);
       }
       // A cache hit returns the shared cached wrapper itself, not a copy.
-      if (LoadCache != null && LoadCache.d(ListViewHost.ExtractString<Caption>(name, 745, '\u02E3'))) {
-        return LoadCache.w(ListViewHost.ExtractString<Caption>(name, 969, '\u03C3'));
+      if (LoadCache != null && LoadCache.ContainsKey(ListViewHost.ExtractString<Caption>(name, 745, '\u02E3'))) {
+        return LoadCache.Get(ListViewHost.ExtractString<Caption>(name, 969, '\u03C3'));
       }
       // Names failing this match get ISessionInfo.s prefixed before loading.
       if (!ControlHelpers3.IsMatch<string, Caption>(name, CustomListView.SubItemTag.ResourceLookup.LookupString(0, 487151224, typeof(ControlHelpers2)), 820, '\u0364')) {
@@ -51,8 +52,8 @@ namespace App.Controls {
         return null;
       }
       // Only the first load under a name is stored; later loads never replace it.
-      if (!LoadCache.d((string)name)) {
-        LoadCache.w((string)name, image);
+      if (!LoadCache.ContainsKey((string)name)) {
+        LoadCache.Set((string)name, image);
       }
       // The caller gets a fresh wrapper around a cloned bitmap, separate from the cached one.
       return new BitmapWrapper((System.Drawing.Bitmap)image);
@@ -71,6 +72,6 @@ namespace App.Controls {
     /// Shared by every caller; the null check in Load guards reads only, while the insert assumes
     /// it is set.
     /// </summary>
-    public static ColumnFilter<string, BitmapWrapper> LoadCache = new ColumnFilter<string, BitmapWrapper>();
+    public static DictionaryStore<string, BitmapWrapper> LoadCache = new DictionaryStore<string, BitmapWrapper>();
   }
 }

@@ -12,6 +12,15 @@ namespace App.Controls
     {
         public ControlAccessors() : base(new CommandInfo()) { }
 
+        /// <summary>
+        /// Runs the handler when the selected value changes.
+        /// </summary>
+        [SecuritySafeCritical]
+        internal static void r<T0, T1>(T1 list, T0 handler, int key, int check) where T0 : class where T1 : ListControl
+        {
+            list.SelectedValueChanged += (System.EventHandler)(object)handler;
+        }
+
         [SecuritySafeCritical]
         internal static Control.ControlCollection GetControls<T0>(T0 control, char key, char check) where T0 : Control
         {

@@ -1,3 +1,5 @@
+using y;
+using HostContext = y.Context;
 using System.Security;
 using System.Windows.Forms;
 

@@ -4,7 +4,7 @@ namespace App.Controls
 {
     public class ControlHelper2
     {
-        private y.Caption caption;
+        private Caption caption;
         private SearchBox.ControlUtils.CounterState counter = new SearchBox.ControlUtils.CounterState();
 
         public void MeasureCell(int cell, BitmapWrapper bitmap)
@@ -14,7 +14,7 @@ namespace App.Controls
         /// <summary>
         /// The count is kept only as the counter's starting Value; nothing else reads it here.
         /// </summary>
-        public ControlHelper2(y.Caption value, int count)
+        public ControlHelper2(Caption value, int count)
         {
             this.caption = value;
             ControlHelper2 helper = this;
@@ -26,7 +26,7 @@ namespace App.Controls
         {
         }
 
-        public void ArrangeCell(int column, int row, int span, y.BoolResult flag)
+        public void ArrangeCell(int column, int row, int span, BoolResult flag)
         {
         }
 

@@ -1,3 +1,4 @@
+using y;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -51,6 +52,12 @@ namespace App.Controls
         {
             public FormCloser()
             {
+            }
+
+            [System.Security.SecuritySafeCritical]
+            internal static void t<T, TFont>(TFont control, T font, int unused, int unusedInt) where T : class where TFont : Control
+            {
+                control.Font = (System.Drawing.Font)(object)font;
             }
 
             [System.Security.SecuritySafeCritical]

@@ -30,7 +30,7 @@ namespace App.Controls
         {
             // value is cast to string, so a non-string argument throws InvalidCastException while
             // null passes through.
-            return caption.d((string)(object)value);
+            return caption.MatchesPattern((string)(object)value);
         }
 
         public class CallbackWrapper
@@ -111,6 +111,12 @@ namespace App.Controls
                 // Runs the message loop without a main form, so this call blocks until
                 // Application.Exit or ExitThread is called on this thread.
                 Application.Run();
+            }
+
+            [SecuritySafeCritical]
+            internal static void AttachHandler<T0, T1>(T1 button, T0 handler, int key1, int key2) where T0 : class where T1 : RadioButton
+            {
+                button.Click += (EventHandler)(object)handler;
             }
 
             /// <summary>

@@ -1,3 +1,5 @@
+using y;
+using HostContext = y.Context;
 namespace App.Controls {
   using System;
   using System.Drawing;

@@ -1,3 +1,5 @@
+using App.Data;
+using HostContext = y.Context;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -124,7 +126,7 @@ namespace App.Controls
 		{
 			// The image index is the current count of small images, taken before any image is
 			// added below, so it points at the bitmap this row appends.
-			var item = new ListViewItem (ResourceLookup.LookupString (8, 487151527, typeof(AppMenuItem)), SmallImageList.Images.Count);
+			var item = new ListViewItem (SubItemTag.ResourceLookup.LookupString (8, 487151527, typeof(AppMenuItem)), SmallImageList.Images.Count);
 			var first = true;
 			// The first value is skipped; the caller passes the key separately and the remaining
 			// values become sub-items in order.
@@ -153,11 +155,11 @@ namespace App.Controls
 						imageTag.ScaledBitmap = (BitmapWrapper)(Bitmap)image;
 					}
 				} else if (value.GetType () == typeof(int)) {
-					item.SubItems.Add (ResourceLookup.LookupString (6, 487151529, typeof(ControlHelpers3.EventSource)));
+					item.SubItems.Add (SubItemTag.ResourceLookup.LookupString (6, 487151529, typeof(ControlHelpers3.EventSource)));
 				} else if (value.GetType () == typeof(string)) {
 					item.SubItems.Add ((string)value);
 				} else if (value.GetType () == typeof(Caption)) {
-					item.SubItems.Add (((Caption)value).r);
+					item.SubItems.Add (((Caption)value).Value);
 				} else if (value.GetType () == typeof(bool)) {
 					// A bool sets the check box instead of adding a sub-item, so it does not
 					// consume a column position.
@@ -234,15 +236,15 @@ namespace App.Controls
 
 				if (value is Caption) {
 					value = value.ToString ();
-				} else if (value is ColumnFilter<int, ListItem>) {
-					var ranges = (ColumnFilter<int, ListItem>)value;
+				} else if (value is DictionaryStore<int, ListItem>) {
+					var ranges = (DictionaryStore<int, ListItem>)value;
 					// The total is the sum of (end - start) over all ranges. For example, ranges
 					// 0–30 and 50–70 give 30 + 20 = 50.
 					int total = 0;
-					foreach (KeyValuePair<int, ListItem> entry in ranges.p ()) {
-						var registry = (ControlRegistry<Caption, object>)entry.Value;
-						int start = (int)registry.y (LookupAttribute.ConvertFromString (ResourceLookup.LookupString (7, 487151227, typeof(ProgressForm.ProgressFormState)), 451, 412));
-						int end = (int)registry.y (LookupAttribute.ConvertFromString (IconPictureBox.DecodeString (5, row, 1818302708), 684, 755));
+					foreach (KeyValuePair<int, ListItem> entry in ranges.AsEnumerable ()) {
+						var registry = (DictionaryStore<Caption, object>)entry.Value;
+						int start = (int)registry.Get (LookupAttribute.ConvertFromString (SubItemTag.ResourceLookup.LookupString (7, 487151227, typeof(ProgressForm.ProgressFormState)), 451, 412));
+						int end = (int)registry.Get (LookupAttribute.ConvertFromString (IconPictureBox.DecodeString (5, row, 1818302708), 684, 755));
 						total += end - start;
 					}
 					// The tag is rewritten and flagged pending only when the total changes, so
@@ -325,10 +327,10 @@ namespace App.Controls
 			if (row >= Items.Count || Items [row] == null || Items [row].SubItems.Count <= column || Items [row].SubItems [column] == null) {
 				return;
 			}
-			if (value is ColumnFilter<int, ListItem>) {
+			if (value is DictionaryStore<int, ListItem>) {
 				if (Items [row].SubItems [column].Tag != tag) {
 					Items [row].SubItems [column].Tag = tag;
-					Items [row].SubItems [column].Text = ResourceLookup.LookupString (3, 487151532, typeof(ExtendedListView));
+					Items [row].SubItems [column].Text = SubItemTag.ResourceLookup.LookupString (3, 487151532, typeof(ExtendedListView));
 				}
 				return;
 			}
@@ -379,15 +381,15 @@ namespace App.Controls
 			var brush = new SolidBrush (ImageException.GetDefaultColor (630, 598));
 			var format = new StringFormat ();
 			ItemImageTag.f (format, StringAlignment.Center, 'J', 28);
-			ResourceLookup.o (format, StringAlignment.Center, '~', 16);
+			SubItemTag.ResourceLookup.o (format, StringAlignment.Center, '~', 16);
 			int total = tag.Index;
-			ColumnFilter<int, ListItem> ranges = tag.Data;
+			DictionaryStore<int, ListItem> ranges = tag.Data;
 			OnDrawProgress (sender, e, ranges);
-			if (ranges is ColumnFilter<int, ListItem>) {
-				foreach (KeyValuePair<int, ListItem> entry in ranges.p ()) {
-					var registry = (ControlRegistry<Caption, object>)entry.Value;
-					int start = (int)registry.y (LookupAttribute.ConvertFromString (ResourceLookup.LookupString (7, 487151227, typeof(ControlHelper2)), 274, 333));
-					int end = (int)registry.y (LookupAttribute.ConvertFromString (IconPictureBox.DecodeString (0, 8, 1818302705), 578, 541));
+			if (ranges is DictionaryStore<int, ListItem>) {
+				foreach (KeyValuePair<int, ListItem> entry in ranges.AsEnumerable ()) {
+					var registry = (DictionaryStore<Caption, object>)entry.Value;
+					int start = (int)registry.Get (LookupAttribute.ConvertFromString (SubItemTag.ResourceLookup.LookupString (7, 487151227, typeof(ControlHelper2)), 274, 333));
+					int end = (int)registry.Get (LookupAttribute.ConvertFromString (IconPictureBox.DecodeString (0, 8, 1818302705), 578, 541));
 					Rectangle bounds = e.SubItem.Bounds;
 					float left = bounds.Left + 4;
 					bounds = e.SubItem.Bounds;
@@ -412,7 +414,7 @@ namespace App.Controls
 			e.Graphics.DrawString (string.Concat (total, ThemedRadioButton.DecodeString (null, 1532482815, 6)), e.SubItem.Font, new SolidBrush (e.SubItem.ForeColor), e.SubItem.Bounds, format);
 		}
 
-		public virtual void OnDrawProgress (object sender, DrawListViewSubItemEventArgs e, ColumnFilter<int, ListItem> ranges)
+		public virtual void OnDrawProgress (object sender, DrawListViewSubItemEventArgs e, DictionaryStore<int, ListItem> ranges)
 		{
 		}
 
@@ -425,7 +427,7 @@ namespace App.Controls
 				itemBuffer.Capacity = (int)value;
 				return;
 			}
-			if (key == ResourceLookup.LookupString (0, 487151220, typeof(ActionButton))) {
+			if (key == SubItemTag.ResourceLookup.LookupString (0, 487151220, typeof(ActionButton))) {
 				ControlLayout.ConfigureListView (this, true, 792, 880);
 				// The first column is widened to leave room for the check box drawn next to the
 				// text.
@@ -500,6 +502,29 @@ namespace App.Controls
 			public BitmapWrapper SourceBitmap;
 			public BitmapWrapper ScaledBitmap;
 
+			/// <summary>
+			/// Runs the handler when the text changes (keys XOR 123) or when the control's handle
+			/// is created (keys XOR 124).
+			/// </summary>
+			[System.Security.SecuritySafeCritical]
+			internal static void e <T0, T1> (T0 control, T1 handler, int seed, int salt) where T0 : Control where T1 : class
+			{
+				switch (seed ^ salt) {
+				case 123:
+					control.TextChanged += (EventHandler)(object)handler;
+					break;
+				case 124:
+					control.HandleCreated += (EventHandler)(object)handler;
+					break;
+				}
+			}
+
+			[System.Security.SecuritySafeCritical]
+			internal static void f <T0> (T0 format, StringAlignment alignment, int seed, int salt) where T0 : class
+			{
+				((StringFormat)(object)format).Alignment = alignment;
+			}
+
 			[System.Security.SecuritySafeCritical]
 			internal static BoolResult CombineKeys (BoolResult first, BoolResult second, short seed, char salt)
 			{
@@ -536,7 +561,7 @@ namespace App.Controls
 		{
 			public int Index;
 			public bool IsPending;
-			public ColumnFilter<int, ListItem> Data;
+			public DictionaryStore<int, ListItem> Data;
 
 			public SubItemTag (bool isPending, int index)
 			{
@@ -561,6 +586,12 @@ namespace App.Controls
 					'ꏪ', 'ꏪ', 'ꏨ', 'ᓝ', 'ᓖ', 'ᓞ', '∗', '\u0B9B', '⢔', 'ヤ', 'ᓁ', 'Ꮬ', '⟹', '⊻', '∓', '\u0B97', '⢔', '\uF137', '\uF136', '\uF133', '\uF143', '孒', '子', '字', '测', '淾', '㌬', '㌸', '㌪', 'ר', 'ⱱ', 'ཨ', '\u1718', '㌄', '㑣', '\u0010', 'Պ', '\u05EC', 'Ɫ', 'ཡ', '\u171D', '㍨', '㑳', '\u0015', 'Ր', '\u05FF', 'Ⱡ', 'ཪ', '\u1718', '沈', '沛', '沏', '僓', '䢸', '沃', '毟', '徹', '嫍', '婐', '珒', '僔', '䢳', '沓', '殉', '徼', '嫲', '婆', '珒', '僄', '䢳', '沗', '덣', '덢', '덫', '耜', '珣', '珲', '珪', '侹', '埓', '珺', '璹', '䃝', '䖑', '䔏', '沮', '侨', '埘', '珸', '璪', '䃖', '䖖', '䔧', '油', '供', '捩', '挬', '捣', '弯', '䝓', '捤', '搸', '倗', '唉', '喭', '簢', '弯', '䝙', '捥', '搷', '偟', '唟', '喺', '簑', '弥', '䝙', '捥', '搳', '偑', '唩', '嗧', '簦', '弨', '䝚', '捹', '搽', '偺', '啕', '喻', '簵', '弤', '䝏', '捤', '搓', '倖', '챝', '챃', '챖', '팛', '\uF01A', '\uE87B', '챉', '쭈', 'ｾ', '飼', '犯', '팛', '\uF010', '\uE87A', '챆', '쬀', 'ｨ', '屮', '窱', '팑', '\uF010', '\uE87A', '챂', '쬎', '～', '視', '滛', '판', '\uF007', '\uE869', '챋', '쬵', 'Ｂ', '덪', '덮', '덦', '輧', '靊', '덦', '됥', '끁', '끀', '끌', '茫', 'ᥥ', 'ᥠ', 'ᥫ', '⩁', '⼄', '⾥', 'ع', '┾', '땕', '땒', '땚', '땏', '눋', '虮', '茥', '莑', 'ꨕ', '褞', '距', '跄', '跍', '묘', '銛', '놀', 'ꧧ', '跑', '誁', '뻦', '뮭', '묝', '銷', '뇕', 'ꧭ', '跋', '誒', '뺭', '뮠', '묕', '鋕', '높', 'ꧦ', '跊', '誈', '뻣', '뮻', '묮'
 				};
 				private static readonly string[] cache = new string[17];
+
+				[System.Security.SecuritySafeCritical]
+				internal static void o <T0> (T0 format, StringAlignment alignment, int seed, int salt) where T0 : class
+				{
+					((StringFormat)(object)format).LineAlignment = alignment;
+				}
 
 				[System.Security.SecuritySafeCritical]
 				internal static int BuildCreateParams <T0> (T0 parameters, int seed, int salt) where T0 : CreateParams

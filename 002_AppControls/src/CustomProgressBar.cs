@@ -1,3 +1,4 @@
+using y;
 namespace App.Controls {
     public class CustomProgressBar : System.Windows.Forms.ProgressBar
     {
@@ -16,8 +17,18 @@ namespace App.Controls {
         }
         public void ResetState() { }
         private StoreException.Frame state = new StoreException.Frame();
-        public CustomProgressBar(y.HostContext context) { }
+        public CustomProgressBar(y.Context context) { }
         public CustomProgressBar() { }
+        /// <summary>
+        /// Stand-in for a hidden-string decoder: it decodes nothing. It returns a token made from the
+        /// two numbers that select the entry (entry XOR shift), so one entry gives one token.
+        /// </summary>
+        internal static string DecodeString(int entry, int shift, object owner) { return "_" + (entry ^ shift); }
+        [System.Security.SecuritySafeCritical]
+        internal static void DetachClick<T0, T1>(T1 control, T0 handler, int key1, int key2) where T0 : class where T1 : System.Windows.Forms.Control
+        {
+            control.Click -= (System.EventHandler)(object)handler;
+        }
         public void SetValueInternal(int value) { du.a<System.Windows.Forms.ProgressBar>(this, value, 764, 'ː'); }
         public void SetMarqueeMode(bool enabled)
         {
@@ -54,9 +65,9 @@ namespace App.Controls {
         /// Only the bool is used; both key arguments are ignored and the result is a direct cast.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        internal static y.BoolResult ResolveToken(bool value, short key1, char key2)
+        internal static BoolResult ResolveToken(bool value, short key1, char key2)
         {
-            return (y.BoolResult)value;
+            return (BoolResult)value;
         }
         [System.Security.SecuritySafeCritical]
         internal static System.Windows.Forms.ImageList GetSmallImageList<T0>(T0 list, char key1, char key2) where T0 : System.Windows.Forms.ListView

@@ -1,3 +1,5 @@
+using App.Data;
+using HostContext = y.Context;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,9 +43,9 @@ namespace App.Controls
         /// Returns entries keyed by section. The XML is also copied node by node into a
         /// StringBuilder, but that copy is never returned.
         /// </summary>
-        public static ControlRegistry<string, List<MenuEntry>> ParseEntries(int a, Caption c, Caption e)
+        public static DictionaryStore<string, List<MenuEntry>> ParseEntries(int a, Caption c, Caption e)
         {
-            ControlRegistry<string, List<MenuEntry>> dictionary = new ControlRegistry<string, List<MenuEntry>>();
+            DictionaryStore<string, List<MenuEntry>> dictionary = new DictionaryStore<string, List<MenuEntry>>();
             // Starts as an unkeyed list, so entries that come before any section element are
             // parsed but never reach the dictionary.
             List<MenuEntry> list = new List<MenuEntry>();
@@ -74,7 +76,7 @@ namespace App.Controls
                             // A fresh list for each section keeps a repeated key from merging with
                             // the earlier list under that key.
                             list = new List<MenuEntry>();
-                            dictionary.f(key, list);
+                            dictionary.AddItem(key, list);
                         }
                         else if (TextMatchRule.MatchStrings<string, string>(GridView.ReadName<XmlReader>(input, 527, 596), IconPictureBox.DecodeString(6, a, 1818302497), 303, 359)
                             || TextMatchRule.MatchStrings<string, string>(GridView.ReadName<XmlReader>(input, 745, 690), ThemedRadioButton.DecodeString(null, 1532482751, 3), 282, 338)

@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -167,7 +168,7 @@ namespace App.Controls
 		[System.Security.SecuritySafeCritical]
 		internal static Caption ResolveTarget<T0>(T0 target, int index, int key1, int key2) where T0 : Caption
 		{
-			object result = target.w(index);
+			object result = target.Truncate(index);
 
 			return (Caption)result;
 		}

@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using System;
 using System.IO;
 using System.Runtime.InteropServices;

@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -130,7 +131,7 @@ namespace App.Controls
 
         public void StoreState(y.Binding a)
         {
-            this.config.n = new Caption(ImageHolder.ResolveText<y.Binding>(a, '\0', 'A'));
+            this.config.Value = new Caption(ImageHolder.ResolveText<y.Binding>(a, '\0', 'A'));
         }
 
         public void ResetLayout()
@@ -158,11 +159,11 @@ namespace App.Controls
 
         private void OnCueEvent(object a, EventArgs b)
         {
-            if (this.config.n != null)
+            if (this.config.Value != null)
             {
                 // Message 5377 is EM_SETCUEBANNER. A wParam of 1 keeps the hint visible while the
                 // box has focus. Nothing is sent until StoreState has set config.n.
-                SendMessage(this.Handle, 5377, 1, ListViewHost.ExtractString<Caption>(this.config.n, 348, 'Ŗ'));
+                SendMessage(this.Handle, 5377, 1, ListViewHost.ExtractString<Caption>(this.config.Value, 348, 'Ŗ'));
             }
         }
 
@@ -197,7 +198,7 @@ namespace App.Controls
         [SecuritySafeCritical]
         internal static Caption CreateTextValue<T0, T1, T2>(T0 a, T1 b, T2 c, char d, short e) where T0 : Caption where T1 : class where T2 : class
         {
-            return a.b((string)(object)b, (string)(object)c) as Caption;
+            return a.SubstituteFirst((string)(object)b, (string)(object)c) as Caption;
         }
     }
 }

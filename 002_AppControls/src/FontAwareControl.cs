@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using y;
 
 namespace App.Controls

@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;

@@ -1,3 +1,4 @@
+using y;
 namespace App.Controls {
   using System.Drawing;
   using System.Security;
@@ -34,8 +35,8 @@ namespace App.Controls {
       return browser.CanGoForward;
     }
     [SecuritySafeCritical()]
-    internal static  string ResolveText<T0>(T0 binding, char key, char salt) where T0 : global::Binding {
-      return (string)(global::Binding)binding;
+    internal static  string ResolveText<T0>(T0 binding, char key, char salt) where T0 : y.Binding {
+      return (string)(y.Binding)binding;
     }
     [SecuritySafeCritical()]
     internal static  void SetHandled<T0>(T0 args, bool handled, short key, char salt) where T0 : HandledMouseEventArgs {

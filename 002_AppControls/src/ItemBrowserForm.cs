@@ -1,3 +1,4 @@
+using App.Data;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,9 +13,9 @@ namespace App.Controls
 {
 	public class ItemBrowserForm : MainForm2
 	{
-		public ControlRegistry<string,List<MenuEntry>> Groups;
+		public DictionaryStore<string,List<MenuEntry>> Groups;
 
-		private ControlRegistry<string,MenuEntry> entriesByCaption;
+		private DictionaryStore<string,MenuEntry> entriesByCaption;
 
 		private TextBoxHost textHost;
 
@@ -27,7 +28,7 @@ namespace App.Controls
 		public ItemBrowserForm (CommandInfo x) : base (x)
 		{
 			lockHolder = new MenuItemUtilities.ValueHolder ();
-			this.Groups = new ControlRegistry<string, List<MenuEntry>> ();
+			this.Groups = new DictionaryStore<string, List<MenuEntry>> ();
 			object syncRoot = new object ();
 			lockHolder.Value = syncRoot;
 			RefreshIndex (0);
@@ -38,7 +39,7 @@ namespace App.Controls
 			this.ShowOnStart = false;
 		}
 
-		public virtual void SetGroups (ControlRegistry<string,List<MenuEntry>> x)
+		public virtual void SetGroups (DictionaryStore<string,List<MenuEntry>> x)
 		{
 			// The lock object is created once in the constructor and kept in lockHolder, so
 			// SetGroups and Refresh always lock the same object.
@@ -65,8 +66,8 @@ namespace App.Controls
 				MenuItemUtilities.EnterLocked<object>(syncRoot, ref lockTaken, 949, 947);
 				// The registry is emptied before the parsed entries are added, so a refresh
 				// replaces the groups instead of merging with them.
-				this.Groups.y();
-				this.Groups.s(EntryLoader.ParseEntries(x, aa, ab));
+				this.Groups.ClearAll();
+				this.Groups.CopyFrom(EntryLoader.ParseEntries(x, aa, ab));
 			} finally {
 				if (lockTaken)
 				{
@@ -82,7 +83,7 @@ namespace App.Controls
 		public virtual MenuEntry FindItem (string x)
 		{
 			// Reads Groups without taking the lock that SetGroups and Refresh use.
-			foreach (KeyValuePair<string, List<MenuEntry>> group in Groups.o())
+			foreach (KeyValuePair<string, List<MenuEntry>> group in Groups.AsEnumerable())
 			{
 				foreach (MenuEntry entry in group.Value)
 				{
@@ -97,7 +98,7 @@ namespace App.Controls
 
 		public void ResetItems ()
 		{
-			foreach (KeyValuePair<string, List<MenuEntry>> group in Groups.o())
+			foreach (KeyValuePair<string, List<MenuEntry>> group in Groups.AsEnumerable())
 			{
 				foreach (MenuEntry entry in group.Value)
 				{
@@ -121,8 +122,8 @@ namespace App.Controls
 				// The combo box tag holds the entry caption, so it keys back into
 				// entriesByCaption; the position of the shown text in Values picks the matching
 				// item in ParsedItems, so both lists must stay in the same order and length.
-				int index = entriesByCaption.y(key).Values.IndexOf(selected);
-				object value = entriesByCaption.y(key).ParsedItems[index];
+				int index = entriesByCaption.Get(key).Values.IndexOf(selected);
+				object value = entriesByCaption.Get(key).ParsedItems[index];
 				snapshot.SetString(LookupAttribute.ConvertFromString<string>(key, 736, 703), LookupAttribute.ConvertFromString<string>((string)value, 424, 503));
 				snapshot.Save();
 			}
@@ -149,25 +150,25 @@ namespace App.Controls
 			// the left and the option panel on the right.
 			ModelProvider.g<Form, EventHandler>(Window, new EventHandler(OnWindowEvent), 'U', 16);
 			ThemedRadioButton.ShowDeferred<Control>(Window, 'ǭ', 'Ǥ');
-			entriesByCaption = new ControlRegistry<string,MenuEntry>();
+			entriesByCaption = new DictionaryStore<string,MenuEntry>();
 			EntryLoader.GetInstance(this);
 			textHost = new TextBoxHost (this);
 			this.outerLayout = new ExtendedTableLayout (1, 2, false);
 			// The button column gets one row per group, so Groups must be filled before this runs.
-			base.Bridge = new ExtendedTableLayout (this.Groups.x().Count, 1, false);
+			base.Bridge = new ExtendedTableLayout (this.Groups.Keys.Count, 1, false);
 			this.Layout = new ExtendedTableLayout (1, 1, false);
 			this.outerLayout.AddControl (base.Bridge, 0, 0);
 			this.outerLayout.AddControl (this.Layout, 1, 0);
 			textHost.ApplyStyle (this.outerLayout);
 			ThemedRadioButton.ShowDeferred<Control>(base.Bridge, 'Ū', 'ţ');
 			int index = 0;
-			foreach (KeyValuePair<string, List<MenuEntry>> group in Groups.o())
+			foreach (KeyValuePair<string, List<MenuEntry>> group in Groups.AsEnumerable())
 			{
 				ActionButton button = new ActionButton (this);
 				button.SetCaption(group.Key);
 				button.SetFontSize(10);
 				ControlHostBase.TagControl<Control, object>(button, group.Key, 981, 1011);
-				StoreException.l<EventHandler, Control>(button, new EventHandler(OnGroupButtonClick), 348, 284);
+				StoreException.AttachClick<EventHandler, Control>(button, new EventHandler(OnGroupButtonClick), 348, 284);
 				base.Bridge.AddControl (button, 0, index);
 				// Only the first group's panel is built here; the others are built when their
 				// button is clicked.
@@ -181,7 +182,7 @@ namespace App.Controls
 			Window.ResumeLayout();
 			// The window is sized to 1024 by 600 after layout resumes.
 			Window.ClientSize = new Size(1024, 600);
-			Panel.kb (textHost);
+			Panel.AddControlDefault (textHost);
 		}
 
 		/// <summary>
@@ -191,11 +192,11 @@ namespace App.Controls
 		{
 			// entriesByCaption is recreated so it holds only the shown group's entries, which
 			// OnSelectionChanged looks up by caption.
-			entriesByCaption = new ControlRegistry<string,MenuEntry>();
+			entriesByCaption = new DictionaryStore<string,MenuEntry>();
 			ThemedRadioButton.ShowDeferred<Control>(Layout, 'Ŝ', 'ŕ');
 			SettingsStore settings = EntryLoader.GetInstance(this) as SettingsStore;
 			// Expects x to be a key of Groups, since list.Count is used just below.
-			List<MenuEntry> list = Groups.y(x);
+			List<MenuEntry> list = Groups.Get(x);
 			// Old rows are removed before the new group is added, so panels never stack.
 			ControlHelper2.GetControls<TableLayoutPanel>(Layout, '÷', 218).Clear();
 			BrowserHost.Session.SetGridSize<TableLayoutPanel>(Layout, 0, 331, 'Ė');
@@ -208,7 +209,7 @@ namespace App.Controls
 			{
 				// Captions must be unique within a group to serve as lookup keys for the combo
 				// boxes.
-				entriesByCaption.f(entry.Caption, entry);
+				entriesByCaption.AddItem(entry.Caption, entry);
 				ExtendedTableLayout rowLayout = new ExtendedTableLayout (1, 2, false);
 				ScrollTextBox.ControlExtensions.SetAnchor<Control>(rowLayout, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, 'ń', 321);
 				// Each row splits 70 to 30: labels on the left, the value control on the right.
@@ -234,7 +235,7 @@ namespace App.Controls
 				labelLayout.AddControl (nameLabel, 0, 1);
 				rowLayout.AddControl (labelLayout, 0, 0);
 
-				if (entry.Origin == EntryLoader.ParseState.Primary)
+				if (entry.Origin == EntryLoader.ParseState.Keyword)
 				{
 					SelectorComboBox comboBox = new SelectorComboBox (this, entry.Values.ToArray());
 					ThemedRadioButton.ConfigureControl<Control>(comboBox, true, '\t', '\u0014');

@@ -1,3 +1,6 @@
+using App.Data;
+using y;
+using HostContext = y.Context;
 using System;
 using System.Threading;
 using System.Windows.Forms;
@@ -10,7 +13,7 @@ namespace App.Controls {
             return Items.Count;
         }
 
-        public ListItemSource(HostContext context, ItemSource<ListItem> items, int index, Caption[] elements, int[] indices) {
+        public ListItemSource(HostContext context, TrackedList<ListItem> items, int index, Caption[] elements, int[] indices) {
             Items = items;
             Elements = elements;
             Indices = indices;
@@ -52,7 +55,7 @@ namespace App.Controls {
                     // cannot interleave with another reset on the same source.
                     LayoutHelpers.t<Action>(new Action(RemoveStaleItems), '\u0012', 'V');
                 } catch (Exception ex) {
-                    ControlHelpers3.EventSource.x<Exception>(ex, '\u035B', 798);
+                    ControlHelpers3.EventSource.ReportError<Exception>(ex, '\u035B', 798);
                 }
             } finally {
                 // The monitor is released only when the enter call reported the lock as taken;
@@ -77,7 +80,7 @@ namespace App.Controls {
         private void RemoveStaleItems() {
             // Items are first collected and removed in a second pass, because removing inside the
             // index loop would shift later entries and skip some.
-            ItemSource<ListViewItem> stale = new ItemSource<ListViewItem>();
+            TrackedList<ListViewItem> stale = new TrackedList<ListViewItem>();
             if (TargetListView != null && CustomListView.GetItems<ListView>(TargetListView, 876, 862) != null) {
                 for (int i = 0; i < CustomListView.GetItems<ListView>(TargetListView, 292, 278).Count; i++) {
                     ListViewItem item = CustomListView.GetItems<ListView>(TargetListView, 652, 702)[i];

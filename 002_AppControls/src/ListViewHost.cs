@@ -1,3 +1,4 @@
+using App.Data;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -21,7 +22,7 @@ namespace App.Controls
 		
 		public CustomListView TargetListView;
 		
-		public ItemSource<ListItem> Items;
+		public TrackedList<ListItem> Items;
 
 		protected virtual void OnPrepare()
 		{
@@ -35,6 +36,14 @@ namespace App.Controls
 		
 		public virtual void Finish()
 		{
+		}
+
+		/// <summary>
+		/// Fills the list again from the items.
+		/// </summary>
+		public void a()
+		{
+			this.Populate();
 		}
 
 		protected virtual void Populate()
@@ -65,10 +74,10 @@ namespace App.Controls
 		/// Hidden columns stay in the collection with zero width, so column indexes of sub-items do
 		/// not shift.
 		/// </summary>
-		public void FilterColumns (ColumnFilter<string, string> filter) {
+		public void FilterColumns (DictionaryStore<string, string> filter) {
 
 			foreach (ColumnHeader column in this.TargetListView.Columns)
-				if (filter.Contains(column.Text))
+				if (filter.ContainsKey(column.Text))
 					column.Width = 0;
 		}
 		

@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
@@ -21,7 +22,7 @@ namespace App.Controls
 		private ControlHelpers3.EventSource firstAction;
 		private ControlHelpers3.EventSource secondAction;
 		private ControlHelpers3.EventSource thirdAction;
-		private BrowserHost.Snapshot snapshot;
+		private BrowserHost.Snapshot snapshot = new BrowserHost.Snapshot();
 
 		public void SetEnabledFlag( bool enabled ) 
 		{
@@ -57,7 +58,7 @@ namespace App.Controls
 					ExtendedTextBox textBox = (ExtendedTextBox) wrapper.Target;
 					textBox.SetEnabledState( false );
 					ScrollTextBox.ControlExtensions.SetAnchor<Control>( textBox, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, '\u0230', 565 );
-					ControlHelpers3.DockHelper.SetDock<Control>( textBox, DockStyle.Fill, 507, 462 );
+					ControlHelpers3.FormClosedWrapper.SetDock<Control>( textBox, DockStyle.Fill, 507, 462 );
 					SelectorComboBox.SetMinimumSize<Control>( textBox, new Size( 600, 400 ), '\u03C6', 993 );
 					// Selecting an empty range at 0 leaves the caret at the start, with no text
 					// highlighted.
@@ -125,7 +126,7 @@ namespace App.Controls
 			wrapper.ApplyStyle( headerPanel );
 			contentPanel = new ExtendedTableLayout( 2, 1, false );
 			ScrollTextBox.ControlExtensions.SetAnchor<Control>( contentPanel, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, '\u0003', 6 );
-			ControlHelpers3.DockHelper.SetDock<Control>( contentPanel, DockStyle.Fill, 944, 901 );
+			ControlHelpers3.FormClosedWrapper.SetDock<Control>( contentPanel, DockStyle.Fill, 944, 901 );
 			ThemedRadioButton.ConfigureControl<Control>( contentPanel, true, '\u0084', '\u0098' );
 			contentPanel.SetAutoSize( CustomProgressBar.ResolveToken( true, 222, '\u00CE' ) );
 			footerPanel = new ExtendedTableLayout( 1, 1, false );
@@ -240,7 +241,7 @@ namespace App.Controls
 		{
 			if ( firstAction != null )
 			{
-				firstAction.Handler.Invoke( sender );
+				firstAction.Callback.Invoke( sender );
 			}
 			// The view refreshes after every click, even when no action is stored.
 			RefreshView();
@@ -253,7 +254,7 @@ namespace App.Controls
 			ControlHelpers3.EventSource action = secondAction;
 			if ( action != null )
 			{
-				secondAction.Handler.Invoke( sender );
+				secondAction.Callback.Invoke( sender );
 			}
 			RefreshView();
 		}
@@ -262,7 +263,7 @@ namespace App.Controls
 		{
 			if ( thirdAction != null )
 			{
-				thirdAction.Handler.Invoke( sender );
+				thirdAction.Callback.Invoke( sender );
 			}
 			RefreshView();
 		}
@@ -315,21 +316,21 @@ namespace App.Controls
 			private HostContext context;
 			private ControlHelpers3.EventSource radioAction;
 			private ControlHelpers3.CallbackWrapper checkCallback;
-			private ControlHelpers3.EventSource.PanelState state;
+			private ControlHelpers3.EventSource.ItemGroup state;
 
 			public void CreateCheckBoxes( y.Binding[] bindings, BoolResult[] states, ControlHelpers3.CallbackWrapper callback )
 			{
 				list = new CustomListView( context );
-				state.CheckBoxes = new ToggleBox[ bindings.Length ];
-				ControlHostBase.TagControl<Control, object>( list, state.CheckBoxes, 518, 544 );
+				state.ToggleBoxes = new ToggleBox[ bindings.Length ];
+				ControlHostBase.TagControl<Control, object>( list, state.ToggleBoxes, 518, 544 );
 				layout = new ExtendedTableLayout( bindings.Length, 1, false );
 				checkStates = states;
 				checkCallback = callback;
-				for ( int index = 0; index < state.CheckBoxes.Length; index++ )
+				for ( int index = 0; index < state.ToggleBoxes.Length; index++ )
 				{
 					// Every box is built from element 0 of the new array, which is still null at
 					// this point.
-					ToggleBox box = new ToggleBox( state.CheckBoxes[ 0 ], bindings[ index ] );
+					ToggleBox box = new ToggleBox( state.ToggleBoxes[ 0 ], bindings[ index ] );
 					if ( ThemedRadioButton.ConvertFlag( states[ index ], 189, 201 ) )
 					{
 						WidgetHelpers.SetChecked<CheckBox>( box, true, '\u03DC', 995 );
@@ -342,7 +343,7 @@ namespace App.Controls
 					// callback once.
 					StoreException.AttachClick<EventHandler, Control>( box, new EventHandler( OnCheckBoxClick ), 444, 508 );
 					box.ApplyIndex( index );
-					state.CheckBoxes[ index ] = box;
+					state.ToggleBoxes[ index ] = box;
 					// Each box goes in column 0 of row index, one box per row.
 					layout.AddControl( box, 0, index );
 				}
@@ -353,7 +354,7 @@ namespace App.Controls
 				state.RadioButtons = new ThemedRadioButton[ bindings.Length ];
 				layout = new ExtendedTableLayout( state.RadioButtons.Length, 1, true );
 				ScrollTextBox.ControlExtensions.SetAnchor<Control>( layout, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, '\u00A2', 167 );
-				ControlHelpers3.DockHelper.SetDock<Control>( layout, DockStyle.Fill, 865, 852 );
+				ControlHelpers3.FormClosedWrapper.SetDock<Control>( layout, DockStyle.Fill, 865, 852 );
 				ThemedRadioButton.ConfigureControl<Control>( layout, true, '\u01E6', '\u01FA' );
 				layout.SetAutoSize( CustomProgressBar.ResolveToken( true, 599, '\u0247' ) );
 				selectedIndex = selected;
@@ -378,14 +379,14 @@ namespace App.Controls
 			private void OnRadioClick( object sender, EventArgs e )
 			{
 				// Throws NullReferenceException when CreateRadioButtons got a null action.
-				radioAction.Handler.Invoke( sender );
+				radioAction.Callback.Invoke( sender );
 			}
 
 			private void OnCheckBoxClick( object sender, EventArgs e )
 			{
-				for ( int index = 0; index < state.CheckBoxes.Length; index++ )
+				for ( int index = 0; index < state.ToggleBoxes.Length; index++ )
 				{
-					checkStates[ index ] = CustomProgressBar.ResolveToken( state.CheckBoxes[ index ].IsChecked(), 951, '\u03A7' );
+					checkStates[ index ] = CustomProgressBar.ResolveToken( state.ToggleBoxes[ index ].IsChecked(), 951, '\u03A7' );
 				}
 				// The callback sees the states already updated for this click.
 				checkCallback.Callback.Invoke( sender );
@@ -397,7 +398,7 @@ namespace App.Controls
 
 			public void SetTitle( string title )
 			{
-				state.Title = title;
+				state.Name = title;
 			}
 
 			private int selectedIndex = -1;
@@ -416,11 +417,11 @@ namespace App.Controls
 				MainForm form = new MainForm();
 				form.host = list;
 				form.Owner = context;
-				ControlBinder.WriteText<string, Control>( form.Window, state.Title, 763, 701 );
+				ControlBinder.WriteText<string, Control>( form.Window, state.Name, 763, 701 );
 				form.snapshot.Items = state.RadioButtons;
 				if ( state.RadioButtons != null )
 				{
-					ControlBinder.WriteText<string, Control>( layout, state.Title, 371, 309 );
+					ControlBinder.WriteText<string, Control>( layout, state.Name, 371, 309 );
 					for ( int index = 0; index < state.RadioButtons.Length; index++ )
 					{
 						ThemedRadioButton button = state.RadioButtons[ index ];
@@ -441,12 +442,12 @@ namespace App.Controls
 				// never called.
 				form.Depth = selectedIndex;
 				form.Presenter = layout;
-				form.snapshot.Children = state.CheckBoxes;
-				if ( state.CheckBoxes != null )
+				form.snapshot.Children = state.ToggleBoxes;
+				if ( state.ToggleBoxes != null )
 				{
-					for ( int index = 0; index < state.CheckBoxes.Length; index++ )
+					for ( int index = 0; index < state.ToggleBoxes.Length; index++ )
 					{
-						ToggleBox box = state.CheckBoxes[ index ];
+						ToggleBox box = state.ToggleBoxes[ index ];
 						ScrollTextBox.ControlExtensions.SetTabIndex<Control>( box, index, 480, '\u01FC' );
 						LayoutItem.SetName<Control, string>( box, SelectorComboBox.LoadResourceString( null, 316318301, 3 ), 932, 900 );
 						box.Value = form;

@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -88,7 +89,7 @@ for (int q = 0; q < Values.Count; q++)
 {
 if (TextMatchRule.MatchStrings<string, string>(Values[q], ThemedRadioButton.DecodeString(null, 1532482693, 6), 705, 648))
 {
-Values[q] = ListViewHost.ExtractString<global::y.Caption>(du.bw.a<string, ISessionInfo, global::y.Caption>(du.b<HostContext>(new MainForm2(), 783, 832), Values[q], LookupAttribute.ConvertFromString<string>(key, 447, 480), 203, 242), 23, '\u001D');
+Values[q] = ListViewHost.ExtractString<Caption>(du.bw.a<string, ISessionInfo, Caption>(du.b<HostContext>(new MainForm2(), 783, 832), Values[q], LookupAttribute.ConvertFromString<string>(key, 447, 480), 203, 242), 23, '\u001D');
 }
 }
 
@@ -108,7 +109,7 @@ return;
 
 SelectorComboBox box = (SelectorComboBox)BoundControl;
 
-object text = ListViewHost.ExtractString<global::y.Caption>(EntryLoader.GetInstance(Host).o(Caption, LookupAttribute.ConvertFromString<string>(this.Location, 580, 539)), 67, 'I');
+object text = ListViewHost.ExtractString<Caption>(EntryLoader.GetInstance(Host).ReadString(Caption, LookupAttribute.ConvertFromString<string>(this.Location, 580, 539)), 67, 'I');
 
 // Comparison is by string content, so a value that is null or not a string never matches.
 int index = ParsedItems.IndexOf(text as string);
@@ -162,6 +163,18 @@ return size.Height;
 internal static void SelectRange<TBox>(TBox box, int start, int length, char r, int u) where TBox : TextBoxBase
 {
 ((TextBoxBase)box).Select(start, length);
+}
+
+[System.Security.SecuritySafeCritical]
+internal static void d<TSettings>(TSettings settings, bool value, int o, int q) where TSettings : class
+{
+((System.Xml.XmlWriterSettings)(object)settings).Indent = value;
+}
+
+[System.Security.SecuritySafeCritical]
+internal static FontFamily t<TFont>(TFont font, int o, int q) where TFont : class
+{
+return ((Font)(object)font).FontFamily;
 }
 
 public Label StatusLabel;

@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -20,6 +21,12 @@ public MenuItemUtilities(HostContext host): base(host) {
 MenuHost = host;
 }
 
+[System.Security.SecuritySafeCritical]
+internal static void a<TControl, THandler>(TControl control, THandler handler, int l, int p) where TControl : Control where THandler : class
+{
+control.MouseWheel += (MouseEventHandler)(object)handler;
+}
+
 /// <summary>
 /// lockTaken reports whether the lock was acquired, so the caller can decide whether to release it
 /// in a finally block.
@@ -33,7 +40,7 @@ Monitor.Enter((object)target, ref lockTaken);
 [System.Security.SecuritySafeCritical]
 internal static Caption ResolveValue<TCaption>(TCaption value, int l, char p) where TCaption : Caption
 {
-return (Caption)(object)value.f();
+return (Caption)(object)value.Duplicate();
 }
 
 [System.Security.SecuritySafeCritical]

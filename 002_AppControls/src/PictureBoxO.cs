@@ -1,11 +1,18 @@
+using y;
 #pragma warning disable
 namespace App.Controls {
 	public class IconPictureBox : System.Windows.Forms.PictureBox {
-		private y.HostContext host;
+		private y.Context host;
 		private int index;
 		public void HandleEvent(BitmapWrapper bitmap) {
 		}
-		public IconPictureBox(y.HostContext context) => host = context;
+		public IconPictureBox(y.Context context) => host = context;
+		/// <summary>
+		/// Stand-in for a hidden-string decoder: it decodes nothing. It returns a token made from the
+		/// two numbers that select the entry (shift XOR entry; the middle number does not select), so
+		/// one entry gives one token.
+		/// </summary>
+		internal static string DecodeString(int shift, int unused, int entry) => "_" + (shift ^ entry);
 		/// <summary>
 		/// Always stores the index, but registers with the host only when it is a MainForm2.
 		/// </summary>
@@ -18,7 +25,7 @@ namespace App.Controls {
 		/// <summary>
 		/// The loaded image is always scaled to 16 by 16 pixels.
 		/// </summary>
-		public void LoadIcon(int resourceId) => BackgroundImage = new System.Drawing.Bitmap(ProgressForm.LoadImage<string>(ListViewHost.ExtractString<y.Caption>(y.ISessionInfo.ResourceLookup.GetCaption(resourceId), 173, '§'), 999, 'Ζ') as System.Drawing.Image, new System.Drawing.Size(16, 16));
+		public void LoadIcon(int resourceId) => BackgroundImage = new System.Drawing.Bitmap(ProgressForm.LoadImage<string>(ListViewHost.ExtractString<Caption>(ISessionInfo.ResourceLookup.GetCaption(resourceId), 173, '§'), 999, 'Ζ') as System.Drawing.Image, new System.Drawing.Size(16, 16));
 		/// <summary>
 		/// Gives null instead of the row collection unless key1 XOR key2 equals 39; callers must
 		/// handle a null result.
@@ -50,7 +57,7 @@ namespace App.Controls {
 		}
 	}
 	public class ControlGridPanel : System.Windows.Forms.TableLayoutPanel {
-		public y.HostContext Host;
+		public y.Context Host;
 		public int Level;
 		public void NotifyLevel(int level) {
 			this.Level = level;
@@ -93,7 +100,7 @@ namespace App.Controls {
 		/// <summary>
 		/// Starts with one row and fills its parent, anchored on all four sides.
 		/// </summary>
-		public ControlGridPanel(y.HostContext host) {
+		public ControlGridPanel(y.Context host) {
 			ControlHelpers4.SetRowCount<System.Windows.Forms.TableLayoutPanel>(this, 1, 'ʟ', 733);
 			BrowserHost.Session.SetGridSize<System.Windows.Forms.TableLayoutPanel>(this, 1, 550, 'ɺ');
 			if (StartupState.IsReady)

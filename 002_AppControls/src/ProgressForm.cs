@@ -1,3 +1,4 @@
+using y;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -8,7 +9,7 @@ namespace App.Controls {
     /// box.
     /// </summary>
     public class ProgressForm : Form {
-        private y.HostContext host;
+        private y.Context host;
 
         /// <summary>
         /// When the host is a MainForm2, the close is queued on that form's window instead of
@@ -25,7 +26,7 @@ namespace App.Controls {
         /// The window is owned by a separate state object so that the deferred style callback can
         /// reach it after this method returns.
         /// </summary>
-        public static ProgressForm CreateProgressForm(y.HostContext context, string title, string message, bool flag) {
+        public static ProgressForm CreateProgressForm(y.Context context, string title, string message, bool flag) {
             ProgressFormState state = new ProgressFormState();
             state.Owner = new ProgressForm(context);
             state.Owner.host = context;
@@ -50,7 +51,7 @@ namespace App.Controls {
             return state.Owner;
         }
 
-        public ProgressForm(y.HostContext a) {
+        public ProgressForm(y.Context a) {
             SetFormSize(this, new Size(500, 100), 706, 720);
             StartPosition = FormStartPosition.CenterScreen;
         }
@@ -74,7 +75,7 @@ namespace App.Controls {
             return Activator.CreateInstance(type, args);
         }
 
-        private sealed class ProgressFormState {
+        internal sealed class ProgressFormState {
             public ProgressForm Owner;
 
             internal void ApplyStyle() {

@@ -1,3 +1,4 @@
+using y;
 namespace App.Controls
 {
     using System;
@@ -189,9 +190,9 @@ namespace App.Controls
             return;
         }
 
-        public y.ItemBase GetLayoutInfo()
+        public ItemBase GetLayoutInfo()
         {
-            y.ItemBase result = new y.ItemBase((string)StyleHelpers.CastToLayout<object>(ControlBinder.ReadText<Control>(this, 'ň', 308), 708, 'ʈ'));
+            ItemBase result = new ItemBase((string)StyleHelpers.CastToLayout<object>(ControlBinder.ReadText<Control>(this, 'ň', 308), 708, 'ʈ'));
             return result;
         }
 
@@ -218,7 +219,7 @@ namespace App.Controls
         public ScrollTextBox(y.ControlContext e)
         {
             object context = e;
-            this.handlers.Provider = context as y.HostContext;
+            this.handlers.Provider = context as y.Context;
             this.Initialize();
         }
 
@@ -245,10 +246,10 @@ namespace App.Controls
             this.Font = new Font(MenuEntry.t<Font>(BrowserHost.Session.GetFont<Control>(this, 'Ž', 'œ'), 860, '͒'), (float)((e * 3) / 5));
         }
 
-        public ScrollTextBox(y.HostContext e)
+        public ScrollTextBox(y.Context e)
         {
             object context = e;
-            this.handlers.Provider = context as y.HostContext;
+            this.handlers.Provider = context as y.Context;
             this.Initialize();
         }
 
@@ -278,9 +279,9 @@ namespace App.Controls
         /// The caption is joined onto the current text rather than replacing it, so calling this
         /// twice appends twice.
         /// </summary>
-        public void SetCaption(y.Caption e)
+        public void SetCaption(Caption e)
         {
-            this.Text = (string)CustomListView.ConcatValues<string, y.Caption>(ControlBinder.ReadText<Control>(this, '͖', 810), e, 355, 342);
+            this.Text = (string)CustomListView.ConcatValues<string, Caption>(ControlBinder.ReadText<Control>(this, '͖', 810), e, 355, 342);
         }
 
         /// <summary>
@@ -323,6 +324,12 @@ namespace App.Controls
             public static ScrollTextBox.ControlExtensions Instance;
             public ControlExtensions()
             {
+            }
+
+            [SecuritySafeCritical]
+            internal static FontFamily m<T0>(T0 font, int key1, int key2) where T0 : class
+            {
+                return ((Font)(object)font).FontFamily;
             }
 
             [SecuritySafeCritical]

@@ -1,3 +1,4 @@
+using y;
 using System;
 using System.Threading;
 using System.Drawing;
@@ -16,7 +17,7 @@ namespace App.Controls
         /// This overload only calls base with one column and one row; it builds no editor or icon,
         /// so Editor and SearchIcon stay null.
         /// </summary>
-        public SearchBox(y.HostContext context) : base(1, 1, false)
+        public SearchBox(y.Context context) : base(1, 1, false)
         {
         }
 
@@ -35,7 +36,7 @@ namespace App.Controls
             this.flag = new ImageException.FlagHolder();
             this.IconSize = 32;
             ThemedRadioButton.ConfigureControl<System.Windows.Forms.Control>(this, true, '\u0212', '\u020E');
-            this.Editor = new ExtendedTextBox((y.HostContext)context);
+            this.Editor = new ExtendedTextBox((y.Context)context);
             ScrollTextBox.ControlExtensions.SetAnchor<System.Windows.Forms.Control>(this.Editor, AnchorStyles.Left | AnchorStyles.Right, '\u03B6', 947);
             // The editor does not accept Return, so pressing Enter reaches OnEditorKeyDown instead
             // of inserting a line break.

@@ -18,7 +18,7 @@ namespace App.Controls {
     public static string StatusText;
 
     public static void ReportStartup() {
-      ControlHelpers3.EventSource.b('\u02A3', 715);
+      ControlHelpers3.EventSource.RunMessageLoop('\u02A3', 715);
     }
 
     public static void ResetState() {

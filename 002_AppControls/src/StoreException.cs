@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using System;
 using System.Security;
 using y;
@@ -9,6 +10,11 @@ namespace App.Controls {
     public StoreException(string s) : base(s) { }
 
     public StoreException(string s, Exception e) : base(s, e) { }
+
+    [SecuritySafeCritical]
+    internal static void AttachClick<T0, T1>(T1 control, T0 handler, int seed2, int seed) where T0 : class where T1 : System.Windows.Forms.Control {
+      control.Click += (EventHandler)(object)handler;
+    }
 
     [SecuritySafeCritical]
     internal static string Combine<T0, T1>(T1 aa, T0 ac, int seed2, char seed) {

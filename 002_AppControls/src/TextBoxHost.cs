@@ -7,11 +7,11 @@ namespace App.Controls
         public Control Target;
         private ListItemSource.ContextHolder contextHolder = new ListItemSource.ContextHolder();
         
-        public TextBoxHost(y.HostContext context)
+        public TextBoxHost(y.Context context)
         {
             TextBoxHost host = this;
             object value = context;
-            host.contextHolder.Context = value as y.HostContext;
+            host.contextHolder.Context = value as y.Context;
         }
 
         /// <summary>

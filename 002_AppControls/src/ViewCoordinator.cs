@@ -1,3 +1,4 @@
+using y;
 namespace App.Controls {
   using System;
   using System.Security;

@@ -1,3 +1,4 @@
+using HostContext = y.Context;
 using System;
 using System.Windows.Forms;
 using y;
@@ -58,16 +59,46 @@ namespace App.Controls {
 			
 			return maxWidth + 64;
 		}
+		/// <summary>
+		/// Stand-in for a hidden-string decoder: it decodes nothing. It returns a token made from
+		/// the two numbers that select the entry (entry XOR shift), so one entry gives one token.
+		/// </summary>
+		internal static string LoadResourceString(object owner, int entry, int shift) {
+			return "_" + (entry ^ shift);
+		}
+		[System.Security.SecuritySafeCritical]
+		internal static void AttachKeyDown<T0, T1>(T1 control, T0 handler, int key1, int key2) where T0 : class where T1 : Control {
+			control.KeyDown += (KeyEventHandler)(object)handler;
+		}
+		[System.Security.SecuritySafeCritical]
+		internal static void SetMinimumSize<T0>(T0 control, System.Drawing.Size size, int key1, int key2) where T0 : Control {
+			control.MinimumSize = size;
+		}
 	}
 	public class TextMatchRule : MainForm2
 	{
 		public TextMatchRule(CommandInfo command) : base(command) {
 		}
+		/// <summary>
+		/// Keys XOR 72: the two texts are equal; keys XOR 73: the first starts with the second.
+		/// </summary>
+		[System.Security.SecuritySafeCritical]
+		internal static bool MatchStrings<T0, T1>(T0 first, T1 second, int key1, int key2) where T0 : class where T1 : class {
+			string text = (string)(object)first;
+			string part = (string)(object)second;
+			switch (key1 ^ key2) {
+			case 72:
+				return string.Equals(text, part);
+			case 73:
+				return text != null && part != null && text.StartsWith(part, StringComparison.Ordinal);
+			}
+			return false;
+		}
 	}
 	public class ControlHelper {
 		public static Binding CreateItem(ItemBase first, ItemBase second) {
 			// Both arguments must be Caption instances, or the casts throw InvalidCastException.
-			return new Binding(((Caption) first).r + ((Caption) second).r);
+			return new Binding(((Caption) first).Value + ((Caption) second).Value);
 		}
 	}
 }

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace y
+{
+    /// <summary>
+    /// The program's resources, as a context's t() hands them out. A resource id is an int
+    /// constant of an id class (a nested static class of int fields, such as
+    /// FormHelpers.drawable); its resource is named kind/name after the class (an "Ids" ending
+    /// dropped, lower case) and the field, for example drawable/search_light. Its file has that
+    /// name under the base directory. A string resource with no hidden text behind it shows its
+    /// name.
+    /// </summary>
+    public class CommandTarget
+    {
+        /// <summary>
+        /// The base directory of the program; s and BaseDirectory are the same.
+        /// </summary>
+        public static readonly string s = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string BaseDirectory = s;
+
+        /// <summary>
+        /// The program's resources; m is the same.
+        /// </summary>
+        public static readonly CommandTarget ResourceLookup = new CommandTarget();
+        public static CommandTarget m
+        {
+            get { return ResourceLookup; }
+        }
+
+        private Dictionary<int, string> names;
+
+        /// <summary>
+        /// The name (kind/name) of a resource id, or null for an id that no id class holds.
+        /// </summary>
+        public Caption y(int id)
+        {
+            if (names == null)
+            {
+                names = ReadIds();
+            }
+            string name;
+            return names.TryGetValue(id, out name) ? (Caption)name : null;
+        }
+
+        /// <summary>
+        /// The path of the file of a resource id, such as an image.
+        /// </summary>
+        public Caption GetCaption(int id)
+        {
+            return s + y(id);
+        }
+
+        public static object v(int id)
+        {
+            return ResourceLookup.GetCaption(id);
+        }
+
+        /// <summary>
+        /// The items of a list resource named package:kind/name (the package may be left out):
+        /// the lines of its file.
+        /// </summary>
+        public List<string> y(string name)
+        {
+            string path = name.Substring(name.IndexOf(':') + 1);
+            return new List<string>(File.ReadAllLines(s + path));
+        }
+
+        /// <summary>
+        /// The text of the string resource that a reference such as @string/name names in a
+        /// package: its name, as no hidden text stands behind it.
+        /// </summary>
+        public Caption r(string reference, Caption package)
+        {
+            return (Caption)reference.Substring(reference.LastIndexOf('/') + 1);
+        }
+
+        /// <summary>
+        /// Ids of the id classes of the program and of the assemblies built on it; the first
+        /// class that holds an id names it.
+        /// </summary>
+        private static Dictionary<int, string> ReadIds()
+        {
+            Assembly program = typeof(CommandTarget).Assembly;
+            Dictionary<int, string> result = new Dictionary<int, string>();
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (assembly != program && !assembly.GetReferencedAssemblies().Any(n => n.Name == program.GetName().Name))
+                {
+                    continue;
+                }
+                foreach (Type type in assembly.GetTypes())
+                {
+                    FieldInfo[] fields = type.GetFields(BindingFlags.Public | BindingFlags.Static);
+                    if (!type.IsNested || !type.IsAbstract || !type.IsSealed || fields.Length == 0 || fields.Any(f => f.FieldType != typeof(int)))
+                    {
+                        continue;
+                    }
+                    string kind = type.Name.EndsWith("Ids") ? type.Name.Substring(0, type.Name.Length - 3) : type.Name;
+                    foreach (FieldInfo field in fields)
+                    {
+                        int id = (int)field.GetValue(null);
+                        if (!result.ContainsKey(id))
+                        {
+                            result[id] = kind.ToLowerInvariant() + "/" + field.Name;
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace y
+{
+    /// <summary>
+    /// A context that hosts controls, as a screen does.
+    /// </summary>
+    public class ControlContext : Context
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace y
+{
+    public static class DataTables
+    {
+    }
+}
