@@ -17,9 +17,10 @@ namespace y
     public class CommandTarget
     {
         /// <summary>
-        /// The base directory of the program; s and BaseDirectory are the same.
+        /// The base directory of the program, ending in a separator; s and BaseDirectory are the
+        /// same.
         /// </summary>
-        public static readonly string s = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string s = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
         public static readonly string BaseDirectory = s;
 
         /// <summary>
@@ -54,7 +55,7 @@ namespace y
             return s + y(id);
         }
 
-        public static object v(int id)
+        public static string v(int id)
         {
             return ResourceLookup.GetCaption(id);
         }

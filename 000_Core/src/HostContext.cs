@@ -101,13 +101,14 @@ namespace g
             {
                 return;
             }
-            menu.ItemClicked += delegate (object sender, ToolStripItemClickedEventArgs e)
+            foreach (ToolStripItem item in menu.Items)
             {
-                if (e.ClickedItem is AppMenuItem)
+                AppMenuItem menuItem = item as AppMenuItem;
+                if (menuItem != null)
                 {
-                    GetContextToggle((AppMenuItem)e.ClickedItem);
+                    menuItem.Click += delegate { GetContextToggle(menuItem); };
                 }
-            };
+            }
             menu.Show(view, view.PointToClient(Control.MousePosition));
         }
 

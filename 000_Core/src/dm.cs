@@ -3,8 +3,8 @@ namespace y
     public static class dm
     {
         /// <summary>
-        /// The input type of plain text: a text box with it can be edited.
+        /// The input type none: a text box given it cannot be edited.
         /// </summary>
-        public static int w = 1;
+        public static int w = 0;
     }
 }

@@ -17,7 +17,7 @@ namespace App.Controls {
         }
         public void ResetState() { }
         private StoreException.Frame state = new StoreException.Frame();
-        public CustomProgressBar(y.Context context) { }
+        public CustomProgressBar(y.Context context) { state.Info = context; }
         public CustomProgressBar() { }
         /// <summary>
         /// Stand-in for a hidden-string decoder: it decodes nothing. It returns a token made from the

@@ -140,8 +140,8 @@ namespace App.Controls
 
         public void UpdateReadOnly(int a)
         {
-            // Only a value equal to y.dm.w makes the box editable; every other value makes it
-            // read-only.
+            // Only a value equal to y.dm.w (no input) makes the box read-only; every other value
+            // makes it editable.
             if (a == global::y.dm.w)
             {
                 this.SetReadOnlyState(false);

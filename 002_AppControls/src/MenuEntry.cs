@@ -42,6 +42,7 @@ LoadValues(key, prefix);
 }
 
 public MenuEntry(HostContext host) {
+Host = host;
 }
 
 public List<string> Values;

@@ -34,12 +34,12 @@ namespace App.Controls {
             progressBar.SetMarqueeMode(true);
             ScrollTextBox textBox = new ScrollTextBox(context);
             textBox.SetText(message);
-            // Two-by-one grid: the progress bar goes in row 1 and the message in row 2, both in
-            // column 1.
+            // Two-by-one grid: the progress bar goes in row 0 and the message in row 1, both in
+            // column 0.
             ExtendedTableLayout layout = new ExtendedTableLayout(2, 1, false);
             ControlAccessors.GetControls<Control>(state.Owner, '\u0187', '\u01DA').Add(layout);
-            layout.AddControl(progressBar, 1, 1);
-            layout.AddControl(textBox, 1, 2);
+            layout.AddControl(progressBar, 0, 0);
+            layout.AddControl(textBox, 0, 1);
             ControlBinder.WriteText<string, Control>(state.Owner, title, 206, 136);
             // With a MainForm2 host, showing is deferred to its window through ApplyStyle;
             // otherwise the window is shown at once on the calling thread.
@@ -52,6 +52,7 @@ namespace App.Controls {
         }
 
         public ProgressForm(y.Context a) {
+            host = a;
             SetFormSize(this, new Size(500, 100), 706, 720);
             StartPosition = FormStartPosition.CenterScreen;
         }

@@ -103,6 +103,7 @@ namespace App.Controls
             int max;
             // The min and max filled in here are never used; the bottom test relies only on the
             // range returned by GetScrollInfo.
+            try {
             GetScrollRange(this.Handle, 1, out min, out max);
             int value = GetScrollPos(this.Handle, 1);
             ScrollInfo info;
@@ -116,6 +117,11 @@ namespace App.Controls
             // maximum: with Page 10 and Max 109 that happens once the position reaches 99. The
             // position is read with GetScrollPos, while Page and Max come from GetScrollInfo.
             return (value + info.Page) >= info.Max;
+            } catch (Exception error) when (error is EntryPointNotFoundException || error is DllNotFoundException) {
+                // Without user32's scroll calls (as under Mono) the position cannot be read, so a
+                // scroll or key counts as reaching the bottom.
+                return true;
+            }
         }
 
         public virtual void OnScrolled(EventArgs e)

@@ -14,10 +14,9 @@ namespace App.Controls
         public int IconSize = 32;
 
         /// <summary>
-        /// This overload only calls base with one column and one row; it builds no editor or icon,
-        /// so Editor and SearchIcon stay null.
+        /// This overload builds the same editor and icon as the one for any context.
         /// </summary>
-        public SearchBox(y.Context context) : base(1, 1, false)
+        public SearchBox(y.ControlContext context) : this((y.Context)context)
         {
         }
 
@@ -31,7 +30,7 @@ namespace App.Controls
         /// <summary>
         /// One row and two columns: the editor goes in column 0 and the search icon in column 1.
         /// </summary>
-        public SearchBox(y.ControlContext context) : base(1, 2, false)
+        public SearchBox(y.Context context) : base(1, 2, false)
         {
             this.flag = new ImageException.FlagHolder();
             this.IconSize = 32;

@@ -18,7 +18,9 @@ namespace App.Controls {
     }
 
     public ToggleBox(ToggleBox source, y.Binding binding) {
-      // This overload copies nothing from source; only the binding text and anchor are applied.
+      // This overload takes the context of source, when given, and applies the binding text and
+      // anchor.
+      this.host = source == null ? null : source.host;
       ControlBinder.WriteText<string, Control>(this, ImageHolder.ResolveText<y.Binding>(binding, '\u01E3', '\u01A2'), 449, 391);
       // Anchoring left and right makes the box stretch with its parent's width.
       this.Anchor = AnchorStyles.Left | AnchorStyles.Right;
