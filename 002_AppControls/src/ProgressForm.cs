@@ -1,3 +1,4 @@
+using y;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -8,7 +9,7 @@ namespace App.Controls {
     /// box.
     /// </summary>
     public class ProgressForm : Form {
-        private y.HostContext host;
+        private y.Context host;
 
         /// <summary>
         /// When the host is a MainForm2, the close is queued on that form's window instead of
@@ -25,7 +26,7 @@ namespace App.Controls {
         /// The window is owned by a separate state object so that the deferred style callback can
         /// reach it after this method returns.
         /// </summary>
-        public static ProgressForm CreateProgressForm(y.HostContext context, string title, string message, bool flag) {
+        public static ProgressForm CreateProgressForm(y.Context context, string title, string message, bool flag) {
             ProgressFormState state = new ProgressFormState();
             state.Owner = new ProgressForm(context);
             state.Owner.host = context;
@@ -33,12 +34,12 @@ namespace App.Controls {
             progressBar.SetMarqueeMode(true);
             ScrollTextBox textBox = new ScrollTextBox(context);
             textBox.SetText(message);
-            // Two-by-one grid: the progress bar goes in row 1 and the message in row 2, both in
-            // column 1.
+            // Two-by-one grid: the progress bar goes in row 0 and the message in row 1, both in
+            // column 0.
             ExtendedTableLayout layout = new ExtendedTableLayout(2, 1, false);
             ControlAccessors.GetControls<Control>(state.Owner, '\u0187', '\u01DA').Add(layout);
-            layout.AddControl(progressBar, 1, 1);
-            layout.AddControl(textBox, 1, 2);
+            layout.AddControl(progressBar, 0, 0);
+            layout.AddControl(textBox, 0, 1);
             ControlBinder.WriteText<string, Control>(state.Owner, title, 206, 136);
             // With a MainForm2 host, showing is deferred to its window through ApplyStyle;
             // otherwise the window is shown at once on the calling thread.
@@ -50,7 +51,8 @@ namespace App.Controls {
             return state.Owner;
         }
 
-        public ProgressForm(y.HostContext a) {
+        public ProgressForm(y.Context a) {
+            host = a;
             SetFormSize(this, new Size(500, 100), 706, 720);
             StartPosition = FormStartPosition.CenterScreen;
         }
@@ -74,7 +76,7 @@ namespace App.Controls {
             return Activator.CreateInstance(type, args);
         }
 
-        private sealed class ProgressFormState {
+        internal sealed class ProgressFormState {
             public ProgressForm Owner;
 
             internal void ApplyStyle() {

@@ -1,3 +1,4 @@
+using y;
 using System;
 using System.Threading;
 using System.Drawing;
@@ -13,10 +14,9 @@ namespace App.Controls
         public int IconSize = 32;
 
         /// <summary>
-        /// This overload only calls base with one column and one row; it builds no editor or icon,
-        /// so Editor and SearchIcon stay null.
+        /// This overload builds the same editor and icon as the one for any context.
         /// </summary>
-        public SearchBox(y.HostContext context) : base(1, 1, false)
+        public SearchBox(y.ControlContext context) : this((y.Context)context)
         {
         }
 
@@ -30,12 +30,12 @@ namespace App.Controls
         /// <summary>
         /// One row and two columns: the editor goes in column 0 and the search icon in column 1.
         /// </summary>
-        public SearchBox(y.ControlContext context) : base(1, 2, false)
+        public SearchBox(y.Context context) : base(1, 2, false)
         {
             this.flag = new ImageException.FlagHolder();
             this.IconSize = 32;
             ThemedRadioButton.ConfigureControl<System.Windows.Forms.Control>(this, true, '\u0212', '\u020E');
-            this.Editor = new ExtendedTextBox((y.HostContext)context);
+            this.Editor = new ExtendedTextBox((y.Context)context);
             ScrollTextBox.ControlExtensions.SetAnchor<System.Windows.Forms.Control>(this.Editor, AnchorStyles.Left | AnchorStyles.Right, '\u03B6', 947);
             // The editor does not accept Return, so pressing Enter reaches OnEditorKeyDown instead
             // of inserting a line break.
