@@ -1,0 +1,55 @@
+using System;
+using System.Security;
+using App.Data;
+
+namespace Utilities
+{
+    /// <summary>
+    /// Proxy helpers: each stands for one member call on its first argument (or one static
+    /// call); the two trailing numbers are keys that these helpers do not check.
+    /// </summary>
+    internal static partial class TabLayoutHost
+    {
+        [SecuritySafeCritical]
+        internal static void ApplyValue<T0>(T0 control, int visibility, int key1, int key2) where T0 : g.FormControl
+        {
+            control.SetVisibility(visibility);
+        }
+
+        [SecuritySafeCritical]
+        internal static void CheckState<T0>(T0 folder, int key1, int key2) where T0 : y.Context2
+        {
+            folder.Mkdirs();
+        }
+
+        [SecuritySafeCritical]
+        internal static void Dispatch<T0>(T0 error, int key1, int key2) where T0 : y.ErrorSink
+        {
+            error.Report();
+        }
+
+        [SecuritySafeCritical]
+        internal static Flag EvaluateFlag<T0>(T0 box, int key1, int key2) where T0 : g.CheckBoxControl
+        {
+            return (Flag)box.am();
+        }
+
+        [SecuritySafeCritical]
+        internal static DateTime GetCurrentTime(int key1, int key2)
+        {
+            return DateTime.Now;
+        }
+
+        [SecuritySafeCritical]
+        internal static void ProcessRequest<T0>(T0 view, int value, int key1, int key2) where T0 : g.CommandGroup
+        {
+            view.SetVisibility(value);
+        }
+
+        [SecuritySafeCritical]
+        internal static y.Context ResolveNode<T0>(T0 context, int key1, int key2) where T0 : y.Context
+        {
+            return context.GetApplicationContext();
+        }
+    }
+}
