@@ -4,7 +4,7 @@ using y;
 
 namespace Utilities
 {
-    public partial class DownloadForm : SessionBase
+    public partial class DownloadForm : SliderView
     {
         /// <summary>
         /// Builds the toolbar items on the given request and always returns true. The add,
@@ -389,7 +389,7 @@ namespace Utilities
             }
         }
 
-        private sealed partial class ViewState
+        internal sealed partial class ViewState
         {
             public lt.Action2 Action;
             public CheckBoxControl Target;

@@ -23,7 +23,7 @@ namespace Utilities
 					{
 						if (current != null)
 						{
-							current.MarkSlots(LookupException.ToFlag(false, 299, 298));
+							current.ApplyFlag(LookupException.ToFlag(false, 299, 298));
 						}
 					}
 					catch (Exception)
@@ -222,7 +222,7 @@ namespace Utilities
 
 		internal static void Reset(Downloader downloader)
 		{
-			downloader.Shutdown();
+			downloader.CloseEntries();
 		}
 
 		internal static y.Flag ValidateIndex(ResourceBase response, Downloader downloader, int index)

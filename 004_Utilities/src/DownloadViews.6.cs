@@ -28,7 +28,7 @@ namespace Utilities
             }
         }
 
-        private sealed class FormState
+        internal sealed class FormState
         {
             public global::y.Binding Context;
 
@@ -69,7 +69,7 @@ namespace Utilities
             }
         }
 
-        private sealed class ActionState
+        internal sealed class ActionState
         {
             public Context Target;
 
@@ -85,7 +85,7 @@ namespace Utilities
             }
         }
 
-        private sealed class DeferredUpdate
+        internal sealed class DeferredUpdate
         {
             public Context Owner;
 
@@ -145,7 +145,7 @@ namespace Utilities
             }
         }
 
-        private sealed class ChangeHandlers
+        internal sealed class ChangeHandlers
         {
             public FormControl Source;
 
@@ -234,7 +234,7 @@ namespace Utilities
             }
         }
 
-        private sealed class ButtonReleaser
+        internal sealed class ButtonReleaser
         {
             public Component2 Button;
 
@@ -244,7 +244,7 @@ namespace Utilities
             }
         }
 
-        private sealed class CommitHandlers
+        internal sealed class CommitHandlers
         {
             public FormControl Result;
 
@@ -279,7 +279,7 @@ namespace Utilities
             }
         }
 
-        private sealed class ApplyState
+        internal sealed class ApplyState
         {
             public HostContext Host;
 

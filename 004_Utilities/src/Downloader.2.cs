@@ -64,7 +64,7 @@ namespace Utilities
                     // matches the in-memory count.
                     this.Depth2 = this.Depth2 + 1;
                     BindingCache.serializer.SaveAttribute(this, ElementSerializer.ContentAttribute, ObjectConverters.CastEntry<string>(ResponseHolder.ToText<object>((object)this.Depth2, 145, '÷'), 'ĩ', 'Ř'));
-                    this.RefreshItems();
+                    this.Refresh3();
                 }
 
                 // This chain is separate from the one above, so a state may first pass through the

@@ -143,7 +143,7 @@ namespace Utilities
       this.Context2 = null;
       this.Dropped = LookupException.ToFlag(false, 564, 565);
       this.IsDeferred = LookupException.ToFlag(false, 453, 452);
-      this.Context3.g = Lookup.m;
+      this.Context3.g = global::Utilities.Lookup.m;
       DownloadViews.ApplyAnchorMode(Downloader.SharedContext, this);
       DownloadViews.ApplyOverlayMode(Downloader.SharedContext, this);
 

@@ -74,6 +74,7 @@ namespace Utilities {
                     }
                 }
             }
+            ActiveCount = totalBytes;
             if (TextLoader.CheckFlag(IsTracked, '˦', 'ˊ')) {
                 Progress = DownloadViews.ComputePercent(this, LookupException.ToFlag(false, 960, 961));
             }
@@ -222,7 +223,7 @@ namespace Utilities {
                 return;
             }
             // The thread's name ends with Anchor2, so each download's worker can be told apart.
-            Dispatcher = new Worker(new ActionWrapper(new Action(Initialize)));
+            Dispatcher = new Worker(new ActionWrapper(new Action(RunCycle)));
             FlowHelper.Invoke<Worker>(Dispatcher, Worker.BackgroundMode, 'ʓ', 672);
             Dispatcher.SetName((string)(ConnectionPolicy.BuildText(1, 11, 847214184) + Anchor2));
             Dispatcher.Start();

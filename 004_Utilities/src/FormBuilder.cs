@@ -867,7 +867,7 @@ namespace Utilities
 		/// Each command handler captures its arguments in fields so that the parameterless Action
 		/// passed to Binding.k can use them later.
 		/// </summary>
-		private sealed class StartHandler
+		internal sealed class StartHandler
 		{
 			internal void Run()
 			{
@@ -974,7 +974,7 @@ namespace Utilities
 			public static System.Action DisconnectAction;
 		}
 
-		private sealed class DataSetter
+		internal sealed class DataSetter
 		{
 			internal void Publish(object sender)
 			{
@@ -987,7 +987,7 @@ namespace Utilities
 			public HostContext Document;
 		}
 
-		private sealed class ListHandler
+		internal sealed class ListHandler
 		{
 			internal void OnListCompleted(object sender)
 			{
@@ -1042,7 +1042,7 @@ namespace Utilities
 			public TextValue Config;
 		}
 
-		private sealed class ClosingHandler
+		internal sealed class ClosingHandler
 		{
 			internal void Run()
 			{
@@ -1090,7 +1090,7 @@ namespace Utilities
 			public TextValue Config;
 		}
 
-		private sealed class ApplyHandler
+		internal sealed class ApplyHandler
 		{
 			internal void Execute()
 			{
@@ -1106,7 +1106,7 @@ namespace Utilities
 			public TextValue Config;
 		}
 
-		private sealed class SaveHandler
+		internal sealed class SaveHandler
 		{
 			internal void Apply()
 			{
@@ -1122,7 +1122,7 @@ namespace Utilities
 			public TextValue Settings;
 		}
 
-		private sealed class PrintHandler
+		internal sealed class PrintHandler
 		{
 			internal void Start()
 			{

@@ -258,7 +258,7 @@ namespace Utilities
 
 		internal Dictionary2<int, int> Mapping = new Dictionary2<int, int>();
 
-		private sealed class EmitClosure
+		internal sealed class EmitClosure
 		{
 			[SecuritySafeCritical]
 			static EmitClosure()
@@ -275,7 +275,7 @@ namespace Utilities
 			public ILEmitter Owner;
 		}
 
-		private sealed class LoopClosure
+		internal sealed class LoopClosure
 		{
 			internal void Invoke()
 			{
@@ -322,7 +322,7 @@ namespace Utilities
 			public ScopeState Source;
 		}
 
-		private sealed partial class ScopeState
+		internal sealed partial class ScopeState
 		{
 			[SecuritySafeCritical]
 			static ScopeState()

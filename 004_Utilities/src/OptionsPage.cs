@@ -130,7 +130,7 @@ namespace Utilities {
 			PageName = ObjectConverters.CastEntry<string>(ConfigStore.ResolveString(5, 1470443663, null), 'η', 'φ');
 		}
 
-		private sealed class ChangeHandler {
+		internal sealed class ChangeHandler {
 			#region Fields
 
 			public TextValue key;

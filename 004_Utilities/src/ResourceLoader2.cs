@@ -491,7 +491,7 @@ namespace Utilities
 			return (g.Binding)result;
 		}
 
-		private sealed class PendingRequest
+		internal sealed class PendingRequest
 		{
 			internal TextValue Key;
 
@@ -702,7 +702,7 @@ namespace Utilities
 			}
 		}
 
-		private sealed class ResultNotifier : ActionWrapper
+		internal sealed class ResultNotifier : ActionWrapper
 		{
 			private g.IRequestHandler callback;
 

@@ -1,0 +1,186 @@
+using System;
+using App.Data;
+using g;
+using y;
+
+namespace Utilities
+{
+    /// <summary>
+    /// The members that the three parts of DownloadForm and MainWindow2 use and no part declares:
+    /// the list screen's shared state, the calls its parts make, and the other half of ViewState.
+    /// The screen's own base members (x, fp, OnEvent, OnAttached, Minimize, Refresh(),
+    /// Teardown) belong to SliderView.
+    /// </summary>
+    public partial class DownloadForm
+    {
+        // The list screen that runs; MainWindow2 sets it when it is attached.
+        internal static HostContext Host;
+
+        // The list adapter and its rows, one Record per download.
+        internal static TransferHandler Owner;
+        internal static TrackedList<Record> ActiveRecords = new TrackedList<Record>();
+
+        internal static IUpdatable Cursor;
+        internal static IBindable Handler;
+        internal static TrackedList<TextValue> Groups;
+        internal static TextValue Anchor;
+        internal static TextValue EmptyRecord;
+        internal static object ActiveItem;
+        internal static Bound ChangedEvent;
+        internal static Bound ReadyEvent;
+        internal static Flag act;
+        internal static Flag IsActive;
+        internal static Flag IsEnabled;
+        internal static Flag IsReady;
+        internal static int Handle;
+        internal static int ColumnWidth;
+
+        // The view of a row that shows the file name.
+        internal static int FileNameId
+        {
+            get { return ResourceLoader4.ViewIds.FILE_NAME; }
+        }
+
+        internal IUpdatable ContentPanel;
+
+        /// <summary>
+        /// The list a subclass provides; BuildPanel creates one when this gives none.
+        /// </summary>
+        public virtual IUpdatable GetFocus()
+        {
+            return ContentPanel;
+        }
+
+        /// <summary>
+        /// The toolbar request: its items are built by BuildToolbar.
+        /// </summary>
+        public virtual Flag Dispatch(Request request)
+        {
+            return BuildToolbar(request);
+        }
+
+        private Flag Evaluate(ItemRecord record)
+        {
+            return RunAction(MainForm2.ComputeCode<ItemRecord>(record, 'Χ', 1018));
+        }
+
+        /// <summary>
+        /// Runs the toolbar action with this code: settings, start all, pause all, select, or
+        /// refresh. Any other code is left to the caller, and false is returned.
+        /// </summary>
+        private static Flag RunAction(int code)
+        {
+            if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.w, 267, 370))
+            {
+                BindSettings(Host);
+            }
+            else if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.jt, 227, 154))
+            {
+                RefreshItems((Flag)true);
+            }
+            else if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.a, 639, 518))
+            {
+                RefreshItems((Flag)false);
+            }
+            else if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.qe, 538, 611) && (object)Owner != null)
+            {
+                Owner.Flag = !Owner.Flag;
+                BrowserHelpers.Finish(Owner, 582, 'ɞ');
+            }
+            else if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.h, 227, 154))
+            {
+                ProcessAll();
+            }
+            else
+            {
+                return (Flag)false;
+            }
+            return (Flag)true;
+        }
+
+        private void Refresh(int index)
+        {
+            BindHandlers();
+        }
+
+        private void ConfigureSlot(HostContext host, Flag active)
+        {
+            IsActive = active;
+            Initialize();
+        }
+
+        /// <summary>
+        /// Reloads the rows from the data source.
+        /// </summary>
+        private static void ProcessAll()
+        {
+            Initialize();
+        }
+
+        private static void RegisterRow(TextValue key)
+        {
+            if ((object)key != null && !Groups.Contains(key))
+            {
+                Groups.Add(key);
+            }
+        }
+
+        /// <summary>
+        /// The rows have changed: the list draws them again.
+        /// </summary>
+        private static void BindHandlers()
+        {
+            if ((object)Owner != null)
+            {
+                Owner.td();
+            }
+        }
+
+        /// <summary>
+        /// Asks the service to start the downloads that wait.
+        /// </summary>
+        private static void TryStart()
+        {
+            DownloadViews.QueueAction((Context)Host, (Flag)true, (Flag)false);
+        }
+
+        /// <summary>
+        /// The first setup of the list ends by showing the start control.
+        /// </summary>
+        private static void Flush()
+        {
+            AttachHandler();
+        }
+
+        internal static Command CreateRecord()
+        {
+            return CreateView();
+        }
+
+        /// <summary>
+        /// The other half of the confirmation dialog's state: the positive button runs the action
+        /// and closes the dialog, the negative one and closing only close it.
+        /// </summary>
+        partial class ViewState
+        {
+            internal void Execute(object state)
+            {
+                RunAction(MessageHandler.GetEnumValue<Enum>(Action, 850, 811));
+                Release(state);
+            }
+
+            internal void Release(object state)
+            {
+                if (Source != null)
+                {
+                    ResponseHolder.ReleaseAll<Disposable>(Source, 858, '̜');
+                }
+            }
+
+            internal void OnFormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+            {
+                Release(null);
+            }
+        }
+    }
+}
