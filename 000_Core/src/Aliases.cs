@@ -10,3 +10,12 @@ global using CommandInfo = y.Command;
 global using ErrorLog = y.ErrorLogger;
 global using ISessionInfo = y.CommandTarget;
 global using MainForm2 = g.HostContext;
+// 004_Utilities imports neither App.Data nor App.Controls: their types (Flag, ConfigStore, Logger,
+// DictionaryStore, TrackedList, ActionButton, MainForm, ...) are seen everywhere (core-design.md).
+global using App.Data;
+global using App.Controls;
+global using Worker = App.Data.WorkerThread;
+global using ActionWrapper = App.Data.ThreadEntry;
+global using yi = App.Data.RegexMatcher;
+global using lw = Utilities.Accessor;
+global using Record = y.ListItem;

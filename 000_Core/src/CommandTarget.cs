@@ -32,6 +32,11 @@ namespace y
             get { return ResourceLookup; }
         }
 
+        public static CommandTarget i
+        {
+            get { return ResourceLookup; }
+        }
+
         private Dictionary<int, string> names;
 
         /// <summary>
@@ -45,6 +50,53 @@ namespace y
             }
             string name;
             return names.TryGetValue(id, out name) ? (Caption)name : null;
+        }
+
+        /// <summary>
+        /// The text of a string resource id: its name, as no hidden text stands behind it (the
+        /// number itself for an id no id class holds). GetString and Get are the same.
+        /// </summary>
+        public TextValue b(int id)
+        {
+            string name = (string)y(id);
+            return name == null ? (TextValue)id.ToString() : (TextValue)name.Substring(name.IndexOf('/') + 1);
+        }
+
+        public TextValue GetString(int id)
+        {
+            return b(id);
+        }
+
+        public TextValue Get(int id)
+        {
+            return b(id);
+        }
+
+        /// <summary>
+        /// Writes a message to the program's log.
+        /// </summary>
+        public static void c(string message)
+        {
+            Logger.WriteLog((Caption)"resources", (Caption)message);
+        }
+
+        /// <summary>
+        /// The id of a resource by its name (kind/name), or 0.
+        /// </summary>
+        public int IdOf(string name)
+        {
+            if (names == null)
+            {
+                names = ReadIds();
+            }
+            foreach (KeyValuePair<int, string> pair in names)
+            {
+                if (pair.Value == name)
+                {
+                    return pair.Key;
+                }
+            }
+            return 0;
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ namespace y
     /// <summary>
     /// A context that hosts controls, as a screen does.
     /// </summary>
-    public class ControlContext : Context
+    public class ControlContext : ResultValue
     {
     }
 }

@@ -92,7 +92,7 @@ namespace Utilities {
             object threadLock = fo();
             int bufIndex = MainForm2.dq((Context)(CacheBase)this);
             if (aa.Mode == ErrorCodes2.ContentKind.Video || aa.Mode == ErrorCodes2.ContentKind.Json || aa.Mode == ErrorCodes2.ContentKind.Text || aa.Mode == ErrorCodes2.ContentKind.Document) {
-                int running = ((List<Downloader>)(threadLock as ItemList<Downloader>)).Count;
+                int running = ((List<Downloader>)(threadLock as TrackedList<Downloader>)).Count;
                 if (aa.Stage == Downloader.DownloadMode.Threaded && c + running < ab && running < bufIndex) {
                     WriteNode(aa);
                     return;

@@ -1,4 +1,3 @@
-using TextValue = y.TextValue;
 using ColumnKey = y.ColumnKey;
 
 namespace Utilities

@@ -60,7 +60,7 @@ namespace Utilities
         internal static TextValue UnwrapValue<T0>(T0 value, char keyA, char keyB)
             where T0 : TextValue
         {
-            return global::y.lw.v(value);
+            return lw.v(value);
         }
 
         [System.Security.SecuritySafeCritical]

@@ -4,7 +4,7 @@ namespace Utilities
 
     internal sealed class DataFormatter
     {
-        internal static readonly y.TextValue EmptyValue;
+        internal static readonly TextValue EmptyValue;
         private static readonly y.IEndpoint Pattern;
 
         [System.Security.SecuritySafeCritical]
@@ -19,7 +19,7 @@ namespace Utilities
         {
         }
 
-        internal static y.TextValue GetEmptyValue()
+        internal static TextValue GetEmptyValue()
         {
             object node = ControlHost.CreateDefaultNode(552, 588);
             return new y.ErrorInfo(EmptyValue).y((node as y.IWritable).b());
@@ -29,7 +29,7 @@ namespace Utilities
         /// Every threshold uses a strict &gt;, so exactly 1024 bytes still takes the plain byte
         /// branch and not kilobytes. Example: 1536 gives 1536 / 1024d = 1.5 before formatting.
         /// </summary>
-        internal static y.TextValue FormatSize(long size)
+        internal static TextValue FormatSize(long size)
         {
             object formatter = new y.nk(StringDecryptor.DecodeString(0, 331853868, 7L, null));
             if (size > 1073741824L)
@@ -42,25 +42,25 @@ namespace Utilities
             }
             if (size > 1024L)
             {
-                return (y.TextValue)NetworkHelpers3.ConcatStrings<string, string>(Helpers.GetTextValue<object, y.oq>((y.oq)formatter, (object)(size / 1024d), 180, '¬'), Helpers.LookupTable.DecodeText(typeof(StringDecoder), 0, 969722353), 'ş', 336);
+                return (TextValue)NetworkHelpers3.ConcatStrings<string, string>(Helpers.GetTextValue<object, y.oq>((y.oq)formatter, (object)(size / 1024d), 180, '¬'), Helpers.LookupTable.DecodeText(typeof(StringDecoder), 0, 969722353), 'ş', 336);
             }
             // Negative sizes are only reached after all the larger checks fail, and they get their
             // own fixed text.
             if (size < 0L)
             {
-                return (y.TextValue)StringDecryptor.DecodeString(0, 331856312, 8L, null);
+                return (TextValue)StringDecryptor.DecodeString(0, 331856312, 8L, null);
             }
-            return (y.TextValue)string.Concat((object)size, (object)ConfigStore.ResolveString(7, 1470445096, null));
+            return (TextValue)string.Concat((object)size, (object)ConfigStore.ResolveString(7, 1470445096, null));
         }
 
         /// <summary>
         /// A failure in the lookup is swallowed, so the original text goes on to Normalize instead.
         /// </summary>
-        internal static y.TextValue ConvertSafely(y.TextValue text)
+        internal static TextValue ConvertSafely(TextValue text)
         {
             try
             {
-                text = MainForm.Lookup<y.TextValue, string>(text, MainForm2.DecodeString(1857159859, 7, 7, typeof(lt)), 348, 373);
+                text = MainForm.Lookup<TextValue, string>(text, MainForm2.DecodeString(1857159859, 7, 7, typeof(lt)), 348, 373);
             }
             catch (Exception)
             {
@@ -68,30 +68,30 @@ namespace Utilities
             return Normalize(text);
         }
 
-        internal static y.TextValue Normalize(y.TextValue text)
+        internal static TextValue Normalize(TextValue text)
         {
             // Cuts the text at the earlier of two markers (see Resolve), then trims a trailing
             // character when the flag check matches, then keeps only what follows the marker found
             // at line 73.
-            y.TextValue value = Resolve(text);
-            if (TextLoader.CheckFlag(Delayer.k<string, y.TextValue>(value, StringTable.DecodeEntry('(', 'l', 1811721917, 6), 116, 119), 'Ϫ', 'φ'))
+            TextValue value = Resolve(text);
+            if (TextLoader.CheckFlag(Delayer.k<string, TextValue>(value, StringTable.DecodeEntry('(', 'l', 1811721917, 6), 116, 119), 'Ϫ', 'φ'))
             {
-                value = (y.TextValue)BrowserControlHelper.CreateHandle<y.TextValue>(value, 0, Helpers.LookupTable.MeasureItem<y.TextValue>(value, 410, 'ƚ') - 1, 477, 416);
+                value = (TextValue)BrowserControlHelper.CreateHandle<TextValue>(value, 0, Helpers.LookupTable.MeasureItem<TextValue>(value, 410, 'ƚ') - 1, 477, 416);
             }
             int index = value.n(ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('?', 'D', 1811721916, 7), 'Ŷ', 'ć'));
             // index > 0 skips both a marker that is not found and one at position 0, which would
             // leave the text unchanged anyway.
             if (index > 0)
             {
-                value = (y.TextValue)value.w(index + 1);
+                value = (TextValue)value.w(index + 1);
             }
             return value;
         }
 
-        internal static y.TextValue Resolve(y.TextValue text)
+        internal static TextValue Resolve(TextValue text)
         {
-            int first = HexConverter.CountRecords<string, y.TextValue>(text, StringDecoder.DecodeString(null, 2, 1746457345), 566, 586);
-            int second = HexConverter.CountRecords<string, y.TextValue>(text, ConnectionPolicy.BuildText(6, 12, 847214409), 717, 689);
+            int first = HexConverter.CountRecords<string, TextValue>(text, StringDecoder.DecodeString(null, 2, 1746457345), 566, 586);
+            int second = HexConverter.CountRecords<string, TextValue>(text, ConnectionPolicy.BuildText(6, 12, 847214409), 717, 689);
             int end;
             // A negative index means that marker is absent; the other index is used alone, and
             // when both are present ComputeOffset picks between them.
@@ -111,7 +111,7 @@ namespace Utilities
             // unchanged.
             if (end > 0)
             {
-                return (y.TextValue)text.l(0, end);
+                return (TextValue)text.l(0, end);
             }
             return text;
         }
@@ -170,27 +170,27 @@ namespace Utilities
             return value >> 8 - (bit + 1) & lt.pu;
         }
 
-        internal static y.TextValue WrapBytes(byte[] bytes)
+        internal static TextValue WrapBytes(byte[] bytes)
         {
-            return new y.TextValue(bytes);
+            return new TextValue(bytes);
         }
 
-        internal static y.TextValue BuildFromCodes(int[] codes)
+        internal static TextValue BuildFromCodes(int[] codes)
         {
-            y.TextValue result = ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(6, 331856318, 0L, null), '̉', '\u0378');
+            TextValue result = ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(6, 331856318, 0L, null), '̉', '\u0378');
             for (int i = 0; i < codes.Length; i++)
             {
-                result = (y.TextValue)SyncedOperation.CombineValues<y.TextValue, y.TextValue>(result, RequestHelper.ConcatValues<y.TextValue, string>(UserSettings.LookupKey(codes[i], '́', '͚'), Helpers.LookupTable.DecodeText(typeof(UserSettings), 1, 969720152), 548, 'ȑ'), 1, 41);
+                result = (TextValue)SyncedOperation.CombineValues<TextValue, TextValue>(result, RequestHelper.ConcatValues<TextValue, string>(UserSettings.LookupKey(codes[i], '́', '͚'), Helpers.LookupTable.DecodeText(typeof(UserSettings), 1, 969720152), 548, 'ȑ'), 1, 41);
             }
             return result;
         }
 
-        internal static y.TextValue BuildFromCodesCount(int[] codes, int count)
+        internal static TextValue BuildFromCodesCount(int[] codes, int count)
         {
-            y.TextValue result = ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(0, 331856312, 0L, null), 'ǀ', 'Ʊ');
+            TextValue result = ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(0, 331856312, 0L, null), 'ǀ', 'Ʊ');
             for (int i = 0; i < count; i++)
             {
-                result = (y.TextValue)SyncedOperation.CombineValues<y.TextValue, y.TextValue>(result, RequestHelper.ConcatValues<y.TextValue, string>(UserSettings.LookupKey(codes[i], 'ȁ', 'Ț'), Helpers.LookupTable.DecodeText(typeof(PlaybackControl.DeferredCall), 3, 969720154), 741, 'ː'), 369, 345);
+                result = (TextValue)SyncedOperation.CombineValues<TextValue, TextValue>(result, RequestHelper.ConcatValues<TextValue, string>(UserSettings.LookupKey(codes[i], 'ȁ', 'Ț'), Helpers.LookupTable.DecodeText(typeof(PlaybackControl.DeferredCall), 3, 969720154), 741, 'ː'), 369, 345);
             }
             return result;
         }
@@ -230,39 +230,39 @@ namespace Utilities
             return (((0L | bytes[0] & lt.py) << 8 | bytes[1] & lt.py) << 8 | bytes[2] & lt.py) << 8 | bytes[3] & lt.py;
         }
 
-        internal static y.TextValue ToValue(byte value)
+        internal static TextValue ToValue(byte value)
         {
             return MainForm2.PageSpec.ReadSource(value, 157, 'ì');
         }
 
-        internal static y.TextValue BuildValue(byte[] bytes, int count)
+        internal static TextValue BuildValue(byte[] bytes, int count)
         {
-            y.TextValue result = new y.TextValue();
+            TextValue result = new TextValue();
             for (int i = 0; i < count; i++)
             {
                 // Starts a new row every 45 bytes, including before the first byte, because 0 % 45
                 // == 0.
                 if (i % 45 == 0)
                 {
-                    result = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(result, StringTable.DecodeTypedEntry(3, typeof(RequestHelpers.ItemComparer), 968263984), 996, 'ϑ');
+                    result = (TextValue)RequestHelper.ConcatValues<TextValue, string>(result, StringTable.DecodeTypedEntry(3, typeof(RequestHelpers.ItemComparer), 968263984), 996, 'ϑ');
                 }
-                result = (y.TextValue)SyncedOperation.CombineValues<y.TextValue, y.TextValue>(result, ValueHelpers.Concatenate<string, y.TextValue>(Helpers.LookupTable.DecodeText(typeof(DownloadViews.Callbacks), 6, 969720178), MainForm2.PageSpec.ReadSource(bytes[i], 49, '@'), 704, 682), 266, 290);
+                result = (TextValue)SyncedOperation.CombineValues<TextValue, TextValue>(result, ValueHelpers.Concatenate<string, TextValue>(Helpers.LookupTable.DecodeText(typeof(DownloadViews.Callbacks), 6, 969720178), MainForm2.PageSpec.ReadSource(bytes[i], 49, '@'), 704, 682), 266, 290);
             }
             return result;
         }
 
-        internal static y.TextValue BuildValueRange(byte[] bytes, int start, int end)
+        internal static TextValue BuildValueRange(byte[] bytes, int start, int end)
         {
-            y.TextValue result = new y.TextValue();
+            TextValue result = new TextValue();
             for (int i = start; i < end; i++)
             {
                 // The row break uses the absolute index i and not i - start, so the first row is
                 // shorter unless start is a multiple of 45.
                 if (i % 45 == 0)
                 {
-                    result = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(result, StringTable.DecodeTypedEntry(3, typeof(BrowserPane.LoadOperation), 968263984), 869, '͐');
+                    result = (TextValue)RequestHelper.ConcatValues<TextValue, string>(result, StringTable.DecodeTypedEntry(3, typeof(BrowserPane.LoadOperation), 968263984), 869, '͐');
                 }
-                result = (y.TextValue)SyncedOperation.CombineValues<y.TextValue, y.TextValue>(result, ValueHelpers.Concatenate<string, y.TextValue>(Helpers.LookupTable.DecodeText(typeof(FlowHelpers), 8, 969720188), MainForm2.PageSpec.ReadSource(bytes[i], 189, 'Ì'), 78, 36), 753, 729);
+                result = (TextValue)SyncedOperation.CombineValues<TextValue, TextValue>(result, ValueHelpers.Concatenate<string, TextValue>(Helpers.LookupTable.DecodeText(typeof(FlowHelpers), 8, 969720188), MainForm2.PageSpec.ReadSource(bytes[i], 189, 'Ì'), 78, 36), 753, 729);
             }
             return result;
         }
@@ -278,32 +278,32 @@ namespace Utilities
             return result;
         }
 
-        internal static y.TextValue ParseBytes(byte[] bytes)
+        internal static TextValue ParseBytes(byte[] bytes)
         {
-            y.TextValue result = new y.TextValue();
+            TextValue result = new TextValue();
             for (int i = 0; i < bytes.Length; i++)
             {
                 // Rows here are 17 wide, and i != 0 stops a separator from being placed before the
                 // first entry.
                 if (i % 17 == 0 && i != 0)
                 {
-                    result = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(result, StringTable.DecodeTypedEntry(1, typeof(PooledHttpClient), 968263986), 950, '\u0383');
+                    result = (TextValue)RequestHelper.ConcatValues<TextValue, string>(result, StringTable.DecodeTypedEntry(1, typeof(PooledHttpClient), 968263986), 950, '\u0383');
                 }
-                result = (y.TextValue)SyncedOperation.CombineValues<y.TextValue, y.TextValue>(result, ValueHelpers.Concatenate<string, y.TextValue>(Helpers.LookupTable.DecodeText(typeof(sa), 8, 969720188), MainForm2.PageSpec.ReadSource(bytes[i], 641, '˰'), 450, 424), 32, 8);
+                result = (TextValue)SyncedOperation.CombineValues<TextValue, TextValue>(result, ValueHelpers.Concatenate<string, TextValue>(Helpers.LookupTable.DecodeText(typeof(sa), 8, 969720188), MainForm2.PageSpec.ReadSource(bytes[i], 641, '˰'), 450, 424), 32, 8);
             }
             return result;
         }
 
-        internal static y.TextValue ParseCodes(int[] codes)
+        internal static TextValue ParseCodes(int[] codes)
         {
-            y.TextValue result = new y.TextValue();
+            TextValue result = new TextValue();
             for (int i = 0; i < codes.Length; i++)
             {
                 if (i % 17 == 0 && i != 0)
                 {
-                    result = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(result, StringTable.DecodeTypedEntry(6, typeof(ResourceLoader4.MenuIds), 968263989), 785, '̤');
+                    result = (TextValue)RequestHelper.ConcatValues<TextValue, string>(result, StringTable.DecodeTypedEntry(6, typeof(ResourceLoader4.MenuIds), 968263989), 785, '̤');
                 }
-                result = (y.TextValue)SyncedOperation.CombineValues<y.TextValue, y.TextValue>(result, ValueHelpers.Concatenate<string, y.TextValue>(Helpers.LookupTable.DecodeText(typeof(DependencyGraph), 1, 969720181), MainForm2.PageSpec.ReadSource(codes[i], 922, 'ϫ'), 132, 238), 590, 614);
+                result = (TextValue)SyncedOperation.CombineValues<TextValue, TextValue>(result, ValueHelpers.Concatenate<string, TextValue>(Helpers.LookupTable.DecodeText(typeof(DependencyGraph), 1, 969720181), MainForm2.PageSpec.ReadSource(codes[i], 922, 'ϫ'), 132, 238), 590, 614);
             }
             return result;
         }
@@ -397,82 +397,82 @@ namespace Utilities
         /// factor is truncated to a whole number before the multiply, so 1.5 acts as 1 and 0.5
         /// turns every duration into zero.
         /// </summary>
-        internal static y.TextValue FormatDuration(long milliseconds, double factor)
+        internal static TextValue FormatDuration(long milliseconds, double factor)
         {
             milliseconds *= (long)factor;
             long totalSeconds = milliseconds / 1000L;
             // Keeps hundredths of a second: 1234 ms gives 234 / 10 = 23.
-            y.TextValue hundredths = (y.TextValue)ProcessingService.ResolveFromTicks(milliseconds % 1000L / 10L, 683, 659);
+            TextValue hundredths = (TextValue)ProcessingService.ResolveFromTicks(milliseconds % 1000L / 10L, 683, 659);
             long seconds = totalSeconds % 60L;
-            y.TextValue secondsText = (y.TextValue)ProcessingService.ResolveFromTicks(seconds, 629, 589);
+            TextValue secondsText = (TextValue)ProcessingService.ResolveFromTicks(seconds, 629, 589);
             long minutes = totalSeconds % 3600L / 60L;
-            y.TextValue minutesText = (y.TextValue)ProcessingService.ResolveFromTicks(minutes, 492, 468);
+            TextValue minutesText = (TextValue)ProcessingService.ResolveFromTicks(minutes, 492, 468);
             // Hours are not wrapped at 24, so 90000000 ms gives 25 hours.
             long hours = totalSeconds / 3600L;
-            y.TextValue hoursText = (y.TextValue)ProcessingService.ResolveFromTicks(hours, 271, 311);
+            TextValue hoursText = (TextValue)ProcessingService.ResolveFromTicks(hours, 271, 311);
             if (hours == 1L)
             {
-                hoursText = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(hoursText, StringDecoder.DecodeString(null, 1, 1746457210), 941, 'Θ');
+                hoursText = (TextValue)RequestHelper.ConcatValues<TextValue, string>(hoursText, StringDecoder.DecodeString(null, 1, 1746457210), 941, 'Θ');
             }
             else
             {
-                hoursText = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(hoursText, MainForm2.DecodeString(1857161005, 2, 10, typeof(MessageHandler)), 563, 'Ȇ');
+                hoursText = (TextValue)RequestHelper.ConcatValues<TextValue, string>(hoursText, MainForm2.DecodeString(1857161005, 2, 10, typeof(MessageHandler)), 563, 'Ȇ');
             }
             if (minutes == 1L)
             {
-                minutesText = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(minutesText, StringDecryptor.DecodeString(2, 331853843, milliseconds, null), 648, 'ʽ');
+                minutesText = (TextValue)RequestHelper.ConcatValues<TextValue, string>(minutesText, StringDecryptor.DecodeString(2, 331853843, milliseconds, null), 648, 'ʽ');
             }
             else
             {
-                minutesText = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(minutesText, Helpers.LookupTable.DecodeText(typeof(ResourceLoader2), 1, 969720503), 204, 'ù');
+                minutesText = (TextValue)RequestHelper.ConcatValues<TextValue, string>(minutesText, Helpers.LookupTable.DecodeText(typeof(ResourceLoader2), 1, 969720503), 204, 'ù');
             }
             if (seconds == 1L)
             {
-                secondsText = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(SyncedOperation.CombineValues<y.TextValue, y.TextValue>(RequestHelper.ConcatValues<y.TextValue, string>(secondsText, StringTable.DecodeEntry('N', 'm', 1811721911, 8), 111, 'Z'), hundredths, 309, 285), StringDecryptor.DecodeString(6, 331853838, milliseconds, null), 978, 'ϧ');
+                secondsText = (TextValue)RequestHelper.ConcatValues<TextValue, string>(SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(secondsText, StringTable.DecodeEntry('N', 'm', 1811721911, 8), 111, 'Z'), hundredths, 309, 285), StringDecryptor.DecodeString(6, 331853838, milliseconds, null), 978, 'ϧ');
             }
             else
             {
-                secondsText = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(SyncedOperation.CombineValues<y.TextValue, y.TextValue>(RequestHelper.ConcatValues<y.TextValue, string>(secondsText, StringTable.DecodeEntry('Ô', 'Í', 1811721913, 6), 228, 'Ñ'), hundredths, 285, 309), StringDecryptor.DecodeString(6, 331853838, milliseconds, null), 308, 'ā');
+                secondsText = (TextValue)RequestHelper.ConcatValues<TextValue, string>(SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(secondsText, StringTable.DecodeEntry('Ô', 'Í', 1811721913, 6), 228, 'Ñ'), hundredths, 285, 309), StringDecryptor.DecodeString(6, 331853838, milliseconds, null), 308, 'ā');
             }
-            y.TextValue result = ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(1, 331856313, milliseconds, null), 'ͱ', '̀');
+            TextValue result = ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(1, 331856313, milliseconds, null), 'ͱ', '̀');
             // The hour and minute parts are left out when they are zero, and seconds are always
             // appended.
             if (hours != 0L)
             {
-                result = (y.TextValue)(result + hoursText);
-                result = (y.TextValue)(result + ConfigStore.ResolveString(4, 1470443696, null));
+                result = (TextValue)(result + hoursText);
+                result = (TextValue)(result + ConfigStore.ResolveString(4, 1470443696, null));
             }
             if (minutes != 0L)
             {
-                result = (y.TextValue)(result + minutesText);
-                result = (y.TextValue)(result + ConfigStore.ResolveString(3, 1470443703, null));
+                result = (TextValue)(result + minutesText);
+                result = (TextValue)(result + ConfigStore.ResolveString(3, 1470443703, null));
             }
-            return (y.TextValue)(result + secondsText);
+            return (TextValue)(result + secondsText);
         }
 
         /// <summary>
         /// Hours are not wrapped at 24; each part below 10 gets a prefix so it pads to two digits.
         /// </summary>
-        internal static y.TextValue FormatTimeShort(long milliseconds)
+        internal static TextValue FormatTimeShort(long milliseconds)
         {
             long totalSeconds = milliseconds / 1000L;
             int seconds = (int)(totalSeconds % 60L);
-            y.TextValue secondsText = (y.TextValue)UserSettings.LookupKey(seconds, 'Ũ', 'ų');
+            TextValue secondsText = (TextValue)UserSettings.LookupKey(seconds, 'Ũ', 'ų');
             int minutes = (int)(totalSeconds % 3600L / 60L);
-            y.TextValue minutesText = (y.TextValue)UserSettings.LookupKey(minutes, 'á', 'ú');
+            TextValue minutesText = (TextValue)UserSettings.LookupKey(minutes, 'á', 'ú');
             int hours = (int)(totalSeconds / 3600L);
-            y.TextValue hoursText = (y.TextValue)UserSettings.LookupKey(hours, 'ʘ', 'ʃ');
+            TextValue hoursText = (TextValue)UserSettings.LookupKey(hours, 'ʘ', 'ʃ');
             if (minutes < 10)
             {
-                minutesText = (y.TextValue)ValueHelpers.Concatenate<string, y.TextValue>(MainForm2.DecodeString(1857160996, 2, 29, typeof(RequestHandler.CallbackHolder)), minutesText, 739, 649);
+                minutesText = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857160996, 2, 29, typeof(RequestHandler.CallbackHolder)), minutesText, 739, 649);
             }
             if (seconds < 10)
             {
-                secondsText = (y.TextValue)ValueHelpers.Concatenate<string, y.TextValue>(MainForm2.DecodeString(1857161006, 8, 1, typeof(Lease)), secondsText, 396, 486);
+                secondsText = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857161006, 8, 1, typeof(Lease)), secondsText, 396, 486);
             }
             if (hours < 10)
             {
-                hoursText = (y.TextValue)ValueHelpers.Concatenate<string, y.TextValue>(MainForm2.DecodeString(1857160997, 3, 25, typeof(AppContext)), hoursText, 783, 869);
+                hoursText = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857160997, 3, 25, typeof(AppContext)), hoursText, 783, 869);
             }
             return hoursText + Helpers.LookupTable.DecodeText(typeof(ContentResolver), 3, 969720154) + minutesText + Helpers.LookupTable.DecodeText(typeof(DownloadForm.ActionHandlers), 5, 969720156) + secondsText;
         }
@@ -480,33 +480,33 @@ namespace Utilities
         /// <summary>
         /// Minutes wrap at 60 with no hours shown, so 3,700,000 ms shows the same as 100,000 ms.
         /// </summary>
-        internal static y.TextValue FormatTimeSpan(long milliseconds, double factor)
+        internal static TextValue FormatTimeSpan(long milliseconds, double factor)
         {
             milliseconds *= (long)factor;
             long totalSeconds = milliseconds / 1000L;
             int seconds = (int)(totalSeconds % 60L);
-            y.TextValue secondsText = (y.TextValue)UserSettings.LookupKey(seconds, 'ǖ', 'Ǎ');
+            TextValue secondsText = (TextValue)UserSettings.LookupKey(seconds, 'ǖ', 'Ǎ');
             int minutes = (int)(totalSeconds % 3600L / 60L);
-            y.TextValue minutesText = (y.TextValue)UserSettings.LookupKey(minutes, '´', '¯');
+            TextValue minutesText = (TextValue)UserSettings.LookupKey(minutes, '´', '¯');
             if (minutes < 10)
             {
-                minutesText = (y.TextValue)ValueHelpers.Concatenate<string, y.TextValue>(MainForm2.DecodeString(1857160993, 7, 21, typeof(ViewRenderer)), minutesText, 1018, 912);
+                minutesText = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857160993, 7, 21, typeof(ViewRenderer)), minutesText, 1018, 912);
             }
             if (seconds < 10)
             {
-                secondsText = (y.TextValue)ValueHelpers.Concatenate<string, y.TextValue>(MainForm2.DecodeString(1857160994, 4, 31, typeof(DownloadViews.ApplyState)), secondsText, 592, 570);
+                secondsText = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857160994, 4, 31, typeof(DownloadViews.ApplyState)), secondsText, 592, 570);
             }
             return minutesText + Helpers.LookupTable.DecodeText(typeof(BrowserPane.ValueResolver), 7, 969720158) + secondsText;
         }
 
-        internal static y.TextValue FormatHms(long totalSeconds)
+        internal static TextValue FormatHms(long totalSeconds)
         {
             int seconds = (int)(totalSeconds % 60L);
-            y.TextValue secondsText = (y.TextValue)UserSettings.LookupKey(seconds, 'ʦ', 'ʽ');
+            TextValue secondsText = (TextValue)UserSettings.LookupKey(seconds, 'ʦ', 'ʽ');
             int minutes = (int)(totalSeconds % 3600L / 60L);
-            y.TextValue minutesText = (y.TextValue)UserSettings.LookupKey(minutes, 'ȗ', 'Ȍ');
+            TextValue minutesText = (TextValue)UserSettings.LookupKey(minutes, 'ȗ', 'Ȍ');
             int hours = (int)(totalSeconds / 3600L);
-            y.TextValue hoursText = (y.TextValue)UserSettings.LookupKey(hours, 'Ž', 'Ŧ');
+            TextValue hoursText = (TextValue)UserSettings.LookupKey(hours, 'Ž', 'Ŧ');
             // With zero hours the hours text is replaced, and the later comparison at line 435
             // leaves the hours part out entirely.
             if (hours == 0)
@@ -515,20 +515,20 @@ namespace Utilities
             }
             else if (hours < 10)
             {
-                hoursText = (y.TextValue)ValueHelpers.Concatenate<string, y.TextValue>(MainForm2.DecodeString(1857160998, 0, 2, typeof(ResourceLoader4.MenuIds)), hoursText, 984, 946);
+                hoursText = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857160998, 0, 2, typeof(ResourceLoader4.MenuIds)), hoursText, 984, 946);
             }
             if (minutes < 10)
             {
-                minutesText = (y.TextValue)ValueHelpers.Concatenate<string, y.TextValue>(MainForm2.DecodeString(1857160992, 6, 4, typeof(DependencyGraph)), minutesText, 138, 224);
+                minutesText = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857160992, 6, 4, typeof(DependencyGraph)), minutesText, 138, 224);
             }
             if (seconds < 10)
             {
-                secondsText = (y.TextValue)ValueHelpers.Concatenate<string, y.TextValue>(MainForm2.DecodeString(1857160998, 0, 27, typeof(ij)), secondsText, 690, 728);
+                secondsText = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857160998, 0, 27, typeof(ij)), secondsText, 690, 728);
             }
-            y.TextValue result = (y.TextValue)SyncedOperation.CombineValues<y.TextValue, y.TextValue>(RequestHelper.ConcatValues<y.TextValue, string>(minutesText, Helpers.LookupTable.DecodeText(typeof(RequestHandler), 3, 969720154), 575, 'Ȋ'), secondsText, 393, 417);
+            TextValue result = (TextValue)SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(minutesText, Helpers.LookupTable.DecodeText(typeof(RequestHandler), 3, 969720154), 575, 'Ȋ'), secondsText, 393, 417);
             if ((bool)!hoursText.k((object)StringDecryptor.DecodeString(2, 331856314, totalSeconds, null)))
             {
-                result = (y.TextValue)(hoursText + Helpers.LookupTable.DecodeText(typeof(DownloadViews.CommitHandlers), 7, 969720158) + result);
+                result = (TextValue)(hoursText + Helpers.LookupTable.DecodeText(typeof(DownloadViews.CommitHandlers), 7, 969720158) + result);
             }
             return result;
         }
@@ -537,40 +537,40 @@ namespace Utilities
         /// The int cast happens before % 1000, so millisecond values above int.MaxValue wrap first
         /// and give wrong remainders.
         /// </summary>
-        internal static y.TextValue FormatMinutesSeconds(long milliseconds)
+        internal static TextValue FormatMinutesSeconds(long milliseconds)
         {
-            y.TextValue millis = (y.TextValue)UserSettings.LookupKey((int)milliseconds % 1000, 'µ', '®');
+            TextValue millis = (TextValue)UserSettings.LookupKey((int)milliseconds % 1000, 'µ', '®');
             return UserSettings.LookupKey((int)(milliseconds / 1000L) % 60, 'ɴ', 'ɯ') + Helpers.LookupTable.DecodeText(typeof(ResourceLoader4.MenuIds), 1, 969720152) + millis;
         }
 
-        internal static y.TextValue FormatHoursMinutesSeconds(long milliseconds)
+        internal static TextValue FormatHoursMinutesSeconds(long milliseconds)
         {
-            y.TextValue millis = (y.TextValue)UserSettings.LookupKey((int)milliseconds % 1000, '͘', '̓');
-            y.TextValue seconds = (y.TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) % 60, '\u03A2', 'ι');
+            TextValue millis = (TextValue)UserSettings.LookupKey((int)milliseconds % 1000, '͘', '̓');
+            TextValue seconds = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) % 60, '\u03A2', 'ι');
             // Minutes here are total minutes, not wrapped at 60, while hours are computed
             // separately; 3,660,000 ms gives 1 hour, 61 minutes.
-            y.TextValue minutes = (y.TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 60, 'Ţ', 'Ź');
-            return RequestHelper.ConcatValues<y.TextValue, string>(SyncedOperation.CombineValues<y.TextValue, y.TextValue>(RequestHelper.ConcatValues<y.TextValue, string>(UserSettings.LookupKey((int)(milliseconds / 1000L) / 3600, 'Ȫ', 'ȱ'), Helpers.LookupTable.DecodeText(typeof(ExplorerView.PopulateState), 0, 969720153), 932, 'Α'), minutes, 953, 913), Helpers.LookupTable.DecodeText(typeof(INetworkNode), 8, 969720145), 595, 'ɦ') + seconds + StringTable.DecodeEntry(' ', '#', 1811721919, 0) + millis + StringDecryptor.DecodeString(4, 331853836, milliseconds, null);
+            TextValue minutes = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 60, 'Ţ', 'Ź');
+            return RequestHelper.ConcatValues<TextValue, string>(SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(UserSettings.LookupKey((int)(milliseconds / 1000L) / 3600, 'Ȫ', 'ȱ'), Helpers.LookupTable.DecodeText(typeof(ExplorerView.PopulateState), 0, 969720153), 932, 'Α'), minutes, 953, 913), Helpers.LookupTable.DecodeText(typeof(INetworkNode), 8, 969720145), 595, 'ɦ') + seconds + StringTable.DecodeEntry(' ', '#', 1811721919, 0) + millis + StringDecryptor.DecodeString(4, 331853836, milliseconds, null);
         }
 
-        internal static y.TextValue FormatClock(long milliseconds)
+        internal static TextValue FormatClock(long milliseconds)
         {
-            y.TextValue seconds = (y.TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) % 60, 'ū', 'Ű');
+            TextValue seconds = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) % 60, 'ū', 'Ű');
             // Minutes are not wrapped at 60. Parts whose text is one character long get an extra
             // string appended at the end, not placed in front.
-            y.TextValue minutes = (y.TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 60, '¿', '¤');
-            y.TextValue hours = (y.TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 3600, 'ɫ', 'ɰ');
-            if (Helpers.LookupTable.MeasureItem<y.TextValue>(minutes, 562, 'Ȳ') == 1)
+            TextValue minutes = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 60, '¿', '¤');
+            TextValue hours = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 3600, 'ɫ', 'ɰ');
+            if (Helpers.LookupTable.MeasureItem<TextValue>(minutes, 562, 'Ȳ') == 1)
             {
-                minutes = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(minutes, MainForm2.DecodeString(1857160996, 2, 12, typeof(DownloadViews.BindingContext)), 703, 'ʊ');
+                minutes = (TextValue)RequestHelper.ConcatValues<TextValue, string>(minutes, MainForm2.DecodeString(1857160996, 2, 12, typeof(DownloadViews.BindingContext)), 703, 'ʊ');
             }
-            if (Helpers.LookupTable.MeasureItem<y.TextValue>(seconds, 82, 'R') == 1)
+            if (Helpers.LookupTable.MeasureItem<TextValue>(seconds, 82, 'R') == 1)
             {
-                seconds = (y.TextValue)RequestHelper.ConcatValues<y.TextValue, string>(seconds, MainForm2.DecodeString(1857160999, 1, 3, typeof(DownloadViews.DeferredUpdate)), 367, 'Ś');
+                seconds = (TextValue)RequestHelper.ConcatValues<TextValue, string>(seconds, MainForm2.DecodeString(1857160999, 1, 3, typeof(DownloadViews.DeferredUpdate)), 367, 'Ś');
             }
-            if (Helpers.LookupTable.MeasureItem<y.TextValue>(hours, 636, 'ɼ') == 1)
+            if (Helpers.LookupTable.MeasureItem<TextValue>(hours, 636, 'ɼ') == 1)
             {
-                hours = (y.TextValue)(hours + MainForm2.DecodeString(1857160994, 4, 18, typeof(BrowserPane.ResponseSender)));
+                hours = (TextValue)(hours + MainForm2.DecodeString(1857160994, 4, 18, typeof(BrowserPane.ResponseSender)));
             }
             return hours + Helpers.LookupTable.DecodeText(typeof(PayloadHelpers.ResourceIds), 2, 969720155) + minutes + Helpers.LookupTable.DecodeText(typeof(ResourceLoader4.RawIds), 2, 969720155) + seconds;
         }
@@ -617,14 +617,14 @@ namespace Utilities
             return result;
         }
 
-        internal static y.TextValue ResolveValue(y.TextValue text)
+        internal static TextValue ResolveValue(TextValue text)
         {
-            y.Flag isEmpty = LookupException.ToFlag((object)text == null, 90, 91);
+            Flag isEmpty = LookupException.ToFlag((object)text == null, 90, 91);
             // The second test runs only when text is not null, so a null input never reaches
             // ResolveValue.
             if (!ControlHost.EvaluateCondition(isEmpty, 'M', 7))
             {
-                isEmpty = ResourceLoader3.CombineItems(isEmpty, NetworkHelpers2.ResolveValue<object, y.TextValue>(text, StringDecryptor.DecodeString(2, 331856314, 13L, null), 934, 971), 102, '\u0017');
+                isEmpty = ResourceLoader3.CombineItems(isEmpty, NetworkHelpers2.ResolveValue<object, TextValue>(text, StringDecryptor.DecodeString(2, 331856314, 13L, null), 934, 971), 102, '\u0017');
             }
             if (TextLoader.CheckFlag(isEmpty, 'ˢ', 'ˎ'))
             {
@@ -632,20 +632,20 @@ namespace Utilities
             }
             try
             {
-                object matcher = NetworkProbe.ResolveHandler<y.TextValue, y.IEndpoint>(Pattern, text, 'ʂ', 743);
-                if (FlowHelpers.CheckFlag<y.yi>(matcher as y.yi, '"', 53))
+                object matcher = NetworkProbe.ResolveHandler<TextValue, y.IEndpoint>(Pattern, text, 'ʂ', 743);
+                if (FlowHelpers.CheckFlag<yi>(matcher as yi, '"', 53))
                 {
                     // Returns group 2 of the match; any other outcome falls through to the fixed
                     // text at the end.
-                    return (y.TextValue)(matcher as y.yi).a(2);
+                    return (TextValue)(matcher as yi).GetGroup(2);
                 }
             }
             catch (y.dl ex)
             {
                 y.ErrorLogger.o(ex);
-                return (y.TextValue)StringDecryptor.DecodeString(1, 331856313, 9L, null);
+                return (TextValue)StringDecryptor.DecodeString(1, 331856313, 9L, null);
             }
-            return (y.TextValue)StringDecryptor.DecodeString(3, 331856315, 14L, null);
+            return (TextValue)StringDecryptor.DecodeString(3, 331856315, 14L, null);
         }
 
         /// <summary>
@@ -653,7 +653,7 @@ namespace Utilities
         /// the parsed day, zeroed the same way, matches on the date alone. A date string that fails
         /// to parse is logged and returned unchanged.
         /// </summary>
-        internal static y.TextValue BuildDescription(g.HostContext context, y.TextValue dateText)
+        internal static TextValue BuildDescription(g.HostContext context, TextValue dateText)
         {
             object today = ControlHost.CreateDefaultNode(1009, 917);
             HttpHeaderHelpers.Write<y.IWritable>(today as y.IWritable, y.IWritable.d, 0, 917, 955);
@@ -671,7 +671,7 @@ namespace Utilities
             object parsed;
             try
             {
-                parsed = Downloader.Lookup2<y.ErrorInfo, y.TextValue>((y.ErrorInfo)parser, dateText, '\u009D', 'ô');
+                parsed = Downloader.Lookup2<y.ErrorInfo, TextValue>((y.ErrorInfo)parser, dateText, '\u009D', 'ô');
             }
             catch (y.ol ex)
             {
@@ -684,14 +684,14 @@ namespace Utilities
             HttpHeaderHelpers.Write<y.IWritable>((y.IWritable)day, y.IWritable.f, 0, 964, 1002);
             HttpHeaderHelpers.Write<y.IWritable>(day as y.IWritable, y.IWritable.s, 0, 12, 34);
             (day as y.IWritable).w(y.IWritable.y, 0);
-            object time = new y.ErrorInfo((y.TextValue)StringDecryptor.DecodeString(3, 331853827, 8L, null)).y((y.Clock)parsed);
-            if (((y.IWritable)day).f((y.IWritable)today) == 0)
+            object time = new y.ErrorInfo((TextValue)StringDecryptor.DecodeString(3, 331853827, 8L, null)).y((y.Clock)parsed);
+            if (((y.IWritable)day).CompareTo((y.IWritable)today) == 0)
             {
-                return ((y.Context)context).t().b(PayloadHelpers.ResourceIds.ResourceIdE) + MainForm2.DecodeString(1857159917, 8, 2, typeof(iv)) + (time as y.TextValue);
+                return ((y.Context)context).t().b(PayloadHelpers.ResourceIds.ResourceIdE) + MainForm2.DecodeString(1857159917, 8, 2, typeof(iv)) + (time as TextValue);
             }
-            if (((y.IWritable)day).f((y.IWritable)yesterday) == 0)
+            if (((y.IWritable)day).CompareTo((y.IWritable)yesterday) == 0)
             {
-                return ((y.Context)context).t().b(PayloadHelpers.ResourceIds.ResourceIdN) + MainForm2.DecodeString(1857159908, 1, 8, typeof(ie)) + (y.TextValue)time;
+                return ((y.Context)context).t().b(PayloadHelpers.ResourceIds.ResourceIdN) + MainForm2.DecodeString(1857159908, 1, 8, typeof(ie)) + (TextValue)time;
             }
             // Dates other than today or yesterday are returned as the caller passed them.
             return dateText;

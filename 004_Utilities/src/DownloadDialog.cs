@@ -1,5 +1,6 @@
 using g;
 using y;
+using Binding = y.Binding;
 
 namespace Utilities
 {
@@ -567,7 +568,7 @@ namespace Utilities
 				Downloader.Process<TextValue, Builder, TextValue>(extras as Builder, ObjectConverters.CastEntry<string>(Helpers.LookupTable.DecodeText(typeof(Defaults), 4, 969719820), 'Ő', 'ġ'), null, 754, 'ʯ');
 				Downloader.Process<TextValue, Builder, TextValue>(extras as Builder, ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(4, 331856640, 8L, null), 'ý', '\u008C'), new TextValue(StringDecryptor.DecodeString(0, 331856644, 6L, null)), 634, 'ȧ');
 				ResourceLoader3.ForwardItem<TextValue, Builder>((Builder)extras, ObjectConverters.CastEntry<string>(ConfigStore.ResolveString(0, 1470444240, null), '\u0015', 'd'), DownloadState.IsEnabled, 'Ͱ', '͑');
-				object source = ((ISource)(object)base.a((TextValue)Context.w)).k().b();
+				object source = ((ISource)(object)((Context)this).a((TextValue)Context.w)).k().b();
 				(extras as Builder).o((TextValue)ResourceLoader3.DecodeString(1109385233, typeof(FormBuilder.SaveHandler), 0, 5L), (IReadable)source);
 				((Command)command).c(extras as Builder);
 				host.q(command as Command, ErrorCodes2.CodeC);

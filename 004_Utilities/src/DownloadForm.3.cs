@@ -1,6 +1,7 @@
 using System;
 using g;
 using y;
+using Binding = y.Binding;
 
 namespace Utilities
 {
@@ -90,7 +91,7 @@ namespace Utilities
         {
             // The key is built from index, so the record and the key must refer to the same entry.
             // The cast throws if the stored value is not a Downloader.
-            Downloader downloader = (Downloader)((CacheStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, index, 90, 68)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(6, index, 847213537), '\u038B', 'Ϻ'));
+            Downloader downloader = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, index, 90, 68)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(6, index, 847213537), '\u038B', 'Ϻ'));
             if (downloader.Mode != ErrorCodes2.ContentKind.Audio
                 && downloader.Mode != ErrorCodes2.ContentKind.Font
                 && downloader.Mode != ErrorCodes2.ContentKind.Script
@@ -128,7 +129,7 @@ namespace Utilities
         /// </summary>
         private void WriteItemDetails(Downloader downloader, Record record)
         {
-            CacheStore<TextValue, object> store = (CacheStore<TextValue, object>)record;
+            DictionaryStore<TextValue, object> store = (DictionaryStore<TextValue, object>)record;
             object progress = downloader.Progress;
             store.f(ObjectConverters.CastEntry<string>(ResourceLoader3.DecodeString(1109385537, typeof(ServiceRouter), 1, 8L), '̝', 'ͬ'));
             // The stored value is progress joined with a decoded string, not the raw progress
@@ -145,7 +146,7 @@ namespace Utilities
         /// </summary>
         private static void ReleaseItem(int index)
         {
-            Downloader downloader = (Downloader)((CacheStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, index, 569, 551)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(4, index, 847213539), 'ȹ', 'Ɉ'));
+            Downloader downloader = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, index, 569, 551)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(4, index, 847213539), 'ȹ', 'Ɉ'));
             DownloadViews.RunDeferred((Context)Host, downloader, (Flag)false);
         }
 
@@ -222,7 +223,7 @@ namespace Utilities
         {
             object items = BindingCache.sq(LookupException.ToFlag(false, 67, 66));
             string message = StringDecryptor.DecodeString(3, 331856315, 14L, null);
-            ItemList<Downloader> downloads = items as ItemList<Downloader>;
+            TrackedList<Downloader> downloads = items as TrackedList<Downloader>;
             if (downloads != null && ((System.Collections.Generic.List<Downloader>)downloads).Count > 0)
             {
                 message = (string)DesignSurface.EntryComparer.ToStringKey<TextValue>(ValueHelpers.Concatenate<string, TextValue>(message, RequestHelper.ConcatValues<TextValue, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(this, '`', 'z'), ResourceLoader4.ResourceIds.gx, 1004, 'λ'), StringTable.DecodeTypedEntry(8, typeof(ExplorerView.NameComparer), 968263995), 507, 'ǎ'), 549, 591), 345, 267);
@@ -244,7 +245,7 @@ namespace Utilities
         static DownloadForm()
         {
             ResourceLoader4.InitializeResolver();
-            Groups = new ItemList<TextValue>();
+            Groups = new TrackedList<TextValue>();
             IsEnabled = LookupException.ToFlag(false, 1015, 1014);
             EmptyRecord = ObjectConverters.CastEntry<string>(Downloader.DecodeString(8L, 4, 568809921), 'ũ', 'Ę');
             IsReady = LookupException.ToFlag(true, 663, 662);

@@ -12,7 +12,7 @@ namespace Utilities {
             if ((bd = ControlHelpers2.ComputeSlot(bc, 880, 876)) < 0) {
                 return;
             }
-            global::y.CacheStore<global::y.TextValue, object> be = null;
+            DictionaryStore<TextValue, object> be = null;
             try {
                 be = ActiveRecords.k(bd);
             } catch (Exception bq) {

@@ -1,3 +1,4 @@
+using y;
 namespace Utilities
 {
 	internal sealed class DownloadTask : Worker

@@ -8,11 +8,11 @@ namespace Utilities
 		internal static object GetItems(g.HostContext host)
 		{
 			object items = BindingCache.sq(LookupException.ToFlag(false, 1001, 1000));
-			if (!(items is y.ItemList<Downloader>))
+			if (!(items is TrackedList<Downloader>))
 			{
 				return null;
 			}
-			List<Downloader>.Enumerator enumerator = ((List<Downloader>)(y.ItemList<Downloader>)items).GetEnumerator();
+			List<Downloader>.Enumerator enumerator = ((List<Downloader>)(TrackedList<Downloader>)items).GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
@@ -37,11 +37,11 @@ namespace Utilities
 			}
 			// An empty list returns null, the same as a missing one, so callers only need to check
 			// for null.
-			if (((List<Downloader>)(items as y.ItemList<Downloader>)).Count <= 0)
+			if (((List<Downloader>)(items as TrackedList<Downloader>)).Count <= 0)
 			{
 				return null;
 			}
-			return (y.ItemList<Downloader>)items;
+			return (TrackedList<Downloader>)items;
 		}
 
 		internal static int ReadValue(g.HostContext host)
@@ -69,23 +69,23 @@ namespace Utilities
 
 		internal static void WriteEntries(ResourceBase request, Downloader downloader)
 		{
-			IEnumerator<KeyValuePair<y.TextValue, y.TextValue>> entries = downloader.Map.p().GetEnumerator();
+			IEnumerator<KeyValuePair<TextValue, TextValue>> entries = downloader.Map.p().GetEnumerator();
 			try
 			{
 				while (entries.MoveNext())
 				{
-					KeyValuePair<y.TextValue, y.TextValue> keyValuePair = entries.Current;
-					y.TextValue key = keyValuePair.Key;
-					y.TextValue value = keyValuePair.Value;
+					KeyValuePair<TextValue, TextValue> keyValuePair = entries.Current;
+					TextValue key = keyValuePair.Key;
+					TextValue value = keyValuePair.Value;
 					// Keys that pass the check are trimmed by GetItemAt and sent as headers; all
 					// others are added as plain pairs with the value unchanged.
-					if (ObjectConverters.ValidateTarget<string, y.TextValue>(key, MainForm2.DecodeString(1857159951, 4, 27, typeof(DownloadDialog)), '̷', 862))
+					if (ObjectConverters.ValidateTarget<string, TextValue>(key, MainForm2.DecodeString(1857159951, 4, 27, typeof(DownloadDialog)), '̷', 862))
 					{
-						request.AddHeader(DesignSurface.EntryComparer.ToStringKey<y.TextValue>(ButtonHelper.GetItemAt<y.TextValue>(key, 1, 525, 'ȥ'), 123, 41), DesignSurface.EntryComparer.ToStringKey<y.TextValue>(value, 958, 1004));
+						request.AddHeader(DesignSurface.EntryComparer.ToStringKey<TextValue>(ButtonHelper.GetItemAt<TextValue>(key, 1, 525, 'ȥ'), 123, 41), DesignSurface.EntryComparer.ToStringKey<TextValue>(value, 958, 1004));
 					}
 					else
 					{
-						request.AddPair(DesignSurface.EntryComparer.ToStringKey<y.TextValue>(key, 225, 179), (string)value);
+						request.AddPair(DesignSurface.EntryComparer.ToStringKey<TextValue>(key, 225, 179), (string)value);
 					}
 				}
 			}
@@ -99,27 +99,27 @@ namespace Utilities
 			}
 		}
 
-		internal static int GetEntryId(y.Record record)
+		internal static int GetEntryId(Record record)
 		{
-			return ((Downloader)((y.CacheStore<y.TextValue, object>)record).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(7, 1, 847213536), '\'', 'V'))).Cursor;
+			return ((Downloader)((DictionaryStore<TextValue, object>)record).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(7, 1, 847213536), '\'', 'V'))).Cursor;
 		}
 
 		private static void Activate(g.HostBase host, int slot, Downloader downloader)
 		{
 			object context = new y.Context2(downloader.ResolveOwner());
 			object name = ObjectConverters.CastEntry<string>(ResponseHolder.ToStringValue<object>(ResourceLoader4.InvokeT<g.IUpdatable>(host.h, slot, 2, 716, 'ʤ'), 648, 652), 'ʮ', '˟');
-			y.Flag notDeferred = ProcessingService.Negate(downloader.IsDeferred, 'Ɵ', 'Ʒ');
+			Flag notDeferred = ProcessingService.Negate(downloader.IsDeferred, 'Ɵ', 'Ʒ');
 			// Updates go ahead only when the downloader is not already deferred, or its Anchor2
 			// differs from the name read from the host slot. IsDeferred is set before forwarding
 			// so a repeat call with the same name is skipped.
-			y.Flag shouldUpdate = ControlHost.EvaluateCondition(notDeferred, 'Ő', 282)
+			Flag shouldUpdate = ControlHost.EvaluateCondition(notDeferred, 'Ő', 282)
 				? notDeferred
-				: ResourceLoader3.CombineItems(notDeferred, LookupException.ToFlag(!NetworkHelpers3.AreEqual<object, object>(downloader.Anchor2, (y.TextValue)name, 876, 772), 19, 18), 321, 'İ');
+				: ResourceLoader3.CombineItems(notDeferred, LookupException.ToFlag(!NetworkHelpers3.AreEqual<object, object>(downloader.Anchor2, (TextValue)name, 876, 772), 19, 18), 321, 'İ');
 			if (!(bool)shouldUpdate)
 			{
 				return;
 			}
-			downloader.IsDeferred = (y.Flag)true;
+			downloader.IsDeferred = (Flag)true;
 			object state = y.Context2.w(context as y.Context2, 64);
 			// Slot state is forwarded only when the context yields a non-null value.
 			if (state != null)
@@ -133,25 +133,25 @@ namespace Utilities
 			request.AddPair(ConnectionPolicy.BuildText(5, 14, 847213384), Downloader.Combine<object, object, object>(StringTable.DecodeTypedEntry(0, typeof(DownloadForm.ViewState), 968264989), (object)task.RangeStart, StringTable.DecodeEntry('f', 'h', 1811720851, 8), 453, 'Ǡ'));
 		}
 
-		internal static ResourceBase CreateWriter(y.Context context, y.TextValue url, y.Flag allowAlternate, y.Flag proxyFlag, y.Flag proxyRequired, y.Flag useDefaultRetries, y.Flag reserved, y.Flag buildOptions, y.Flag includeKey)
+		internal static ResourceBase CreateWriter(y.Context context, TextValue url, Flag allowAlternate, Flag proxyFlag, Flag proxyRequired, Flag useDefaultRetries, Flag reserved, Flag buildOptions, Flag includeKey)
 		{
-			object resolver = new ContentResolver(RequestHelper.ConcatValues<y.TextValue, string>(url, StringDecryptor.DecodeString(2, 331856314, 11L, null), 465, 'Ǥ'));
+			object resolver = new ContentResolver(RequestHelper.ConcatValues<TextValue, string>(url, StringDecryptor.DecodeString(2, 331856314, 11L, null), 465, 'Ǥ'));
 			object writer = null;
 			// When the resolved alternate URI matches the first check, the view is built directly.
 			// Otherwise the alternate must be allowed by the caller or pass the second match, or
 			// an exception naming the URI is thrown.
-			if (TextLoader.CheckFlag(NetworkHelpers2.ResolveValue<object, y.TextValue>(((ContentResolver)resolver).ResolveAltUri(), Helpers.LookupTable.DecodeText(typeof(@is), 4, 969720153), 792, 885), 'ť', 'ŉ'))
+			if (TextLoader.CheckFlag(NetworkHelpers2.ResolveValue<object, TextValue>(((ContentResolver)resolver).ResolveAltUri(), Helpers.LookupTable.DecodeText(typeof(@is), 4, 969720153), 792, 885), 'ť', 'ŉ'))
 			{
 				writer = ((ContentResolver)resolver).BuildView(buildOptions);
 			}
 			else
 			{
-				y.Flag alternate = ControlHost.EvaluateCondition(allowAlternate, 'ˀ', 649)
+				Flag alternate = ControlHost.EvaluateCondition(allowAlternate, 'ˀ', 649)
 					? allowAlternate
-					: ResponseHelper.IntersectBits(allowAlternate, NetworkHelpers2.ResolveValue<object, y.TextValue>(((ContentResolver)resolver).ResolveAltUri(), StringDecoder.DecodeString(null, 4, 1746457890), 888, 789), 673, 'ʷ');
+					: ResponseHelper.IntersectBits(allowAlternate, NetworkHelpers2.ResolveValue<object, TextValue>(((ContentResolver)resolver).ResolveAltUri(), StringDecoder.DecodeString(null, 4, 1746457890), 888, 789), 673, 'ʷ');
 				if (!TextLoader.CheckFlag(alternate, 'ʰ', 'ʜ'))
 				{
-					throw new Exception(DesignSurface.EntryComparer.ToStringKey<y.TextValue>(RequestHelper.ConcatValues<y.TextValue, string>(ValueHelpers.Concatenate<string, y.TextValue>(StringTable.DecodeTypedEntry(7, typeof(PanelState), 968264963), ((ContentResolver)resolver).ResolveAltUri(), 727, 701), StringTable.DecodeEntry('\u0093', ';', 1811720860, 3), 68, 'q'), 465, 387));
+					throw new Exception(DesignSurface.EntryComparer.ToStringKey<TextValue>(RequestHelper.ConcatValues<TextValue, string>(ValueHelpers.Concatenate<string, TextValue>(StringTable.DecodeTypedEntry(7, typeof(PanelState), 968264963), ((ContentResolver)resolver).ResolveAltUri(), 727, 701), StringTable.DecodeEntry('\u0093', ';', 1811720860, 3), 68, 'q'), 465, 387));
 				}
 				writer = (RequestValidator)(object)((ContentResolver)resolver).BuildView(buildOptions);
 			}
@@ -161,8 +161,8 @@ namespace Utilities
 				WriteKey(context, writer as ResourceBase, url);
 			}
 			int retries = MainForm2.iu(context);
-			y.Flag footerToggle = ServiceEndpoints.FooterToggleF;
-			y.Flag useFooterLimit = ControlHost.EvaluateCondition(footerToggle, '̆', 847)
+			Flag footerToggle = ServiceEndpoints.FooterToggleF;
+			Flag useFooterLimit = ControlHost.EvaluateCondition(footerToggle, '̆', 847)
 				? footerToggle
 				: ResponseHelper.IntersectBits(footerToggle, ProcessingService.Negate(useDefaultRetries, '͗', 'Ϳ'), 345, 'ŏ');
 			// A set footer toggle overrides the context retry count unless the caller asked for
@@ -191,11 +191,11 @@ namespace Utilities
 			return writer as ResourceBase;
 		}
 
-		protected static void WriteKey(y.Context context, ResourceBase request, y.TextValue key)
+		protected static void WriteKey(y.Context context, ResourceBase request, TextValue key)
 		{
 			object resolved = null;
-			y.Flag enabled = MainForm2.dr(context);
-			y.Flag shouldWrite = ControlHost.EvaluateCondition(enabled, 'Β', 987)
+			Flag enabled = MainForm2.dr(context);
+			Flag shouldWrite = ControlHost.EvaluateCondition(enabled, 'Β', 987)
 				? enabled
 				: ResponseHelper.IntersectBits(enabled, LookupException.ToFlag(ServiceEndpoints.LogFlagJ, 863, 862), 779, '̝');
 			// Resolution failures are swallowed so a bad key never stops request creation; the
@@ -205,13 +205,13 @@ namespace Utilities
 				try
 				{
 					resolved = ServiceRouter.Resolve(key);
-					y.Flag isText = LookupException.ToFlag(resolved is y.TextValue, 265, 264);
-					y.Flag accepted = ControlHost.EvaluateCondition(isText, '\u0001', 72)
+					Flag isText = LookupException.ToFlag(resolved is TextValue, 265, 264);
+					Flag accepted = ControlHost.EvaluateCondition(isText, '\u0001', 72)
 						? isText
-						: isText & !NetworkHelpers2.ResolveValue<object, y.TextValue>((y.TextValue)resolved, StringDecryptor.DecodeString(6, 331856318, 2L, null), 842, 807);
+						: isText & !NetworkHelpers2.ResolveValue<object, TextValue>((TextValue)resolved, StringDecryptor.DecodeString(6, 331856318, 2L, null), 842, 807);
 					if ((bool)accepted)
 					{
-						request.AddPair(ConfigStore.ResolveString(3, 1470443613, null), (string)(resolved as y.TextValue));
+						request.AddPair(ConfigStore.ResolveString(3, 1470443613, null), (string)(resolved as TextValue));
 					}
 				}
 				catch (Exception)
@@ -225,7 +225,7 @@ namespace Utilities
 			downloader.Shutdown();
 		}
 
-		internal static y.Flag ValidateIndex(ResourceBase response, Downloader downloader, int index)
+		internal static Flag ValidateIndex(ResourceBase response, Downloader downloader, int index)
 		{
 			// Segment text defaults to a fixed string and includes the index only for index 0 or
 			// above, so whole-file probes (index -1) are logged without one.
@@ -238,7 +238,7 @@ namespace Utilities
 			// ProtocolException, before any range check.
 			if (response.GetStatusCode() >= 400)
 			{
-				downloader.AppendText(RequestHelper.ConcatValues<y.TextValue, string>(RequestHelper.ConcatValues<y.TextValue, string>(ControlHelpers2.CastToElement<y.TextValue>(RequestHelper.ConcatValues<y.TextValue, string>(SyncedOperation.CombineValues<y.TextValue, y.TextValue>(cachedKey, (y.TextValue)segment, 414, 438), Helpers.LookupTable.DecodeText(typeof(ShellPage.ActionCache), 2, 969720155), 870, '͓'), response.GetStatusCode(), 1006, 'ϴ'), MainForm2.DecodeString(1857159911, 2, 1, typeof(NetworkAdapterInfo)), 20, '!'), response.GetResponseText(), 461, 'Ǹ'));
+				downloader.AppendText(RequestHelper.ConcatValues<TextValue, string>(RequestHelper.ConcatValues<TextValue, string>(ControlHelpers2.CastToElement<TextValue>(RequestHelper.ConcatValues<TextValue, string>(SyncedOperation.CombineValues<TextValue, TextValue>(cachedKey, (TextValue)segment, 414, 438), Helpers.LookupTable.DecodeText(typeof(ShellPage.ActionCache), 2, 969720155), 870, '͓'), response.GetStatusCode(), 1006, 'ϴ'), MainForm2.DecodeString(1857159911, 2, 1, typeof(NetworkAdapterInfo)), 20, '!'), response.GetResponseText(), 461, 'Ǹ'));
 				throw new y.ProtocolException(ConnectionPolicy.JoinStrings(new object[] { StringTable.DecodeTypedEntry(5, typeof(lt.fe), 968265047), (object)response.GetStatusCode(), StringDecoder.DecodeString(null, 7, 1746457897), response.GetResponseText() }, 329, 298));
 			}
 			// A range request for an entry that already has progress (v > 0) must come back with
@@ -250,7 +250,7 @@ namespace Utilities
 				object message = ObjectConverters.CastEntry<string>(ConfigStore.ResolveString(4, 1470443621, null), 'Ⱥ', 'ɋ');
 				if (TextLoader.CheckFlag(ServiceEndpoints.PrimaryToggle, '̶', '̚'))
 				{
-					downloader.AppendText(RequestHelper.ConcatValues<y.TextValue, string>(RequestHelper.ConcatValues<y.TextValue, string>(ControlHelpers2.CastToElement<y.TextValue>(RequestHelper.ConcatValues<y.TextValue, string>(ControlHelpers2.CastToElement<y.TextValue>(RequestHelper.ConcatValues<y.TextValue, string>(SyncedOperation.CombineValues<y.TextValue, y.TextValue>(SyncedOperation.CombineValues<y.TextValue, y.TextValue>(cachedKey, (y.TextValue)segment, 134, 174), (y.TextValue)message, 414, 438), StringTable.DecodeTypedEntry(6, typeof(Downloader.Dispatcher2), 968265054), 790, '̣'), ResourceBase.MaxRetryCount, 56, '"'), StringTable.DecodeTypedEntry(4, typeof(ResourceLoader4.layout), 968265143), 882, '͇'), response.GetStatusCode(), 998, 'ϼ'), MainForm2.DecodeString(1857159906, 7, 21, typeof(ResourceLoader4.ResourceIds)), 112, 'E'), response.GetResponseText(), 1019, 'ώ'));
+					downloader.AppendText(RequestHelper.ConcatValues<TextValue, string>(RequestHelper.ConcatValues<TextValue, string>(ControlHelpers2.CastToElement<TextValue>(RequestHelper.ConcatValues<TextValue, string>(ControlHelpers2.CastToElement<TextValue>(RequestHelper.ConcatValues<TextValue, string>(SyncedOperation.CombineValues<TextValue, TextValue>(SyncedOperation.CombineValues<TextValue, TextValue>(cachedKey, (TextValue)segment, 134, 174), (TextValue)message, 414, 438), StringTable.DecodeTypedEntry(6, typeof(Downloader.Dispatcher2), 968265054), 790, '̣'), ResourceBase.MaxRetryCount, 56, '"'), StringTable.DecodeTypedEntry(4, typeof(ResourceLoader4.layout), 968265143), 882, '͇'), response.GetStatusCode(), 998, 'ϼ'), MainForm2.DecodeString(1857159906, 7, 21, typeof(ResourceLoader4.ResourceIds)), 112, 'E'), response.GetResponseText(), 1019, 'ώ'));
 				}
 				// Always true inside this block, since the outer condition already requires the
 				// status to differ.
@@ -262,15 +262,15 @@ namespace Utilities
 				// so callers can tell the two cases apart by type.
 				if ((bool)downloader.IsLoaded)
 				{
-					throw new Exception((string)(y.TextValue)message);
+					throw new Exception((string)(TextValue)message);
 				}
-				throw new LookupException((string)(y.TextValue)message);
+				throw new LookupException((string)(TextValue)message);
 			}
-			object details = (y.TextValue)string.Concat(new object[] { Downloader.DecodeString(11L, 3, 568810274), (object)response.GetStatusCode(), MainForm2.DecodeString(1857159907, 6, 7, typeof(sa)), response.GetResponseText() });
-			downloader.Lead += cachedKey + (segment as y.TextValue) + Helpers.LookupTable.DecodeText(typeof(ProcessingException), 0, 969720153) + (y.TextValue)details;
+			object details = (TextValue)string.Concat(new object[] { Downloader.DecodeString(11L, 3, 568810274), (object)response.GetStatusCode(), MainForm2.DecodeString(1857159907, 6, 7, typeof(sa)), response.GetResponseText() });
+			downloader.Lead += cachedKey + (segment as TextValue) + Helpers.LookupTable.DecodeText(typeof(ProcessingException), 0, 969720153) + (TextValue)details;
 			// Return value is always true here; the false branch in MeasureSize can only be
 			// reached if this method changes, since every failing status throws before this point.
-			return (y.Flag)true;
+			return (Flag)true;
 		}
 
 		internal static long MeasureSize(y.Context context, Downloader downloader)

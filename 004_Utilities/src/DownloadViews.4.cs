@@ -4,35 +4,35 @@ namespace Utilities {
         /// Each Queue method wraps one request object in a worker and starts it straight away; the
         /// worker holds the only reference to that request.
         /// </summary>
-        internal static void QueueAction(y.Context context, y.Flag start, y.Flag end) {
-            y.Worker job = new y.Worker(new y.ActionWrapper(new System.Action(new DownloadViews.RequestBuilder() { Owner = context, Start = start, End = end }.Send)));
-            FlowHelper.Invoke<y.Worker>(job, global::y.Worker.MinPriority, 'Ƌ', 440);
+        internal static void QueueAction(y.Context context, Flag start, Flag end) {
+            Worker job = new Worker(new ActionWrapper(new System.Action(new DownloadViews.RequestBuilder() { Owner = context, Start = start, End = end }.Send)));
+            FlowHelper.Invoke<Worker>(job, Worker.MinPriority, 'Ƌ', 440);
             job.Start();
         }
         /// <summary>
         /// Runs at normal priority, while QueueAction uses the minimum priority.
         /// </summary>
-        internal static void QueueSnapshot(y.Context context, Downloader download, y.Flag value) {
-            y.Worker job = new y.Worker(new y.ActionWrapper(new System.Action(new DownloadViews.Publisher() { Context = download, Value = value, Target = context }.Publish)));
-            FlowHelper.Invoke<y.Worker>(job, global::y.Worker.NormalPriority, '\u0092', 161);
+        internal static void QueueSnapshot(y.Context context, Downloader download, Flag value) {
+            Worker job = new Worker(new ActionWrapper(new System.Action(new DownloadViews.Publisher() { Context = download, Value = value, Target = context }.Publish)));
+            FlowHelper.Invoke<Worker>(job, Worker.NormalPriority, '\u0092', 161);
             job.Start();
         }
-        internal static void QueueDownload(y.Context context, Downloader download, y.Flag label) {
-            y.Worker job = new y.Worker(new y.ActionWrapper(new System.Action(new DownloadViews.Notifier() { Root = context, Source = download, Label = label }.Export)));
-            FlowHelper.Invoke<y.Worker>(job, global::y.Worker.NormalPriority, '_', 108);
+        internal static void QueueDownload(y.Context context, Downloader download, Flag label) {
+            Worker job = new Worker(new ActionWrapper(new System.Action(new DownloadViews.Notifier() { Root = context, Source = download, Label = label }.Export)));
+            FlowHelper.Invoke<Worker>(job, Worker.NormalPriority, '_', 108);
             job.Start();
         }
         internal void RefreshItem(g.HostContext host) {
             object record = CreateDefaultRecord((y.Context)host, ServiceEndpoints.PathLabelB);
             MainForm2.PageSpec.WriteEntry<y.Context, y.Command>(host, (y.Command)record, 901, 1002);
         }
-        internal y.Command CreateRecord(y.Context context, y.TextValue text, y.TypeBinding binding) {
+        internal y.Command CreateRecord(y.Context context, TextValue text, y.TypeBinding binding) {
             return new y.Command(text, (y.ColumnValue)null, context, binding);
         }
         /// <summary>
         /// Same as CreateRecord but always uses the tertiary binding.
         /// </summary>
-        internal static y.Command CreateDefaultRecord(y.Context context, y.TextValue text) {
+        internal static y.Command CreateDefaultRecord(y.Context context, TextValue text) {
             return new y.Command(text, (y.ColumnValue)null, context, ServiceEndpoints.TertiaryBinding);
         }
         internal static void ApplyLayoutState(g.HostContext host) {
@@ -101,32 +101,32 @@ namespace Utilities {
             // Always returns false, so no download is ever hidden.
             return false;
         }
-        internal static y.Flag ResolveDownload(y.ColumnValue source, g.HostContext host, y.Flag finish) {
+        internal static Flag ResolveDownload(y.ColumnValue source, g.HostContext host, Flag finish) {
             // A null source returns false at once, before any payload is resolved.
             if (ValueHelpers.UriEquals<System.Uri, System.Uri>(source, null, 'Ͱ', 815)) {
                 return LookupException.ToFlag(false, 501, 500);
             }
             object payload = MessageHandler.ResolvePayload<y.ColumnValue>(source, 239, 'Æ');
-            y.Flag disabled = ProcessingService.Negate(ServiceEndpoints.DetailToggleH, '̝', '̵');
-            y.Flag skip;
+            Flag disabled = ProcessingService.Negate(ServiceEndpoints.DetailToggleH, '̝', '̵');
+            Flag skip;
             if (ControlHost.EvaluateCondition(disabled, 'Ì', 134)) {
                 skip = disabled;
             } else {
-                y.Flag missing = LookupException.ToFlag((object)(y.TextValue)payload == null, 550, 551);
+                Flag missing = LookupException.ToFlag((object)(TextValue)payload == null, 550, 551);
                 // If the payload is null, the null flag stands as the result and the resolver is
                 // never called with it; otherwise the resolved value is intersected with that
                 // flag.
-                skip = ResourceLoader3.CombineItems(disabled, ControlHost.EvaluateCondition(missing, 'Ç', 142) ? missing : ResponseHelper.IntersectBits(missing, NetworkHelpers2.ResolveValue<object, y.TextValue>((y.TextValue)payload, StringDecryptor.DecodeString(1, 331856313, 10L, null), 760, 661), 391, 'Ƒ'), 220, '\u00AD');
+                skip = ResourceLoader3.CombineItems(disabled, ControlHost.EvaluateCondition(missing, 'Ç', 142) ? missing : ResponseHelper.IntersectBits(missing, NetworkHelpers2.ResolveValue<object, TextValue>((TextValue)payload, StringDecryptor.DecodeString(1, 331856313, 10L, null), 760, 661), 391, 'Ƒ'), 220, '\u00AD');
             }
             // Skip when the detail toggle is off or the payload did not pass the check above; no
             // history entry is added and the host is left open.
             if ((bool)skip) {
-                return (y.Flag)false;
+                return (Flag)false;
             }
             // A payload that names no existing file also ends here, before any history or window
             // state is touched.
-            if ((object)NullIfMissing((y.TextValue)payload) == null) {
-                return (y.Flag)false;
+            if ((object)NullIfMissing((TextValue)payload) == null) {
+                return (Flag)false;
             }
             ((y.Context)host).GetHistory().Add(((y.Context)host).GetCurrentUri());
             // Finishing the host happens before the close handler is attached, so the handler's
@@ -135,9 +135,9 @@ namespace Utilities {
                 host.Finish();
             }
             AttachCloseHandler(host, global::y.ErrorLogger.Describe((object)source));
-            return (y.Flag)true;
+            return (Flag)true;
         }
-        internal static void AttachCloseHandler(g.HostContext host, y.TextValue message) {
+        internal static void AttachCloseHandler(g.HostContext host, TextValue message) {
             DownloadViews.FormClosingHandler state = new DownloadViews.FormClosingHandler();
             state.Window = host;
             g.EventBinding.ActionTask onClose = new g.EventBinding.ActionTask(new System.Action<object>(state.OnClosed));
@@ -151,26 +151,26 @@ namespace Utilities {
             ContentResolver.Register<g.CommandOwner.BufferType, g.CommandOwner, string>(label, ButtonHelper.ReadText<y.ColumnKey>(text as y.ColumnKey, 313, 'Œ'), global::g.CommandOwner.BufferType.Spannable, 561, 'ɀ');
             object view = PayloadHelpers.FetchHandle<g.CommandOwner>(label, 244, 181);
             // The dialog is stored on the state object so its close handlers can reach it later.
-            state.Control = FormBuilder.BuildLabeledButton(message, (y.ViewHandle)view, state.Window, title as y.TextValue, onClose, (y.TextValue)cancelText, onRestore, (y.Flag)false);
+            state.Control = FormBuilder.BuildLabeledButton(message, (y.ViewHandle)view, state.Window, title as TextValue, onClose, (TextValue)cancelText, onRestore, (Flag)false);
             ((g.Disposable)state.Control).SetOnDismiss(new g.EventBinding.DismissHandler(new System.Windows.Forms.FormClosedEventHandler(state.OnFormClosed)));
             // This dialog can be cancelled, unlike the progress dialog, which sets cancelable to
             // false.
             state.Control.SetCancelable(true);
         }
-        internal static y.TextValue NullIfMissing(y.TextValue path) {
+        internal static TextValue NullIfMissing(TextValue path) {
             if ((object)path == null) {
                 return path;
             }
             // Returns the path unchanged when the file exists and null when it does not; a null
             // path comes back as null without touching the cache.
-            return (TextLoader.CheckFlag(ResourceCache.Exists(path), 'ʃ', 'ʯ')) ? path : default(y.TextValue);
+            return (TextLoader.CheckFlag(ResourceCache.Exists(path), 'ʃ', 'ʯ')) ? path : default(TextValue);
         }
         /// <summary>
         /// Builds and shows the progress dialog. With options hidden, only the progress bar is
         /// placed in the widget. With options shown, it sits in a relative layout with two checkbox
         /// rows below it, each label aligned on its checkbox's baseline.
         /// </summary>
-        internal static void ConfigureItemView(Downloader download, g.HostContext host, g.Grid2 grid, y.Flag active, y.Flag value, y.Binding viewer, y.Flag showOptions) {
+        internal static void ConfigureItemView(Downloader download, g.HostContext host, g.Grid2 grid, Flag active, Flag value, y.Binding viewer, Flag showOptions) {
             DownloadViews.SessionController state = new DownloadViews.SessionController();
             state.Context = download;
             state.Form = host;
@@ -185,13 +185,13 @@ namespace Utilities {
             g.CommandOwner timerLabel = new g.CommandOwner((y.ResultValue)state.Form);
             // The timer label text depends on whether the download is buffered.
             if (TextLoader.CheckFlag(state.Context.Buffered, '1', '\u001D')) {
-                ResponseHelper.WriteText<g.CommandOwner, string>(timerLabel, DesignSurface.EntryComparer.ToStringKey<y.TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Form, 'Ƴ', 'ƪ'), PayloadHelpers.ResourceIds.ResourceIdBa, 71, '\u0010'), 965, 919), 120, 60);
+                ResponseHelper.WriteText<g.CommandOwner, string>(timerLabel, DesignSurface.EntryComparer.ToStringKey<TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Form, 'Ƴ', 'ƪ'), PayloadHelpers.ResourceIds.ResourceIdBa, 71, '\u0010'), 965, 919), 120, 60);
             } else {
-                ResponseHelper.WriteText<g.CommandOwner, string>(timerLabel, DesignSurface.EntryComparer.ToStringKey<y.TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Form, 'À', 'Ù'), ResourceLoader4.ResourceIds.ResourceIdDg, 811, 'ͼ'), 913, 963), 929, 997);
+                ResponseHelper.WriteText<g.CommandOwner, string>(timerLabel, DesignSurface.EntryComparer.ToStringKey<TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Form, 'À', 'Ù'), ResourceLoader4.ResourceIds.ResourceIdDg, 811, 'ͼ'), 913, 963), 929, 997);
             }
             state.Timer = new g.CheckBoxControl((y.Context)state.Form);
             g.CommandOwner optionLabel = new g.CommandOwner((y.ResultValue)state.Form);
-            ResponseHelper.WriteText<g.CommandOwner, string>(optionLabel, DesignSurface.EntryComparer.ToStringKey<y.TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Form, '\u0007', '\u001E'), ResourceLoader4.ResourceIds.ResourceIdDt, 1014, 'Ρ'), 396, 478), 347, 287);
+            ResponseHelper.WriteText<g.CommandOwner, string>(optionLabel, DesignSurface.EntryComparer.ToStringKey<TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Form, '\u0007', '\u001E'), ResourceLoader4.ResourceIds.ResourceIdDt, 1014, 'Ρ'), 396, 478), 347, 287);
             g.CheckBoxControl option = new g.CheckBoxControl((y.Context)state.Form);
             if (TextLoader.CheckFlag(ProcessingService.Negate(showOptions, '̣', '̋'), 'ϳ', 'ϟ')) {
                 ControlHost.AttachControl<System.Windows.Forms.Control, g.Component2>(state.Widget, state.Progress, 'Å', 238);
@@ -199,14 +199,14 @@ namespace Utilities {
                 g.IControlHost.LayoutSpec progressSpec = new g.IControlHost.LayoutSpec(global::g.IControlHost.LayoutSpec.MatchParent, global::g.IControlHost.LayoutSpec.WrapContent);
                 progressSpec.AddRule(global::g.IControlHost.CenterHorizontal);
                 StreamHelperAttribute.AttachControl<g.IControlHost, System.Windows.Forms.Control, g.IControlHost.LayoutSpec>(layout, state.Progress, progressSpec, 773, 'ͦ');
-                ConnectionPolicy.ProcessItem<g.FormControl>(state.Progress, ViewIds.ProgressId, 121, 16);
+                ConnectionPolicy.ProcessItem<g.FormControl>(state.Progress, ResourceLoader4.ViewIds.ProgressId, 121, 16);
                 g.IControlHost.LayoutSpec timerSpec = new g.IControlHost.LayoutSpec(global::g.IControlHost.LayoutSpec.WrapContent, global::g.IControlHost.LayoutSpec.WrapContent);
                 // The timer row is placed below the progress bar, so the progress bar must have
                 // its id before this rule is added.
                 timerSpec.AddRelativeRule(global::g.IControlHost.Below, RequestValidator.ReadCount<g.FormControl>(state.Progress, 978, 'ϡ'));
                 timerSpec.AddRule(global::g.IControlHost.AlignParentLeft);
                 StreamHelperAttribute.AttachControl<g.IControlHost, System.Windows.Forms.Control, g.IControlHost.LayoutSpec>(layout, state.Timer, timerSpec, 447, 'ǜ');
-                SyncedOperation.ApplyStep<g.CheckBoxControl>(state.Timer, ViewIds.FirstOptionId, 963, 1006);
+                SyncedOperation.ApplyStep<g.CheckBoxControl>(state.Timer, ResourceLoader4.ViewIds.FirstOptionId, 963, 1006);
                 g.IControlHost.LayoutSpec timerLabelSpec = new g.IControlHost.LayoutSpec(global::g.IControlHost.LayoutSpec.WrapContent, global::g.IControlHost.LayoutSpec.WrapContent);
                 timerLabelSpec.AddRule(global::g.IControlHost.AlignParentRight);
                 timerLabelSpec.AddRelativeRule(global::g.IControlHost.AlignBaseline, DesignSurface.HashPair<g.CheckBoxControl>(state.Timer, 886, 875));
@@ -216,7 +216,7 @@ namespace Utilities {
                 optionSpec.AddRelativeRule(global::g.IControlHost.Below, DesignSurface.HashPair<g.CheckBoxControl>(state.Timer, 279, 266));
                 optionSpec.AddRule(global::g.IControlHost.AlignParentLeft);
                 StreamHelperAttribute.AttachControl<g.IControlHost, System.Windows.Forms.Control, g.IControlHost.LayoutSpec>(layout, option, optionSpec, 389, 'Ǧ');
-                SyncedOperation.ApplyStep<g.CheckBoxControl>(option, ViewIds.SecondOptionId, 190, 147);
+                SyncedOperation.ApplyStep<g.CheckBoxControl>(option, ResourceLoader4.ViewIds.SecondOptionId, 190, 147);
                 g.IControlHost.LayoutSpec optionLabelSpec = new g.IControlHost.LayoutSpec(global::g.IControlHost.LayoutSpec.WrapContent, global::g.IControlHost.LayoutSpec.WrapContent);
                 optionLabelSpec.AddRule(global::g.IControlHost.AlignParentRight);
                 optionLabelSpec.AddRelativeRule(global::g.IControlHost.AlignBaseline, DesignSurface.HashPair<g.CheckBoxControl>(option, 262, 283));
@@ -225,8 +225,8 @@ namespace Utilities {
                 Downloader.Broadcast<g.IControlHost>(layout, 5, 5, 5, 5, '|', 13);
                 ControlHost.AttachControl<System.Windows.Forms.Control, g.Component2>(state.Widget, layout, 'ɦ', 589);
             }
-            UserSettings.SendToTarget<g.Disposable, y.TextValue>(state.Widget, Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Form, 'À', 'Ù'), PayloadHelpers.ResourceIds.ResourceIdTs, 209, '\u0086'), 347, 265);
-            Helpers.ConfigureTarget<g.FormControl, y.ColumnKey>(state.Progress, ResponseHolder.CastToNode<y.TextValue>(state.Context.Label3, 239, 230), 'ȟ', 566);
+            UserSettings.SendToTarget<g.Disposable, TextValue>(state.Widget, Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Form, 'À', 'Ù'), PayloadHelpers.ResourceIds.ResourceIdTs, 209, '\u0086'), 347, 265);
+            Helpers.ConfigureTarget<g.FormControl, y.ColumnKey>(state.Progress, ResponseHolder.CastToNode<TextValue>(state.Context.Label3, 239, 230), 'ȟ', 566);
             // Starts indeterminate; the evaluation below may update it once the download state is
             // known.
             state.Progress.SetIndeterminate(true);
@@ -235,7 +235,7 @@ namespace Utilities {
             state.Spinner = state.Progress;
             // A failure while filling in the progress state is logged and the dialog still opens.
             try {
-                EvaluateCondition(state.Progress, state.Context, state.Widget, state.Value, (y.Dictionary2<y.TextValue, y.TextValue>)null, (y.Context)state.Form);
+                EvaluateCondition(state.Progress, state.Context, state.Widget, state.Value, (DictionaryStore<TextValue, TextValue>)null, (y.Context)state.Form);
             } catch (System.Exception ex) {
                 global::y.ErrorLogger.Report(ex);
             }
@@ -271,16 +271,16 @@ namespace Utilities {
         /// Builds and shows the file information dialog. Its centred text is the download's Anchor2
         /// value, an extra string and a resource string joined together.
         /// </summary>
-        internal static void ConfigureFileView(Downloader download, g.HostContext host, g.Grid2 grid, y.Flag enabled, y.Flag value, y.Binding root) {
+        internal static void ConfigureFileView(Downloader download, g.HostContext host, g.Grid2 grid, Flag enabled, Flag value, y.Binding root) {
             DownloadViews.CloseHandlerState state = new DownloadViews.CloseHandlerState();
             state.Root = root;
             state.IsEnabled = enabled;
             state.Session = host;
             g.Component2.Builder builder = new g.Component2.Builder((y.Context)state.Session);
             state.Control = builder.Create();
-            UserSettings.SendToTarget<g.Disposable, y.TextValue>(state.Control, Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Session, 'ĭ', 'Ĵ'), ResourceLoader4.ResourceIds.ResourceIdUr, 577, 'Ȗ'), 540, 590);
+            UserSettings.SendToTarget<g.Disposable, TextValue>(state.Control, Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Session, 'ĭ', 'Ĵ'), ResourceLoader4.ResourceIds.ResourceIdUr, 577, 'Ȗ'), 540, 590);
             g.CommandOwner label = new g.CommandOwner((y.ResultValue)state.Session);
-            ResponseHelper.WriteText<g.CommandOwner, string>(label, DesignSurface.EntryComparer.ToStringKey<y.TextValue>(SyncedOperation.CombineValues<y.TextValue, y.TextValue>(RequestHelper.ConcatValues<y.TextValue, string>(download.Anchor2, StringTable.DecodeTypedEntry(5, typeof(ResourceLoader), 968263990), 906, 'ο'), Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Session, 'ɘ', 'Ɂ'), ResourceLoader4.ResourceIds.ResourceIdUg, 906, 'ϝ'), 534, 574), 152, 202), 523, 591);
+            ResponseHelper.WriteText<g.CommandOwner, string>(label, DesignSurface.EntryComparer.ToStringKey<TextValue>(SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(download.Anchor2, StringTable.DecodeTypedEntry(5, typeof(ResourceLoader), 968263990), 906, 'ο'), Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(state.Session, 'ɘ', 'Ɂ'), ResourceLoader4.ResourceIds.ResourceIdUg, 906, 'ϝ'), 534, 574), 152, 202), 523, 591);
             MainWindow.Dispatch<g.CommandOwner>(label, true, 720, 'ʜ');
             MainForm2.PageSpec.ApplyIndex<g.CommandOwner>(label, global::g.CommandGroup.TextAlignmentCenter, '̤', 809);
             ControlHost.AttachControl<System.Windows.Forms.Control, g.Component2>(state.Control, label, '5', 30);

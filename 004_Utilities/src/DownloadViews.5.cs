@@ -171,11 +171,11 @@ namespace Utilities {
             ((HostContext)state.Control).ff();
         }
 
-        internal static Dictionary2<int, Record> BuildPercentageTable(Downloader downloader, Flag useTotal) {
+        internal static DictionaryStore<int, Record> BuildPercentageTable(Downloader downloader, Flag useTotal) {
             if (downloader == null)
                 return null;
 
-            var table = new Dictionary2<int, Record>();
+            var table = new DictionaryStore<int, Record>();
             // A tracked download reports one record from bytes read, ignoring segments. This
             // division has no zero-length guard.
             if (TextLoader.CheckFlag(downloader.IsTracked, '\u0095', '¹')) {
@@ -263,9 +263,9 @@ namespace Utilities {
         /// </summary>
         public static Record CreateStatusRecord(int from, int to, AdapterCategory category) {
             Record record = new Record();
-            ((CacheStore<TextValue, object>)record).f(ObjectConverters.CastEntry<string>(Helpers.LookupTable.DecodeText(typeof(Lookup), 2, 969719903), 'ƃ', 'ǲ'), (object)from);
-            ((CacheStore<TextValue, object>)record).f(ObjectConverters.CastEntry<string>(StringTable.DecodeTypedEntry(8, typeof(FormBuilder.StartHandler), 968264746), '̌', 'ͽ'), (object)to);
-            ((CacheStore<TextValue, object>)record).f((TextValue)StringTable.DecodeEntry('U', 'ä', 1811722171, 5), (object)category);
+            ((DictionaryStore<TextValue, object>)record).f(ObjectConverters.CastEntry<string>(Helpers.LookupTable.DecodeText(typeof(Lookup), 2, 969719903), 'ƃ', 'ǲ'), (object)from);
+            ((DictionaryStore<TextValue, object>)record).f(ObjectConverters.CastEntry<string>(StringTable.DecodeTypedEntry(8, typeof(FormBuilder.StartHandler), 968264746), '̌', 'ͽ'), (object)to);
+            ((DictionaryStore<TextValue, object>)record).f((TextValue)StringTable.DecodeEntry('U', 'ä', 1811722171, 5), (object)category);
             return record;
         }
 

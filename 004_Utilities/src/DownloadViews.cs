@@ -78,7 +78,7 @@ namespace Utilities
                     if (ProcessingService.IsValid<Context2>(context, '·', 907))
                     {
                         object path = ObjectConverters.CastEntry<string>(ObjectConverters.ReadText<Context2>(context, 'ȫ', 606), 'õ', '\u0084');
-                        ItemList<TextValue> lines = new ItemList<TextValue>();
+                        TrackedList<TextValue> lines = new TrackedList<TextValue>();
                         if (path != null)
                         {
                             IChunkReader stream = new IChunkReader(DesignSurface.EntryComparer.ToStringKey<TextValue>((TextValue)path, 388, 470));
@@ -98,8 +98,8 @@ namespace Utilities
                             StringDecoder.RunCycle<IChunkReader>(stream, 'ǘ', 449);
                         }
 
-                        ItemList<ItemList<Lease>> groups = new ItemList<ItemList<Lease>>();
-                        ItemList<Lease> group = new ItemList<Lease>();
+                        TrackedList<TrackedList<Lease>> groups = new TrackedList<TrackedList<Lease>>();
+                        TrackedList<Lease> group = new TrackedList<Lease>();
                         int lastId = -1;
                         foreach (TextValue entry in lines)
                         {
@@ -134,7 +134,7 @@ namespace Utilities
                                 // The total size is recorded once per group, taken from the first
                                 // row of that id.
                                 serializer.SaveNumber(id, size);
-                                group = new ItemList<Lease>();
+                                group = new TrackedList<Lease>();
                                 groups.s(group);
                             }
                             Lease lease = new Lease(start, end, created, expires);
@@ -145,7 +145,7 @@ namespace Utilities
                             group.s(lease);
                         }
 
-                        foreach (ItemList<Lease> leases in groups)
+                        foreach (TrackedList<Lease> leases in groups)
                         {
                             serializer.ReadIndex(leases[0].Attempts);
                             // Every lease in a group shares the same id (stored in Attempts), so

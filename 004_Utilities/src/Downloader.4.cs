@@ -321,7 +321,7 @@ namespace Utilities
           return null;
         }
 
-        ItemList<DownloadTask> tasks = new ItemList<DownloadTask>();
+        TrackedList<DownloadTask> tasks = new TrackedList<DownloadTask>();
 
         for (int i = 0; i < this.Entries.Length; i++)
         {

@@ -62,7 +62,7 @@ worker.d();
 }
 
 internal
-ItemList<Lease> BuildSnapshot()
+TrackedList<Lease> BuildSnapshot()
 {
 lock (this)
 {
@@ -70,7 +70,7 @@ if (Entries == null)
 {
 return null;
 }
-ItemList<DownloadTask> tasks = new ItemList<DownloadTask>();
+TrackedList<DownloadTask> tasks = new TrackedList<DownloadTask>();
 for (int i = 0; i < Entries.Length; i++)
 {
 if (Entries[i] != null)
@@ -78,7 +78,7 @@ if (Entries[i] != null)
 tasks.s(Entries[i]);
 }
 }
-ItemList<Lease> leases = new ItemList<Lease>();
+TrackedList<Lease> leases = new TrackedList<Lease>();
 ItemEnumerator<DownloadTask> enumerator = tasks.x();
 while (enumerator.i())
 {

@@ -78,7 +78,7 @@ namespace Utilities
                 if (Entries == null)
                     return;
 
-                ItemList<DownloadTask> tasks = new ItemList<DownloadTask>();
+                TrackedList<DownloadTask> tasks = new TrackedList<DownloadTask>();
                 for (int i = 0; i < Entries.Length; i++)
                 {
                     // Empty slots are skipped, so the sort sees no nulls.

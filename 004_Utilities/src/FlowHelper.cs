@@ -37,7 +37,7 @@ namespace Utilities
         }
 
         [System.Security.SecuritySafeCritical]
-        internal static void Invoke<T0>(T0 f, int h, char q, short r) where T0 : global::y.Worker
+        internal static void Invoke<T0>(T0 f, int h, char q, short r) where T0 : Worker
         {
             f.j(h);
         }

@@ -3,6 +3,7 @@ using System.Security;
 using System.Security.Cryptography.X509Certificates;
 using g;
 using y;
+using Binding = g.Binding;
 
 namespace Utilities
 {
@@ -35,7 +36,7 @@ namespace Utilities
 			{
 				return false;
 			}
-			return ((yi)source).x();
+			return ((yi)source).NextMatch();
 		}
 
 		[SecuritySafeCritical]
@@ -125,7 +126,7 @@ namespace Utilities
 			{
 				return null;
 			}
-			return (TextValue)(object)((yi)source).y();
+			return (TextValue)(object)((yi)source).GetMatchText();
 		}
 
 		[SecuritySafeCritical]

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using g;
 using y;
+using Binding = y.Binding;
 
 namespace Utilities
 {
@@ -638,25 +639,25 @@ namespace Utilities
 
 		internal static void ShowMessage(Context context, TextValue key)
 		{
-			Document.ConfigRecord record = NodeHandle.LoadPayload<Document>(WindowHelper.ConvertHandle<Context>(context, 'Ȟ', 'ɷ'), 'ŷ', 317);
+			SettingsStore.SettingsSnapshot record = NodeHandle.LoadPayload<SettingsStore>(WindowHelper.ConvertHandle<Context>(context, 'Ȟ', 'ɷ'), 'ŷ', 317);
 			// Writes false under the key and commits at once. ShowPrompt does the same with the
 			// key prefixed, and ShowWarning writes true instead.
-			record.r(key, (Flag)false);
-			record.ct();
+			record.SetBool(key, (Flag)false);
+			record.Save();
 		}
 
 		internal static void ShowPrompt(Context context, TextValue key, TextValue prefix)
 		{
-			Document.ConfigRecord record = NodeHandle.LoadPayload<Document>(WindowHelper.ConvertHandle<Context>(context, '¦', 'Ï'), 'ͮ', 804);
-			record.r(prefix + key, (Flag)false);
-			record.ct();
+			SettingsStore.SettingsSnapshot record = NodeHandle.LoadPayload<SettingsStore>(WindowHelper.ConvertHandle<Context>(context, '¦', 'Ï'), 'ͮ', 804);
+			record.SetBool(prefix + key, (Flag)false);
+			record.Save();
 		}
 
 		internal static void ShowWarning(HostContext host, TextValue key, TextValue prefix)
 		{
-			Document.ConfigRecord record = NodeHandle.LoadPayload<Document>(WindowHelper.ConvertHandle<Context>(host, 'β', 'ϛ'), 'ǡ', 427);
-			record.r(prefix + key, (Flag)true);
-			record.ct();
+			SettingsStore.SettingsSnapshot record = NodeHandle.LoadPayload<SettingsStore>(WindowHelper.ConvertHandle<Context>(host, 'β', 'ϛ'), 'ǡ', 427);
+			record.SetBool(prefix + key, (Flag)true);
+			record.Save();
 		}
 
 		[Conditional("WRITE_LOG")]
@@ -748,9 +749,9 @@ namespace Utilities
 		/// The order of entries is significant: the position of each entry lines up with the
 		/// indexes that ResolveLabel and ReadCount use (0 to 4).
 		/// </summary>
-		internal static ItemList<ColumnKey> CreateChoices()
+		internal static TrackedList<ColumnKey> CreateChoices()
 		{
-			ItemList<ColumnKey> choices = new ItemList<ColumnKey>();
+			TrackedList<ColumnKey> choices = new TrackedList<ColumnKey>();
 			choices.s(BrowserHelpers2.ConvertToUrlToken<string>(StringDecryptor.DecodeString(1, 331856006, 2L, null), 'ȴ', 561));
 			choices.s(BrowserHelpers2.ConvertToUrlToken<string>(ConfigStore.ResolveString(6, 1470444167, null), 'Ƙ', 413));
 			choices.s(BrowserHelpers2.ConvertToUrlToken<string>(ConnectionPolicy.BuildText(6, 9, 847213312), '϶', 1011));
@@ -830,7 +831,7 @@ namespace Utilities
 			// and dispatched.
 			if ((bool)close)
 			{
-				host.c();
+				host.Finish();
 			}
 		}
 
@@ -841,11 +842,11 @@ namespace Utilities
 
 		internal static void ShowError(Context context, TextValue message)
 		{
-			Document.ConfigRecord record = NodeHandle.LoadPayload<Document>(WindowHelper.ConvertHandle<Context>(context, '̅', 'ͬ'), 'Ų', 312);
+			SettingsStore.SettingsSnapshot record = NodeHandle.LoadPayload<SettingsStore>(WindowHelper.ConvertHandle<Context>(context, '̅', 'ͬ'), 'Ų', 312);
 			// The message is written into the preferences record and committed, not shown in a
 			// window.
-			record.s((TextValue)MainForm2.DecodeString(1857159754, 6, 25, typeof(ButtonHelper)), message);
-			record.ct();
+			record.SetString((TextValue)MainForm2.DecodeString(1857159754, 6, 25, typeof(ButtonHelper)), message);
+			record.Save();
 		}
 
 		internal static TextValue ReadDisplayName(Context context)
@@ -1180,11 +1181,11 @@ namespace Utilities
 
 			internal void OnShow(object sender, EventArgs args)
 			{
-				global::g.Document.ConfigRecord record = NodeHandle.LoadPayload<global::g.Document>(WindowHelper.ConvertHandle<Context>(this.Document, 'ȼ', 'ɕ'), 'Έ', 962);
+				SettingsStore.SettingsSnapshot record = NodeHandle.LoadPayload<SettingsStore>(WindowHelper.ConvertHandle<Context>(this.Document, 'ȼ', 'ɕ'), 'Έ', 962);
 				// Stores the check box state under the caller's key each time OnShow runs; the
 				// value is saved at once with ct().
-				record.r(this.Target, (Flag)this.Tool.am());
-				record.ct();
+				record.SetBool(this.Target, (Flag)this.Tool.am());
+				record.Save();
 			}
 
 			public TextValue Source;

@@ -23,7 +23,7 @@ namespace Utilities {
         internal static readonly int RetryLimit;
         internal static readonly int BufferSize;
         private TextValue entry;
-        private ItemList<string> headerValues;
+        private TrackedList<string> headerValues;
         private ResponseHolder.RequestContext context;
         internal void SetPriority(int value) {
         }
@@ -179,7 +179,7 @@ namespace Utilities {
         public HttpSession(string address) {
             context = new ResponseHolder.RequestContext();
             context.k = StringTable.DecodeTypedEntry(1, typeof(DownloadViews.AdapterCategory), 968263936);
-            context.a = new CacheStore<TextValue, TextValue>();
+            context.a = new DictionaryStore<TextValue, TextValue>();
             url = address;
         }
         public void Reset() {
@@ -189,7 +189,7 @@ namespace Utilities {
                 ((PooledHttpClient)context.t).HandleEvent(mode, enabled);
             }
         }
-        internal void SetHeaderValues(ItemList<string> values) {
+        internal void SetHeaderValues(TrackedList<string> values) {
             // Header values are kept only for secure sessions, and must be set before CreateClient
             // to reach the pooled client.
             if (IsSecure) {

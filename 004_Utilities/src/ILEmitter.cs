@@ -2,12 +2,13 @@ using System;
 using System.Security;
 using g;
 using y;
+using Binding = g.Binding;
 
 namespace Utilities
 {
 	internal sealed partial class ILEmitter : Grid2
 	{
-		internal ILEmitter(HostContext _dl, ItemList<Record> _l, int _DownloadId, TextValue[] _l_fragments, int[] _l_fragments_size, int _iAppData, ResourceLoader2 _a)
+		internal ILEmitter(HostContext _dl, TrackedList<Record> _l, int _DownloadId, TextValue[] _l_fragments, int[] _l_fragments_size, int _iAppData, ResourceLoader2 _a)
 			: base(Helpers.LookupTable.ReadItem<global::y.Context>(_dl, 390, 439), _l, _DownloadId, _l_fragments, _l_fragments_size)
 		{
 			this.Resolver = (IResolver)ConfigStore.ConfigSnapshot.FindItem<TextValue, global::y.Context>(Helpers.LookupTable.ReadItem<global::y.Context>(_dl, 332, 381), ObjectConverters.CastEntry<string>(global::y.Context.n, 'Ŧ', 'ė'), 931, 901);
@@ -29,7 +30,7 @@ namespace Utilities
 			object obj2 = null;
 			try
 			{
-				obj2 = (Downloader)((CacheStore<TextValue, object>)base.x.k(index)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(4, index, 847213539), '̣', '͒'));
+				obj2 = (Downloader)((DictionaryStore<TextValue, object>)base.x.k(index)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(4, index, 847213539), '̣', '͒'));
 			}
 			catch (Exception)
 			{
@@ -119,14 +120,14 @@ namespace Utilities
 
 		public override void Run()
 		{
-			Dictionary2<string, string> dictionary = new Dictionary2<string, string>();
+			DictionaryStore<string, string> dictionary = new DictionaryStore<string, string>();
 			dictionary.w(ResourceLoader3.DecodeString(1109385545, typeof(ExplorerView.LoadTask), 2, 13L), StringDecryptor.DecodeString(7, 331856319, 10L, null));
 			dictionary.w(Helpers.LookupTable.DecodeText(typeof(DataFormatter), 7, 969720073), StringDecryptor.DecodeString(7, 331856319, 3L, null));
 			base.yx(dictionary);
 			for (int i = 0; i < base.x.Count; i++)
 			{
 				Record record = base.x.k(i);
-				Downloader downloader = (Downloader)((CacheStore<TextValue, object>)record).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 3, 847213543), 'Ņ', 'Ĵ'));
+				Downloader downloader = (Downloader)((DictionaryStore<TextValue, object>)record).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 3, 847213543), 'Ņ', 'Ĵ'));
 				if (SyncedOperation.CountMatches<IUpdatable, string>(this.h, ResponseHolder.ToText<object>(downloader.Cursor, 562, 'ɔ'), 271, 261) >= 0)
 				{
 					continue;
@@ -256,7 +257,7 @@ namespace Utilities
 
 		internal Flag Flag = LookupException.ToFlag(false, 619, 618);
 
-		internal Dictionary2<int, int> Mapping = new Dictionary2<int, int>();
+		internal DictionaryStore<int, int> Mapping = new DictionaryStore<int, int>();
 
 		private sealed class EmitClosure
 		{

@@ -28,7 +28,7 @@ namespace Utilities
         }
 
         [System.Security.SecuritySafeCritical]
-        internal static void ApplyHandler<T0, T1>(T1 button, T0 handler, int key, short salt) where T0 : g.CommandGroup.Handler where T1 : g.ActionButton
+        internal static void ApplyHandler<T0, T1>(T1 button, T0 handler, int key, short salt) where T0 : g.CommandGroup.Handler where T1 : ActionButton
         {
             button.an(handler);
         }

@@ -21,7 +21,7 @@ namespace Utilities
         public ResourceBase.RouteBinding Adapter;
         private long lengthHint;
         private NetworkAdapterInfo adapterWrapper;
-        private ItemList<string> rawHeaders;
+        private TrackedList<string> rawHeaders;
         public string lastHost;
         internal int timeoutMs;
         private bool autoRedirect;
@@ -548,7 +548,7 @@ namespace Utilities
 
         #endregion
 
-        internal void SetRawHeaders(ItemList<string> headers)
+        internal void SetRawHeaders(TrackedList<string> headers)
         {
             this.rawHeaders = headers;
         }

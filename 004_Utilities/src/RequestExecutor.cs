@@ -9,19 +9,19 @@ namespace Utilities
         private y.IEndpoint primaryPattern;
 
         private y.IEndpoint secondaryPattern;
-        private static y.TextValue defaultValue;
-        internal y.Dictionary2<y.TextValue, y.TextValue> Cache;
+        private static TextValue defaultValue;
+        internal DictionaryStore<TextValue, TextValue> Cache;
 
         private ResourceBase session;
         private bool closed;
 
-        internal RequestExecutor(y.TextValue source, y.Flag flag)
+        internal RequestExecutor(TextValue source, Flag flag)
         {
             // The field initializer has already built a RouteState; this replaces it, so every
             // value set below lands on this fresh instance.
             state = new SyncedOperation.RouteState();
             object payload = source;
-            state.Payload = payload as y.TextValue;
+            state.Payload = payload as TextValue;
             object sourcePattern = NetworkAdapterInfo.LookupGroup<string>(Helpers.LookupTable.DecodeText(typeof(DownloadViews.ControlHider), 3, 969722098), 191, 'Ì');
             // The "as" cast gives null instead of throwing if the lookup result is not an
             // IEndpoint, so Source may be null.
@@ -31,8 +31,8 @@ namespace Utilities
             // Same rule as Source: Target is null if the converted value is not an IEndpoint.
             state.Target = targetPattern as y.IEndpoint;
             secondaryPattern = NetworkAdapterInfo.LookupGroup<string>(Helpers.LookupTable.DecodeText(typeof(HttpSession), 1, 969722686), 88, '+');
-            Cache = new y.Dictionary2<y.TextValue, y.TextValue>();
-            y.Flag key = flag;
+            Cache = new DictionaryStore<TextValue, TextValue>();
+            Flag key = flag;
             state.Key = key;
         }
 

@@ -92,7 +92,7 @@ namespace Utilities
 
     internal class ResourceBase : HttpSession
     {
-        internal static global::y.TextValue SharedLoader;
+        internal static TextValue SharedLoader;
         internal static readonly int MinRetryCount;
         internal static readonly int MaxRetryCount;
         internal static readonly int RetryDelay;

@@ -59,7 +59,7 @@ namespace Utilities
             RequestDispatcher.ValidateCore(host, Accessor.atj);
         }
         
-        internal static y.Flag CreateToken()
+        internal static Flag CreateToken()
         {
             return LookupException.ToFlag(false, 499, 498);
         }

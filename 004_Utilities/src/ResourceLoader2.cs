@@ -6,7 +6,7 @@ namespace Utilities
 {
 	public class ResourceLoader2
 	{
-		private CacheStore<TextValue, g.Binding> cache;
+		private DictionaryStore<TextValue, g.Binding> cache;
 
 		private static Context2 cacheDirectory;
 
@@ -39,7 +39,7 @@ namespace Utilities
 		public ResourceLoader2(Context source, int size)
 		{
 			context = new SessionHandler.ConnectionContext();
-			cache = new CacheStore<TextValue, g.Binding>();
+			cache = new DictionaryStore<TextValue, g.Binding>();
 			isEnabled = LookupException.ToFlag(true, 924, 925);
 			isCacheable = LookupException.ToFlag(false, 291, 290);
 			isPreferred = LookupException.ToFlag(false, 518, 519);
@@ -715,6 +715,8 @@ namespace Utilities
 				pair.Primary = result;
 				callback = target;
 				key = requestKey;
+				// The dispatcher runs a wrapper's Callback; Notify is this wrapper's work.
+				Callback = Notify;
 			}
 
 			internal void Notify()

@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
+using g;
 
 namespace Utilities
 {
@@ -909,6 +910,9 @@ namespace Utilities
             public static int web_prog;
             public static int withText;
             public static int wrap_content;
+            public static int ProgressId;
+            public static int FirstOptionId;
+            public static int SecondOptionId;
 
             /// <summary>
             /// All values share one numeric range, except load_more, which is assigned last and is
@@ -917,6 +921,9 @@ namespace Utilities
             static ViewIds()
             {
                 ResourceLoader4.InitializeResolver();
+                ProgressId = -4101;
+                FirstOptionId = -4102;
+                SecondOptionId = -4103;
                 BROWSE = 2131558581;
                 BUFFER_PROG = 2131558608;
                 CANCEL = 2131558562;
@@ -2018,6 +2025,84 @@ namespace Utilities
             public static int Text588;
             public static int Text589;
 
+            // Ids the program names that have no TextNNN entry; each shows its own name.
+            public static int ai;
+            public static int Apply;
+            public static int bs;
+            public static int BufferingTitle;
+            public static int bz;
+            public static int DownloadStopped;
+            public static int DownloadTitle;
+            public static int ee;
+            public static int gd;
+            public static int ge;
+            public static int gk;
+            public static int gl;
+            public static int go;
+            public static int gp;
+            public static int gq;
+            public static int gs;
+            public static int gw;
+            public static int gx;
+            public static int gz;
+            public static int ij;
+            public static int ik;
+            public static int @is;
+            public static int iy;
+            public static int je;
+            public static int kd;
+            public static int kj;
+            public static int kv;
+            public static int kw;
+            public static int ky;
+            public static int la;
+            public static int le;
+            public static int lf;
+            public static int mc;
+            public static int ms;
+            public static int mt;
+            public static int nb;
+            public static int nr;
+            public static int oh;
+            public static int @or;
+            public static int ow;
+            public static int pe;
+            public static int pg;
+            public static int ResourceIdAq;
+            public static int ResourceIdAy;
+            public static int ResourceIdBs;
+            public static int ResourceIdBu;
+            public static int ResourceIdDg;
+            public static int ResourceIdDt;
+            public static int ResourceIdOc;
+            public static int ResourceIdOq;
+            public static int ResourceIdSe;
+            public static int ResourceIdSs;
+            public static int ResourceIdSw;
+            public static int ResourceIdUg;
+            public static int ResourceIdUi;
+            public static int ResourceIdUr;
+            public static int ResourceIdVw;
+            public static int ResourceIdYn;
+            public static int rf;
+            public static int rh;
+            public static int rp;
+            public static int rs;
+            public static int rv;
+            public static int ry;
+            public static int rz;
+            public static int sa;
+            public static int sx;
+            public static int TitleSuffix;
+            public static int uf;
+            public static int um;
+            public static int uw;
+            public static int ux;
+            public static int vz;
+            public static int ya;
+            public static int yc;
+            public static int yp;
+
             /// <summary>
             /// The positive values are scattered, so a neighbouring name says nothing about a
             /// neighbouring number. Text362 shares its value with style.Transparent.
@@ -2617,6 +2702,82 @@ namespace Utilities
                 Text587 = -3094;
                 Text588 = -3095;
                 Text589 = -3096;
+                ai = -4001;
+                Apply = -4002;
+                bs = -4003;
+                BufferingTitle = -4004;
+                bz = -4005;
+                DownloadStopped = -4006;
+                DownloadTitle = -4007;
+                ee = -4008;
+                gd = -4009;
+                ge = -4010;
+                gk = -4011;
+                gl = -4012;
+                go = -4013;
+                gp = -4014;
+                gq = -4015;
+                gs = -4016;
+                gw = -4017;
+                gx = -4018;
+                gz = -4019;
+                ij = -4020;
+                ik = -4021;
+                @is = -4022;
+                iy = -4023;
+                je = -4024;
+                kd = -4025;
+                kj = -4026;
+                kv = -4027;
+                kw = -4028;
+                ky = -4029;
+                la = -4030;
+                le = -4031;
+                lf = -4032;
+                mc = -4033;
+                ms = -4034;
+                mt = -4035;
+                nb = -4036;
+                nr = -4037;
+                oh = -4038;
+                @or = -4039;
+                ow = -4040;
+                pe = -4041;
+                pg = -4042;
+                ResourceIdAq = -4043;
+                ResourceIdAy = -4044;
+                ResourceIdBs = -4045;
+                ResourceIdBu = -4046;
+                ResourceIdDg = -4047;
+                ResourceIdDt = -4048;
+                ResourceIdOc = -4049;
+                ResourceIdOq = -4050;
+                ResourceIdSe = -4051;
+                ResourceIdSs = -4052;
+                ResourceIdSw = -4053;
+                ResourceIdUg = -4054;
+                ResourceIdUi = -4055;
+                ResourceIdUr = -4056;
+                ResourceIdVw = -4057;
+                ResourceIdYn = -4058;
+                rf = -4059;
+                rh = -4060;
+                rp = -4061;
+                rs = -4062;
+                rv = -4063;
+                ry = -4064;
+                rz = -4065;
+                sa = -4066;
+                sx = -4067;
+                TitleSuffix = -4068;
+                uf = -4069;
+                um = -4070;
+                uw = -4071;
+                ux = -4072;
+                vz = -4073;
+                ya = -4074;
+                yc = -4075;
+                yp = -4076;
             }
         }
     }

@@ -5,7 +5,7 @@ namespace Utilities {
         /// <summary>
         /// Set once by the static constructor and read-only after that.
         /// </summary>
-        internal static readonly y.TextValue Fallback;
+        internal static readonly TextValue Fallback;
 
         /// <summary>
         /// Sends the status text as a command to the host context.
@@ -13,7 +13,7 @@ namespace Utilities {
         internal static void SendStatus(g.HostContext context)
         {
             object status;
-            status = ConnectionPolicy.WrapEndpoint<y.TextValue>(Accessor.h, 625, 546);
+            status = ConnectionPolicy.WrapEndpoint<TextValue>(Accessor.h, 625, 546);
             context.ts(new y.Command(global::y.Command.r, (y.ColumnValue)status));
         }
         /// <summary>
@@ -42,9 +42,9 @@ namespace Utilities {
         internal static void RunStateMachine(g.HostContext context)
         {
             // Starts as the default text. It is kept when no language check chooses another one.
-            System.IComparable<y.TextValue> message = default;
+            System.IComparable<TextValue> message = default;
             object language = default;
-            y.Flag result = default, isMatch = default;
+            Flag result = default, isMatch = default;
             int state;
             byte[] settingsBytes = ConnectionSettings.buffer;
             int[] offsets = PooledHttpClient.Offsets;
@@ -127,7 +127,7 @@ namespace Utilities {
                 message = Accessor.ata;
                 // The language name is resolved once and reused by every comparison below.
                 language = FormBuilder.ResolveName(context);
-                isMatch = NetworkHelpers2.ResolveValue<object, y.TextValue>(language as y.TextValue, Downloader.DecodeString(13L, 1, 568809664), 549, 584);
+                isMatch = NetworkHelpers2.ResolveValue<object, TextValue>(language as TextValue, Downloader.DecodeString(13L, 1, 568809664), 549, 584);
                 state = 9;
                 continue;
                 l0:
@@ -143,7 +143,7 @@ namespace Utilities {
                 next1 = 15;
                 goto l1;
                 l3:
-                y.Flag flag1 = ResponseHelper.IntersectBits(isMatch, LookupException.ToFlag((object)Accessor.atb != null, 51, 50), 833, '͗');
+                Flag flag1 = ResponseHelper.IntersectBits(isMatch, LookupException.ToFlag((object)Accessor.atb != null, 51, 50), 833, '͗');
                 goto l5;
                 l4:
                 flag1 = isMatch;
@@ -161,7 +161,7 @@ namespace Utilities {
                 next2 = 19;
                 goto l6;
                 l8:
-                y.Flag flag2 = ResponseHelper.IntersectBits(result, ProcessingService.Negate(NetworkHelpers2.ResolveValue<object, y.TextValue>(HexConverter.FetchEntry<y.TextValue>(Accessor.atb, '˳', 646), StringDecryptor.DecodeString(8, 331856304, 5L, null), 267, 358), '\u0013', ';'), 332, 'Ś');
+                Flag flag2 = ResponseHelper.IntersectBits(result, ProcessingService.Negate(NetworkHelpers2.ResolveValue<object, TextValue>(HexConverter.FetchEntry<TextValue>(Accessor.atb, '˳', 646), StringDecryptor.DecodeString(8, 331856304, 5L, null), 267, 358), '\u0013', ';'), 332, 'Ś');
                 goto l10;
                 l9:
                 flag2 = result;
@@ -183,7 +183,7 @@ namespace Utilities {
                 state = 2;
                 continue;
                 l15:
-                isMatch = NetworkHelpers2.ResolveValue<object, y.TextValue>(language as y.TextValue, Helpers.LookupTable.DecodeText(typeof(ViewRenderer.fz), 0, 969720111), 551, 586);
+                isMatch = NetworkHelpers2.ResolveValue<object, TextValue>(language as TextValue, Helpers.LookupTable.DecodeText(typeof(ViewRenderer.fz), 0, 969720111), 551, 586);
                 state = 12;
                 continue;
                 l16:
@@ -199,7 +199,7 @@ namespace Utilities {
                 next4 = 1;
                 goto l17;
                 l19:
-                y.Flag flag3 = ResponseHelper.IntersectBits(isMatch, LookupException.ToFlag((object)Accessor.m != null, 422, 423), 24, '\u000E');
+                Flag flag3 = ResponseHelper.IntersectBits(isMatch, LookupException.ToFlag((object)Accessor.m != null, 422, 423), 24, '\u000E');
                 goto l21;
                 l20:
                 flag3 = isMatch;
@@ -217,7 +217,7 @@ namespace Utilities {
                 next5 = encoded[546] - 31;
                 goto l22;
                 l24:
-                y.Flag flag4 = ResponseHelper.IntersectBits(result, ProcessingService.Negate(NetworkHelpers2.ResolveValue<object, y.TextValue>(HexConverter.FetchEntry<y.TextValue>(Accessor.m, 'ϗ', 930), StringDecryptor.DecodeString(7, 331856319, 12L, null), 914, 1023), 'ȡ', 'ȉ'), 169, '¿');
+                Flag flag4 = ResponseHelper.IntersectBits(result, ProcessingService.Negate(NetworkHelpers2.ResolveValue<object, TextValue>(HexConverter.FetchEntry<TextValue>(Accessor.m, 'ϗ', 930), StringDecryptor.DecodeString(7, 331856319, 12L, null), 914, 1023), 'ȡ', 'ȉ'), 169, '¿');
                 goto l26;
                 l25:
                 flag4 = result;
@@ -238,7 +238,7 @@ namespace Utilities {
                 state = encoded[124] - encoded[59];
                 continue;
                 l30:
-                isMatch = NetworkHelpers2.ResolveValue<object, y.TextValue>((y.TextValue)language, Downloader.DecodeString(12L, 6, 568809666), 448, 429);
+                isMatch = NetworkHelpers2.ResolveValue<object, TextValue>((TextValue)language, Downloader.DecodeString(12L, 6, 568809666), 448, 429);
                 state = 7;
                 continue;
                 l31:
@@ -254,7 +254,7 @@ namespace Utilities {
                 next7 = 16;
                 goto l32;
                 l34:
-                y.Flag flag5 = ResponseHelper.IntersectBits(isMatch, LookupException.ToFlag((object)Accessor.l != null, 980, 981), 933, 'γ');
+                Flag flag5 = ResponseHelper.IntersectBits(isMatch, LookupException.ToFlag((object)Accessor.l != null, 980, 981), 933, 'γ');
                 goto l36;
                 l35:
                 flag5 = isMatch;
@@ -272,7 +272,7 @@ namespace Utilities {
                 next8 = offsets[313] - 40428;
                 goto l37;
                 l39:
-                y.Flag flag6 = result & !Accessor.l.f().k((object)StringDecryptor.DecodeString(4, 331856316, 9L, null));
+                Flag flag6 = result & !Accessor.l.f().k((object)StringDecryptor.DecodeString(4, 331856316, 9L, null));
                 goto l41;
                 l40:
                 flag6 = result;
@@ -293,7 +293,7 @@ namespace Utilities {
                 state = encoded[246];
                 continue;
                 l45:
-                isMatch = (language as y.TextValue).k((object)Helpers.LookupTable.DecodeText(typeof(ConnectionKind), 2, 969720096));
+                isMatch = (language as TextValue).k((object)Helpers.LookupTable.DecodeText(typeof(ConnectionKind), 2, 969720096));
                 state = 21;
                 continue;
                 l46:
@@ -309,7 +309,7 @@ namespace Utilities {
                 next10 = 4;
                 goto l47;
                 l49:
-                y.Flag flag7 = isMatch & (y.Flag)((object)Accessor.w != null);
+                Flag flag7 = isMatch & (Flag)((object)Accessor.w != null);
                 goto l51;
                 l50:
                 flag7 = isMatch;
@@ -327,7 +327,7 @@ namespace Utilities {
                 next11 = indices[113] - 50503;
                 goto l52;
                 l54:
-                y.Flag flag8 = result & !Accessor.w.f().k((object)StringDecryptor.DecodeString(2, 331856314, 15L, null));
+                Flag flag8 = result & !Accessor.w.f().k((object)StringDecryptor.DecodeString(2, 331856314, 15L, null));
                 goto l56;
                 l55:
                 flag8 = result;
@@ -353,7 +353,7 @@ namespace Utilities {
                 state = 2;
             }
             l60:
-            ResourceCache.n(context, (object)message as y.TextValue);
+            ResourceCache.n(context, (object)message as TextValue);
         }
         internal static void SendCancel(g.HostContext context)
         {
@@ -372,13 +372,13 @@ namespace Utilities {
             // Builds a display line from a prefix text, a decoded separator, the context's own
             // value and a decoded suffix, then sends it with a resource string as the title. The
             // order of the concatenations sets the order of the visible text.
-            ResourceCache.o(context, RequestHelper.ConcatValues<y.TextValue, string>(SyncedOperation.CombineValues<y.TextValue, y.TextValue>(RequestHelper.ConcatValues<y.TextValue, string>(Accessor.t, StringTable.DecodeEntry('\u0008', '³', 1811722140, 2), 868, '͑'), ResourceCache.u((y.Context)context), 149, 189), StringTable.DecodeTypedEntry(0, typeof(BrowserHelpers), 968263987), 728, '˭'), ((y.Context)context).t().b(PayloadHelpers.ResourceIds.ResourceIdGu));
+            ResourceCache.o(context, RequestHelper.ConcatValues<TextValue, string>(SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(Accessor.t, StringTable.DecodeEntry('\u0008', '³', 1811722140, 2), 868, '͑'), ResourceCache.u((y.Context)context), 149, 189), StringTable.DecodeTypedEntry(0, typeof(BrowserHelpers), 968263987), 728, '˭'), ((y.Context)context).t().b(PayloadHelpers.ResourceIds.ResourceIdGu));
         }
         /// <summary>
         /// Adds the menu entries to the request. Some entries are added only when their matching
         /// flag on Accessor is set. Always returns true.
         /// </summary>
-        internal static y.Flag BuildMenuItems(g.HostContext context, g.Request request)
+        internal static Flag BuildMenuItems(g.HostContext context, g.Request request)
         {
             int state;
             char[] resourceChars = ResourceStrings.charBuffer;
@@ -436,7 +436,7 @@ namespace Utilities {
             state = resourceChars[256] - 28579;
             goto l0;
             l1:
-            ButtonHelper.Dispatch<g.ItemRecord>(PlaybackControl.CreateMenuItem<y.ColumnKey, g.Request>(request, 1, MessageHandler.GetEnumValue<System.Enum>((System.Enum)lt.Action2.m, 676, 733), 0, ResponseHolder.CastToNode<y.TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(context, 'r', 'k'), PayloadHelpers.ResourceIds.ResourceIdBh, 77, '\u001A'), 807, 814), 199, 224), global::g.ib.drawable.questionmark, 367, 323);
+            ButtonHelper.Dispatch<g.ItemRecord>(PlaybackControl.CreateMenuItem<y.ColumnKey, g.Request>(request, 1, MessageHandler.GetEnumValue<System.Enum>((System.Enum)lt.Action2.m, 676, 733), 0, ResponseHolder.CastToNode<TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(context, 'r', 'k'), PayloadHelpers.ResourceIds.ResourceIdBh, 77, '\u001A'), 807, 814), 199, 224), global::g.ib.drawable.questionmark, 367, 323);
             state = 9;
             goto l0;
             l2:
@@ -452,7 +452,7 @@ namespace Utilities {
             next1 = 11;
             goto l3;
             l5:
-            ButtonHelper.Dispatch<g.ItemRecord>(PlaybackControl.CreateMenuItem<y.ColumnKey, g.Request>(request, 1, MessageHandler.GetEnumValue<System.Enum>((System.Enum)lt.Action2.cw, 167, 222), 1, ResponseHolder.CastToNode<y.TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(context, 'ϻ', 'Ϣ'), PayloadHelpers.ResourceIds.ResourceIdC, 148, 'Ã'), 994, 1003), 13, 42), global::g.ib.drawable.message, 161, 141);
+            ButtonHelper.Dispatch<g.ItemRecord>(PlaybackControl.CreateMenuItem<y.ColumnKey, g.Request>(request, 1, MessageHandler.GetEnumValue<System.Enum>((System.Enum)lt.Action2.cw, 167, 222), 1, ResponseHolder.CastToNode<TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(context, 'ϻ', 'Ϣ'), PayloadHelpers.ResourceIds.ResourceIdC, 148, 'Ã'), 994, 1003), 13, 42), global::g.ib.drawable.message, 161, 141);
             l6:
             if (!TextLoader.CheckFlag(Accessor.x, '˦', 'ˊ'))
             {
@@ -466,9 +466,9 @@ namespace Utilities {
             next2 = 2;
             goto l7;
             l9:
-            ButtonHelper.Dispatch<g.ItemRecord>(PlaybackControl.CreateMenuItem<y.ColumnKey, g.Request>(request, 1, MessageHandler.GetEnumValue<System.Enum>((System.Enum)lt.Action2.jn, 88, 33), 1, ResponseHolder.CastToNode<y.TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(context, 'ǣ', 'Ǻ'), PayloadHelpers.ResourceIds.ResourceIdTi, 79, '\u0018'), 116, 125), 288, 263), global::g.ib.drawable.favs, 645, 681);
+            ButtonHelper.Dispatch<g.ItemRecord>(PlaybackControl.CreateMenuItem<y.ColumnKey, g.Request>(request, 1, MessageHandler.GetEnumValue<System.Enum>((System.Enum)lt.Action2.jn, 88, 33), 1, ResponseHolder.CastToNode<TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(context, 'ǣ', 'Ǻ'), PayloadHelpers.ResourceIds.ResourceIdTi, 79, '\u0018'), 116, 125), 288, 263), global::g.ib.drawable.favs, 645, 681);
             l10:
-            ButtonHelper.Dispatch<g.ItemRecord>(PlaybackControl.CreateMenuItem<y.ColumnKey, g.Request>(request, 1, MessageHandler.GetEnumValue<System.Enum>((System.Enum)lt.Action2.ry, 962, 955), 1, ResponseHolder.CastToNode<y.TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(context, 'ɫ', 'ɲ'), PayloadHelpers.ResourceIds.ResourceIdOz, 564, 'ɣ'), 601, 592), 939, 908), global::g.ib.drawable.check, 352, 332);
+            ButtonHelper.Dispatch<g.ItemRecord>(PlaybackControl.CreateMenuItem<y.ColumnKey, g.Request>(request, 1, MessageHandler.GetEnumValue<System.Enum>((System.Enum)lt.Action2.ry, 962, 955), 1, ResponseHolder.CastToNode<TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(context, 'ɫ', 'ɲ'), PayloadHelpers.ResourceIds.ResourceIdOz, 564, 'ɣ'), 601, 592), 939, 908), global::g.ib.drawable.check, 352, 332);
             state = tableChars[95] - tableChars[95];
             goto l0;
             l11:
@@ -544,14 +544,14 @@ namespace Utilities {
             l30:
             request.gg(0, global::y.ErrorLogger.q((System.Enum)lt.Action2.i), 0, (y.ColumnKey)((y.Context)context).t().b(PayloadHelpers.ResourceIds.ResourceIdBt)).jj(global::g.ib.drawable.outlet);
             l31:
-            return (y.Flag)true;
+            return (Flag)true;
         }
         /// <summary>
         /// Maps the chosen menu item to its action by comparing the item's code with each action
         /// value in turn. The first match runs, and the method then always reports the item as
         /// handled.
         /// </summary>
-        internal static y.Flag DispatchMenuAction(g.ItemRecord item, g.HostContext context)
+        internal static Flag DispatchMenuAction(g.ItemRecord item, g.HostContext context)
         {
             object target = default;
             int state;
@@ -838,7 +838,7 @@ namespace Utilities {
             state = lookup[234] - 57060;
             goto l0;
             l50:
-            ProcessingService.ProcessItem(context, target as y.Binding, (y.Flag)false);
+            ProcessingService.ProcessItem(context, target as y.Binding, (Flag)false);
             state = 24;
             goto l0;
             l51:
@@ -900,7 +900,7 @@ namespace Utilities {
             l65:
             ShowPanel(context);
             l66:
-            y.Flag handled = (y.Flag)true;
+            Flag handled = (Flag)true;
             // Updates a shared table entry before returning. This runs for every dispatched item.
             ResourceLoader.LookupChars[207] = (char)((ResourceLoader.LookupChars[207] | PooledHttpClient.Offsets[51]) & 190);
             return handled;
@@ -915,7 +915,7 @@ namespace Utilities {
         /// </summary>
         public static void ShowDeferredDialog(g.HostContext context)
         {
-            SessionState.j<y.Worker>(new y.Worker(new y.ActionWrapper(new System.Action(new ActionMenu.ActionClosure() { Owner = context }.Run))), 'į', 340);
+            SessionState.j<Worker>(new Worker(new ActionWrapper(new System.Action(new ActionMenu.ActionClosure() { Owner = context }.Run))), 'į', 340);
         }
         /// <summary>
         /// Reads a source text and takes from it a version and a label, each with one trailing
@@ -924,7 +924,7 @@ namespace Utilities {
         /// up-to-date notice. It then takes two links. Returns true only when the source is a
         /// string and both links were found.
         /// </summary>
-        public static y.Flag ProcessAttachment(g.HostContext context, y.Flag checkVersion, y.Flag showResult)
+        public static Flag ProcessAttachment(g.HostContext context, Flag checkVersion, Flag showResult)
         {
             System.IComparable source = default;
             object match = default, fetched = default;
@@ -934,7 +934,7 @@ namespace Utilities {
             object linkMatch = default;
             System.ICloneable firstLink = default;
             System.IEquatable<string> secondLink = default;
-            y.Flag result;
+            Flag result;
             System.Runtime.Serialization.ISerializable error;
             byte[] embedded;
             int outerState, innerState;
@@ -1041,12 +1041,12 @@ namespace Utilities {
                             goto l2;
                         }
                         // The first match against the source gives the version string.
-                        match = NetworkProbe.ResolveHandler<y.TextValue, y.IEndpoint>(ConfigStore.ConvertHandle<string>(ResourceLoader3.DecodeString(1109385582, typeof(ViewRenderer), 4, 14L), global::y.IEndpoint.u, 'ư', 'Ǹ'), ObjectConverters.CastEntry<string>((object)source as string, 'ǟ', 'Ʈ'), 'ȸ', 605);
+                        match = NetworkProbe.ResolveHandler<TextValue, y.IEndpoint>(ConfigStore.ConvertHandle<string>(ResourceLoader3.DecodeString(1109385582, typeof(ViewRenderer), 4, 14L), global::y.IEndpoint.u, 'ư', 'Ǹ'), ObjectConverters.CastEntry<string>((object)source as string, 'ǟ', 'Ʈ'), 'ȸ', 605);
                         l2:
                         innerState = 11;
                         goto l1;
                         l3:
-                        if (!FlowHelpers.CheckFlag<y.yi>((y.yi)match, 'ǻ', 492))
+                        if (!FlowHelpers.CheckFlag<yi>((yi)match, 'ǻ', 492))
                         {
                             goto l5;
                         }
@@ -1058,7 +1058,7 @@ namespace Utilities {
                         next1 = tableChars[189] - 53843;
                         goto l4;
                         l6:
-                        versionText = DesignSurface.EntryComparer.ToStringKey<y.TextValue>(NetworkProbe.ResolveItem<y.yi>((y.yi)match, 1, 'Ǵ', 392), 217, 139);
+                        versionText = DesignSurface.EntryComparer.ToStringKey<TextValue>(NetworkProbe.ResolveItem<yi>((yi)match, 1, 'Ǵ', 392), 217, 139);
                         innerState = comboTable[47] - 43;
                         goto l1;
                         l7:
@@ -1082,11 +1082,11 @@ namespace Utilities {
                         innerState = offsets[97] - 37622;
                         goto l1;
                         l12:
-                        match = NetworkProbe.ResolveHandler<y.TextValue, y.IEndpoint>(ConfigStore.ConvertHandle<string>(StringTable.DecodeTypedEntry(4, typeof(ActionMenu.ActionClosure), 968264174), global::y.IEndpoint.u, 'Ō', 'Ą'), ObjectConverters.CastEntry<string>((string)(object)source, 'ɒ', 'ȣ'), 'ŕ', 304);
+                        match = NetworkProbe.ResolveHandler<TextValue, y.IEndpoint>(ConfigStore.ConvertHandle<string>(StringTable.DecodeTypedEntry(4, typeof(ActionMenu.ActionClosure), 968264174), global::y.IEndpoint.u, 'Ō', 'Ą'), ObjectConverters.CastEntry<string>((string)(object)source, 'ɒ', 'ȣ'), 'ŕ', 304);
                         innerState = embedded[196];
                         goto l1;
                         l13:
-                        if (!FlowHelpers.CheckFlag<y.yi>(match as y.yi, 'ğ', 264))
+                        if (!FlowHelpers.CheckFlag<yi>(match as yi, 'ğ', 264))
                         {
                             goto l15;
                         }
@@ -1098,7 +1098,7 @@ namespace Utilities {
                         next3 = 9;
                         goto l14;
                         l16:
-                        labelText = DesignSurface.EntryComparer.ToStringKey<y.TextValue>(NetworkProbe.ResolveItem<y.yi>(match as y.yi, 1, '-', 81), 543, 589);
+                        labelText = DesignSurface.EntryComparer.ToStringKey<TextValue>(NetworkProbe.ResolveItem<yi>(match as yi, 1, '-', 81), 543, 589);
                         innerState = 16;
                         goto l1;
                         l17:
@@ -1125,7 +1125,7 @@ namespace Utilities {
                         // failure goes to the empty catch below, which silently skips the update
                         // check.
                         l22:
-                        fetched = DesignSurface.EntryComparer.ToStringKey<y.TextValue>(Downloader.Fetch<y.TextValue, y.IRequest, object>(new y.IRequest(), ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(4, 331856316, 11L, null), '͍', '̼'), null, '\u0007', '1').q, 891, 809);
+                        fetched = DesignSurface.EntryComparer.ToStringKey<TextValue>(Downloader.Fetch<TextValue, y.IRequest, object>(new y.IRequest(), ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(4, 331856316, 11L, null), '͍', '̼'), null, '\u0007', '1').q, 891, 809);
                         innerState = charTable[3] - 2633;
                         goto l1;
                         l23:
@@ -1213,11 +1213,11 @@ namespace Utilities {
                             goto l48;
                         }
                         // The link step runs whether or not the version check ran.
-                        linkMatch = NetworkProbe.ResolveHandler<y.TextValue, y.IEndpoint>(ConfigStore.ConvertHandle<string>(MainForm2.DecodeString(1857159789, 8, 23, typeof(ResourceLoader2.PendingRequest)), global::y.IEndpoint.u, 'Ŭ', 'Ĥ'), ObjectConverters.CastEntry<string>((object)source as string, '͈', '̹'), 'ɥ', 512);
+                        linkMatch = NetworkProbe.ResolveHandler<TextValue, y.IEndpoint>(ConfigStore.ConvertHandle<string>(MainForm2.DecodeString(1857159789, 8, 23, typeof(ResourceLoader2.PendingRequest)), global::y.IEndpoint.u, 'Ŭ', 'Ĥ'), ObjectConverters.CastEntry<string>((object)source as string, '͈', '̹'), 'ɥ', 512);
                         linkState = 5;
                         continue;
                         l33:
-                        if (!(linkMatch as y.yi).x())
+                        if (!(linkMatch as yi).NextMatch())
                         {
                             goto l35;
                         }
@@ -1229,7 +1229,7 @@ namespace Utilities {
                         next7 = 1;
                         goto l34;
                         l36:
-                        firstLink = (string)((y.yi)linkMatch).a(1);
+                        firstLink = (string)((yi)linkMatch).GetGroup(1);
                         if (!((string)(object)firstLink).EndsWith(Helpers.LookupTable.DecodeText(typeof(DownloadViews.ControlHider), 1, 969720287)))
                         {
                             goto l38;
@@ -1252,11 +1252,11 @@ namespace Utilities {
                         // When the first pattern doesn't match, the second link is tried with a
                         // separately built pattern on the same source.
                         l41:
-                        linkMatch = global::y.IEndpoint.d(StringTable.DecodeEntry('K', 'Y', 1811722114, 3), global::y.IEndpoint.u).w((y.TextValue)((object)source as string));
+                        linkMatch = global::y.IEndpoint.d(StringTable.DecodeEntry('K', 'Y', 1811722114, 3), global::y.IEndpoint.u).w((TextValue)((object)source as string));
                         linkState = 8;
                         continue;
                         l42:
-                        if (!((y.yi)linkMatch).x())
+                        if (!((yi)linkMatch).NextMatch())
                         {
                             goto l44;
                         }
@@ -1268,7 +1268,7 @@ namespace Utilities {
                         next9 = 7;
                         goto l43;
                         l45:
-                        secondLink = (string)((y.yi)linkMatch).a(1);
+                        secondLink = (string)((yi)linkMatch).GetGroup(1);
                         if (!((string)(object)secondLink).EndsWith(Helpers.LookupTable.DecodeText(typeof(Downloader.Dispatcher2), 0, 969720286)))
                         {
                             goto l47;
@@ -1315,7 +1315,7 @@ namespace Utilities {
                         next12 = 0;
                         goto l54;
                         l56:
-                        result = (y.Flag)true;
+                        result = (Flag)true;
                         linkState = 0;
                     }
                     l57:;
@@ -1397,14 +1397,14 @@ namespace Utilities {
                 state = 4;
             }
             l3:
-            FormBuilder.BuildGroupBox(ObjectConverters.CastEntry<string>(ConfigStore.ResolveString(4, 1470444192, null), 'ͧ', '̖'), ObjectConverters.CastEntry<string>((string)(object)message, 'Ƶ', 'Ǆ'), (g.HostContext)null, ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('\u0004', 'H', 1811722168, 3), 'ɵ', 'Ȅ'), action as g.EventBinding.ActionTask, (y.Flag)true);
+            FormBuilder.BuildGroupBox(ObjectConverters.CastEntry<string>(ConfigStore.ResolveString(4, 1470444192, null), 'ͧ', '̖'), ObjectConverters.CastEntry<string>((string)(object)message, 'Ƶ', 'Ǆ'), (g.HostContext)null, ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('\u0004', 'H', 1811722168, 3), 'ɵ', 'Ȅ'), action as g.EventBinding.ActionTask, (Flag)true);
         }
         private static void ShowUpToDate(g.HostContext context, string version)
         {
             // Caches the notice callback the same way the error dialog does.
             object action = new g.EventBinding.ActionTask(ActionMenu.CallbackHolder.NoticeHandler ?? (ActionMenu.CallbackHolder.NoticeHandler = new System.Action<object>(ActionMenu.CallbackHolder.Instance.HandleNotice)));
             // The message is built from a prefix, the fetched version and a suffix.
-            FormBuilder.BuildGroupBox(ObjectConverters.CastEntry<string>(ConfigStore.ResolveString(6, 1470444194, null), '\u0091', 'à'), ObjectConverters.CastEntry<string>(MainWindow2.JoinStrings<string, string, string>(MainForm2.DecodeString(1857159684, 4, 1, typeof(ResourceLoader4.ResourceIds)), version, StringTable.DecodeTypedEntry(8, typeof(ViewRenderer.ha), 968264140), 704, 720), 'ɣ', 'Ȓ'), (g.HostContext)null, (y.TextValue)StringTable.DecodeEntry('£', 'M', 1811722170, 1), action as g.EventBinding.ActionTask, (y.Flag)true);
+            FormBuilder.BuildGroupBox(ObjectConverters.CastEntry<string>(ConfigStore.ResolveString(6, 1470444194, null), '\u0091', 'à'), ObjectConverters.CastEntry<string>(MainWindow2.JoinStrings<string, string, string>(MainForm2.DecodeString(1857159684, 4, 1, typeof(ResourceLoader4.ResourceIds)), version, StringTable.DecodeTypedEntry(8, typeof(ViewRenderer.ha), 968264140), 704, 720), 'ɣ', 'Ȓ'), (g.HostContext)null, (TextValue)StringTable.DecodeEntry('£', 'M', 1811722170, 1), action as g.EventBinding.ActionTask, (Flag)true);
         }
         /// <summary>
         /// Asks whether to update. Confirming sends the details text to the context, and cancelling
@@ -1452,7 +1452,7 @@ namespace Utilities {
             ActionMenu.CallbackHolder.EventCallback = handler;
             l3:
             cancelAction = new g.EventBinding.ActionTask(handler);
-            FormBuilder.BuildLabeledButton(ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(0, 331855921, 8L, version), '\u0082', 'ó'), new y.lq(MainWindow2.JoinStrings<string, string, string>(StringDecryptor.DecodeString(0, 331855897, 2L, details), version, ConfigStore.ResolveString(1, 1470444218, null), 247, 231)), ((ActionMenu.PendingMessage)pending).Target, Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>((pending as ActionMenu.PendingMessage).Target, 'ϻ', 'Ϣ'), PayloadHelpers.ResourceIds.ResourceIdTt, 641, '˖'), confirmAction as g.EventBinding.ActionTask, ((y.Context)(pending as ActionMenu.PendingMessage).Target).t().b(PayloadHelpers.ResourceIds.ResourceIdVx), cancelAction as g.EventBinding.ActionTask, (y.Flag)true);
+            FormBuilder.BuildLabeledButton(ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(0, 331855921, 8L, version), '\u0082', 'ó'), new y.lq(MainWindow2.JoinStrings<string, string, string>(StringDecryptor.DecodeString(0, 331855897, 2L, details), version, ConfigStore.ResolveString(1, 1470444218, null), 247, 231)), ((ActionMenu.PendingMessage)pending).Target, Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>((pending as ActionMenu.PendingMessage).Target, 'ϻ', 'Ϣ'), PayloadHelpers.ResourceIds.ResourceIdTt, 641, '˖'), confirmAction as g.EventBinding.ActionTask, ((y.Context)(pending as ActionMenu.PendingMessage).Target).t().b(PayloadHelpers.ResourceIds.ResourceIdVx), cancelAction as g.EventBinding.ActionTask, (Flag)true);
         }
         internal static void NotifyChannel(g.HostContext context)
         {
@@ -1507,12 +1507,12 @@ namespace Utilities {
             state = 3;
             goto l0;
             l3:
-            y.ItemList<y.ColumnKey> choiceList = FormBuilder.CreateChoices();
+            TrackedList<y.ColumnKey> choiceList = FormBuilder.CreateChoices();
             // Copies the choices into an array sized from the list's count.
             choices = choiceList.u(new y.ColumnKey[choiceList.t()]);
             l4:
             g.Component2.bv builder = new g.Component2.bv((y.Context)(dialogState as ActionMenu.DialogState).Context);
-            builder.aa(DesignSurface.EntryComparer.ToStringKey<y.TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(((ActionMenu.DialogState)dialogState).Context, 'ĕ', 'Č'), PayloadHelpers.ResourceIds.ResourceIdC, 451, 'Ɣ'), 207, 157));
+            builder.aa(DesignSurface.EntryComparer.ToStringKey<TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(((ActionMenu.DialogState)dialogState).Context, 'ĕ', 'Č'), PayloadHelpers.ResourceIds.ResourceIdC, 451, 'Ɣ'), 207, 157));
             // The preselected index comes from the current language name.
             selectedIndex = FormBuilder.ReadCount(FormBuilder.ResolveName(((ActionMenu.DialogState)dialogState).Context));
             builder.w(choices as y.ColumnKey[], selectedIndex, new g.EventBinding.ActionTask(new System.Action<object>((dialogState as ActionMenu.DialogState).OnSelectionChanged)));
@@ -1615,7 +1615,7 @@ namespace Utilities {
             internal void OnSelectionChanged(object sender)
             {
                 System.Windows.Forms.RadioButton button = null;
-                System.IComparable<y.TextValue> label = null;
+                System.IComparable<TextValue> label = null;
                 int state;
                 byte[] buffers = Buffers.Table;
                 state = 5;
@@ -1655,17 +1655,17 @@ namespace Utilities {
                 goto l1;
                 l3:
                 int index = ControlHelpers.ReadCount<g.IReadyState>((object)button as g.IReadyState, 910, 900);
-                g.Document.ConfigRecord config = NodeHandle.LoadPayload<g.Document>(WindowHelper.ConvertHandle<y.Context>(Context, '̅', 'ͬ'), 'Ã', 137);
+                SettingsStore.SettingsSnapshot config = NodeHandle.LoadPayload<SettingsStore>(WindowHelper.ConvertHandle<y.Context>(Context, '̅', 'ͬ'), 'Ã', 137);
                 // Writes a false setting and saves the configuration before the new label is
                 // compared.
-                config.r(ObjectConverters.CastEntry<string>(MainForm2.DecodeString(1857159785, 0, 4, typeof(FormBuilder)), 'ͧ', '̖'), LookupException.ToFlag(false, 766, 767));
-                config.ct();
+                config.SetBool(ObjectConverters.CastEntry<string>(MainForm2.DecodeString(1857159785, 0, 4, typeof(FormBuilder)), 'ͧ', '̖'), LookupException.ToFlag(false, 766, 767));
+                config.Save();
                 label = FormBuilder.ResolveLabel(index);
                 l4:
                 state = 2;
                 goto l0;
                 l5:
-                if (!(bool)!((object)label as y.TextValue).k((object)MainWindow.CreateDefault(880, 858).d().l(0, 2)))
+                if (!(bool)!((object)label as TextValue).k((object)MainWindow.CreateDefault(880, 858).d().l(0, 2)))
                 {
                     goto l7;
                 }
@@ -1677,7 +1677,7 @@ namespace Utilities {
                 next2 = 1;
                 goto l6;
                 l8:
-                FormBuilder.ApplySession(Context, new y.ErrorSink((string)((object)label as y.TextValue)), (y.Flag)true);
+                FormBuilder.ApplySession(Context, new y.ErrorSink((string)((object)label as TextValue)), (Flag)true);
                 l9:
                 ((g.Disposable)(g.Component2)(object)((g.IReadyState)(object)button).c).ee();
                 l10:;

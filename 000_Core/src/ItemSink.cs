@@ -1,0 +1,9 @@
+namespace y
+{
+    /// <summary>
+    /// What an ItemSource hands out.
+    /// </summary>
+    public abstract class ItemSink
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace y
+{
+    public class TransferException : System.Exception
+    {
+        
+    }
+}

@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using g;
+using y;
+
+namespace Utilities
+{
+    /// <summary>
+    /// The program's notices: Notify shows a notice row under an id, Apply takes the notice of
+    /// an id away, Flush all of them; Register shows a short message for a few seconds.
+    /// </summary>
+    public static class Bootstrap
+    {
+        private static readonly Dictionary<int, Listener> notices = new Dictionary<int, Listener>();
+
+        public static void Notify(Context context, int id, Listener row)
+        {
+            Listener old;
+            lock (notices)
+            {
+                notices.TryGetValue(id, out old);
+                notices[id] = row;
+            }
+            if (old != null && old != row)
+            {
+                OnUi(old.Hide);
+            }
+            OnUi(row.Show);
+        }
+
+        public static void Apply(Context context, int id)
+        {
+            Listener row;
+            lock (notices)
+            {
+                if (!notices.TryGetValue(id, out row))
+                {
+                    return;
+                }
+                notices.Remove(id);
+            }
+            OnUi(row.Hide);
+        }
+
+        public static void Flush(Context context)
+        {
+            List<Listener> rows;
+            lock (notices)
+            {
+                rows = new List<Listener>(notices.Values);
+                notices.Clear();
+            }
+            foreach (Listener row in rows)
+            {
+                OnUi(row.Hide);
+            }
+        }
+
+        /// <summary>
+        /// Shows a message in a small window at the corner of the screen for three seconds.
+        /// </summary>
+        public static void Register(Context context, TextValue message)
+        {
+            OnUi(delegate
+            {
+                Form toast = new Form();
+                toast.FormBorderStyle = FormBorderStyle.None;
+                toast.ShowInTaskbar = false;
+                toast.TopMost = true;
+                toast.AutoSize = true;
+                toast.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+                toast.StartPosition = FormStartPosition.Manual;
+                Label text = new Label();
+                text.AutoSize = true;
+                text.Padding = new Padding(8);
+                text.Text = (string)message;
+                toast.Controls.Add(text);
+                Timer timer = new Timer();
+                timer.Interval = 3000;
+                timer.Tick += delegate
+                {
+                    timer.Dispose();
+                    toast.Close();
+                };
+                toast.Show();
+                Rectangle area = Screen.PrimaryScreen.WorkingArea;
+                toast.Location = new Point(area.Right - toast.Width, area.Bottom - toast.Height);
+                timer.Start();
+            });
+        }
+
+        private static void OnUi(System.Action action)
+        {
+            Form window = AppContext.aab == null ? null : AppContext.aab.Window;
+            if (window != null && !window.IsDisposed && window.InvokeRequired)
+            {
+                window.BeginInvoke(action);
+                return;
+            }
+            action();
+        }
+    }
+}
