@@ -40,8 +40,6 @@ namespace g
             Window.ShowInTaskbar = false;
             Window.MinimizeBox = false;
             Window.MaximizeBox = false;
-            Window.AutoSize = true;
-            Window.AutoSizeMode = AutoSizeMode.GrowAndShrink;
         }
 
         /// <summary>
@@ -91,6 +89,12 @@ namespace g
             if (owner != null && owner != Window)
             {
                 Window.Owner = owner;
+            }
+            if (Panel != null && !Window.Visible)
+            {
+                // A dialog's own window takes the size its content asks for.
+                System.Drawing.Size wanted = Panel.GetPreferredSize(new System.Drawing.Size(640, 0));
+                Window.ClientSize = new System.Drawing.Size(System.Math.Max(wanted.Width, 320), System.Math.Max(wanted.Height, 120));
             }
             Window.Show();
         }

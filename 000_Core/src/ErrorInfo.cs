@@ -70,7 +70,7 @@ namespace y
                     case 'E': field = run >= 4 ? "dddd" : "ddd"; break;
                     case 'a': field = "tt"; break;
                     default:
-                        field = char.IsLetterOrDigit(c) || c == '_' ? "'" + new string(c, run) + "'" : "\\" + new string(c, 1) + (run > 1 ? new string(c, run - 1) : "");
+                        field = "'" + new string(c, run) + "'";
                         break;
                 }
                 result.Append(field);

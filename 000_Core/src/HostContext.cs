@@ -468,6 +468,14 @@ namespace g
             return finishing || Window.IsDisposed;
         }
 
+        /// <summary>
+        /// True while the window is the active one.
+        /// </summary>
+        public bool fk()
+        {
+            return Form.ActiveForm == Window;
+        }
+
         public bool CanProceed()
         {
             return !ft();

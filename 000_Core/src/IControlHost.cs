@@ -107,6 +107,14 @@ namespace g
             an(control, spec);
         }
 
+        /// <summary>
+        /// Adds a control at its own size, at the top left.
+        /// </summary>
+        public void Attach(Control control)
+        {
+            an(control, new LayoutSpec(LayoutSpec.WrapContent, LayoutSpec.WrapContent));
+        }
+
         public void au(int left, int top, int right, int bottom)
         {
             Padding = new Padding(left, top, right, bottom);

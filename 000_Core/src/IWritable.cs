@@ -14,7 +14,7 @@ namespace y
         public static int y = 14;
         public static int i = 5;
 
-        private DateTime value = DateTime.Now;
+        private DateTime value = Truncate(DateTime.Now);
 
         /// <summary>
         /// A calendar set to now.
@@ -34,7 +34,15 @@ namespace y
 
         public void SetTime(Clock time)
         {
-            value = time.ToLocal();
+            value = Truncate(time.ToLocal());
+        }
+
+        /// <summary>
+        /// A calendar counts whole milliseconds.
+        /// </summary>
+        private static DateTime Truncate(DateTime time)
+        {
+            return time.AddTicks(-(time.Ticks % TimeSpan.TicksPerMillisecond));
         }
 
         /// <summary>

@@ -64,6 +64,30 @@ namespace App.Controls {
       }
     }
 
+    /// <summary>
+    /// Runs a click listener on each click.
+    /// </summary>
+    public void an(g.CommandGroup.Handler handler) {
+      Click += handler.Callback;
+    }
+
+    /// <summary>
+    /// Shows or hides the button by a visibility mode (see ApplyVisibility).
+    /// </summary>
+    public void @as(int mode) {
+      ApplyVisibility(mode);
+    }
+
+    /// <summary>
+    /// Shows the image of an image resource id; a missing image file leaves the button as it is.
+    /// </summary>
+    public void au(int image) {
+      string path = (string)ISessionInfo.ResourceLookup.GetCaption(image);
+      if (System.IO.File.Exists(path)) {
+        this.Image = Image.FromFile(path);
+      }
+    }
+
     [SecuritySafeCritical]
     internal static Control FindParentControl<TControl>(TControl control, char unused1, short unused2) where TControl : Control {
       return (Control)control.Parent;

@@ -1,4 +1,5 @@
 using System;
+using y;
 using System.IO;
 using System.Linq;
 using System.Threading;

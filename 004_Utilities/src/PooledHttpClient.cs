@@ -1,4 +1,5 @@
 using System;
+using y;
 using System.Net;
 using System.Net.Http;
 using System.Collections.Generic;
