@@ -57,6 +57,14 @@ namespace y
         }
 
         /// <summary>
+        /// The same as GetView: what a handler of this context's thread is made with.
+        /// </summary>
+        public object s()
+        {
+            return GetView();
+        }
+
+        /// <summary>
         /// The program's cache folder, made if missing.
         /// </summary>
         public Context2 a()

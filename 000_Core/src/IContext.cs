@@ -3,7 +3,7 @@ using System.IO;
 namespace y
 {
     /// <summary>
-    /// A file opened for reading: s(buffer) reads into it and gives the count (-1 at the end).
+    /// A file (or stream) opened for reading: s(buffer) reads into it and gives the count (-1 at the end).
     /// </summary>
     public class IContext
     {
@@ -12,6 +12,14 @@ namespace y
         public IContext(Context2 file)
         {
             Stream = File.OpenRead(file.Path);
+        }
+
+        /// <summary>
+        /// A reader over a stream another part opened (a response's body).
+        /// </summary>
+        protected IContext(Stream stream)
+        {
+            Stream = stream;
         }
 
         public int s(byte[] buffer)
