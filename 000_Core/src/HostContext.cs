@@ -130,14 +130,17 @@ namespace g
         }
 
         /// <summary>
-        /// Sets the screen's layout: its controls are cleared and RegisterControls builds the
-        /// layout's controls into it.
+        /// Sets the screen's layout: the controls of its own root panel are cleared and
+        /// RegisterControls builds the layout's controls into it.
         /// </summary>
         public void tw(int layoutId)
         {
             LayoutId = layoutId;
             controls.Clear();
-            Content.Controls.Clear();
+            if (Panel != null)
+            {
+                Panel.Controls.Clear();
+            }
             RegisterControls(layoutId);
         }
 
