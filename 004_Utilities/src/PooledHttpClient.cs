@@ -1,4 +1,5 @@
 using System;
+using y;
 using System.Net;
 using System.Net.Http;
 using System.Collections.Generic;
@@ -21,7 +22,7 @@ namespace Utilities
         public ResourceBase.RouteBinding Adapter;
         private long lengthHint;
         private NetworkAdapterInfo adapterWrapper;
-        private ItemList<string> rawHeaders;
+        private TrackedList<string> rawHeaders;
         public string lastHost;
         internal int timeoutMs;
         private bool autoRedirect;
@@ -548,7 +549,7 @@ namespace Utilities
 
         #endregion
 
-        internal void SetRawHeaders(ItemList<string> headers)
+        internal void SetRawHeaders(TrackedList<string> headers)
         {
             this.rawHeaders = headers;
         }
