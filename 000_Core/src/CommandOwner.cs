@@ -12,9 +12,9 @@ namespace g
         /// <summary>
         /// How a text is kept; every text of a label can be changed.
         /// </summary>
-        public static class BufferType
+        public enum BufferType
         {
-            public static int Spannable = 1;
+            Spannable
         }
 
         public readonly Context Context;

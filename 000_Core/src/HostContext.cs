@@ -99,6 +99,11 @@ namespace g
             get { return Window; }
         }
 
+        public Theme GetTheme()
+        {
+            return new Theme();
+        }
+
         public Form GetWindow()
         {
             return Window;

@@ -319,7 +319,7 @@ namespace Utilities
 
         private void SaveEntry(TextValue key, int value)
         {
-            Document.ConfigRecord record = NodeHandle.LoadPayload<Document>(WindowHelper.ConvertHandle<Context>(UserSettings.ToHandle<CacheBase>(this, '̡', 773), 'Ȟ', 'ɷ'), 'ŷ', 317);
+            SettingsStore.SettingsSnapshot record = NodeHandle.LoadPayload<SettingsStore>(WindowHelper.ConvertHandle<Context>(UserSettings.ToHandle<CacheBase>(this, '̡', 773), 'Ȟ', 'ɷ'), 'ŷ', 317);
             record.s(key, (TextValue)value.ToString());
             record.ct();
         }

@@ -6,7 +6,7 @@ namespace Utilities
     /// Proxy helpers: each stands for one member call on its first argument (or one static
     /// call); the two trailing numbers are keys that these helpers do not check.
     /// </summary>
-    internal static partial class ConnectionPolicy
+    internal partial class ConnectionPolicy
     {
         [SecuritySafeCritical]
         internal static string JoinStrings(object[] parts, int key1, int key2)

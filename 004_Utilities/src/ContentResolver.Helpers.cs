@@ -17,9 +17,9 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static void Register<T0, T1, T2>(T1 label, T2 text, T0 type, int key1, int key2) where T0 : g.CommandOwner.BufferType where T1 : g.CommandOwner where T2 : class
+        internal static void Register<T0, T1, T2>(T1 label, T2 text, T0 type, int key1, int key2) where T1 : g.CommandOwner where T2 : class
         {
-            label.SetText((string)(object)text, type);
+            label.Text = (string)(object)text;
         }
 
         [SecuritySafeCritical]

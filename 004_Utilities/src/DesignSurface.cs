@@ -25,7 +25,7 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static y.Worker.ao ReadFlags<T0>(T0 worker, int key1, int key2) where T0 : y.Worker
+        internal static Worker.ao ReadFlags<T0>(T0 worker, int key1, int key2) where T0 : Worker
         {
             return worker.GetState();
         }

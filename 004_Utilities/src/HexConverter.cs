@@ -10,7 +10,7 @@ namespace Utilities
     internal static partial class HexConverter
     {
         [SecuritySafeCritical]
-        internal static y.yu AcquireValue<T0>(T0 context, int key1, int key2) where T0 : y.Context
+        internal static object AcquireValue<T0>(T0 context, int key1, int key2) where T0 : y.Context
         {
             return context.GetMainLooper();
         }

@@ -32,9 +32,9 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static y.yu GetYuInstance(int key1, int key2)
+        internal static object GetYuInstance(int key1, int key2)
         {
-            return y.yu.GetMainLooper();
+            return Utilities.AppContext.aab == null ? null : Utilities.AppContext.aab.GetView();
         }
 
         [SecuritySafeCritical]

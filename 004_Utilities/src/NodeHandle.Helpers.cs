@@ -23,9 +23,9 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static g.Document.ConfigRecord LoadPayload<T0>(T0 preferences, int key1, int key2) where T0 : g.Document
+        internal static SettingsStore.SettingsSnapshot LoadPayload<T0>(T0 preferences, int key1, int key2) where T0 : SettingsStore
         {
-            return preferences.Edit();
+            return preferences.CreateSnapshot();
         }
 
         [SecuritySafeCritical]

@@ -16,7 +16,7 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static void j<T0>(T0 worker, int key1, int key2) where T0 : y.Worker
+        internal static void j<T0>(T0 worker, int key1, int key2) where T0 : Worker
         {
             worker.Start();
         }
@@ -28,7 +28,7 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static void Run<T0>(T0 worker, int key1, int key2) where T0 : y.Worker
+        internal static void Run<T0>(T0 worker, int key1, int key2) where T0 : Worker
         {
             worker.Start();
         }

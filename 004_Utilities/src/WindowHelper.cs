@@ -16,9 +16,9 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static g.Document ConvertHandle<T0>(T0 context, int key1, int key2) where T0 : y.Context
+        internal static SettingsStore ConvertHandle<T0>(T0 context, int key1, int key2) where T0 : y.Context
         {
-            return context.GetPreferences();
+            return EntryLoader.GetInstance(null);
         }
 
         [SecuritySafeCritical]
