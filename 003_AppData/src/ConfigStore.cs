@@ -10,6 +10,15 @@ namespace App.Data
 
 	public class ConfigStore
 	{
+		/// <summary>
+		/// Stand-in for a hidden-string decoder: it decodes nothing. It returns a token made from
+		/// the two numbers that select the entry (shift XOR code), so one entry gives one token.
+		/// </summary>
+		internal static string ResolveString(int shift, int code, object assembly)
+		{
+			return "_" + (shift ^ code);
+		}
+
 		public static int Counter;
 		
 		/// <summary>
