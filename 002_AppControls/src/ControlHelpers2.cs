@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace App.Controls
 {
-    public class ControlHelpers2
+    public partial class ControlHelpers2
     {
         public ControlHelpers2()
         {

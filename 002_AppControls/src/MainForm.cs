@@ -11,7 +11,7 @@ namespace App.Controls
 	/// Dialog with a content area, up to three action buttons in panels, and an optional check-box
 	/// or radio-button list in the footer; PanelFactory builds it.
 	/// </summary>
-	public class MainForm : ViewBase
+	public partial class MainForm : ViewBase
 	{
 		public ActionButton[] panels;
 		public ExtendedTableLayout headerPanel;

@@ -8,7 +8,7 @@ namespace App.Data
 		int GetSize();
 	}
 
-	public class ConfigStore
+	public partial class ConfigStore
 	{
 		/// <summary>
 		/// Stand-in for a hidden-string decoder: it decodes nothing. It returns a token made from

@@ -2,7 +2,7 @@ using System.IO;
 
 namespace App.Data
 {
-    public class StringDecoder
+    public partial class StringDecoder
     {
         /// <summary>
         /// Stand-in for a hidden-string decoder: it decodes nothing. It returns a token made from

@@ -12,6 +12,24 @@ namespace Utilities
     /// </summary>
     internal sealed class ControlHost : HostContext
     {
+        /// <summary>
+        /// Keys XOR 73 ask whether the flag is false (the test before an &amp; chain), keys XOR 74
+        /// whether it is true (the test before a | chain), as operators false and true of Flag do.
+        /// </summary>
+        [SecuritySafeCritical]
+        internal static bool EvaluateCondition(App.Data.Flag flag, int key1, int key2)
+        {
+            switch (key1 ^ key2)
+            {
+                case 73:
+                    return !(bool)flag;
+                case 74:
+                    return (bool)flag;
+                default:
+                    return false;
+            }
+        }
+
         internal TextValue Title;
         internal static TextValue BaseStyle;
         internal static TextValue HoverStyle;

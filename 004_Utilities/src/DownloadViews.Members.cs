@@ -448,7 +448,7 @@ namespace Utilities
         /// Fills the name field with the first name the download can be saved under: the file
         /// name itself, or the name with a number added when that file exists.
         /// </summary>
-        internal static void EvaluateCondition(FormControl field, Downloader downloader, Component2 widget, Flag value, Dictionary2<TextValue, TextValue> extras, Context context)
+        internal static void EvaluateCondition(FormControl field, Downloader downloader, Component2 widget, Flag value, DictionaryStore<TextValue, TextValue> extras, Context context)
         {
             TextValue name = BindingCache.FreeName(downloader.Source, downloader.Anchor2);
             Helpers.ConfigureTarget<FormControl, ColumnKey>(field, ResponseHolder.CastToNode<TextValue>(name, 239, 230), 'ȟ', 566);
