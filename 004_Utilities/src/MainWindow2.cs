@@ -87,8 +87,8 @@ namespace Utilities {
 			return AppDomain.CurrentDomain;
 		}
 		[System.Security.SecuritySafeCritical]
-		internal static IMessageSink FindByKey<T0, T1>(T0 page, T1 key, int key1, char key2) where T0 : PageBase where T1 : class {
-			return ((PageBase)page).mm((string)(object)key) as IMessageSink;
+		internal static MenuEntry FindByKey<T0, T1>(T0 page, T1 key, int key1, char key2) where T0 : PageBase where T1 : class {
+			return ((PageBase)page).mm((string)(object)key) as MenuEntry;
 		}
 		[System.Security.SecuritySafeCritical]
 		internal static void ApplyState<T0>(T0 button, int value, char key1, char key2) where T0 : ActionButton {

@@ -65,10 +65,10 @@ namespace Utilities {
 			handler.page = this;
 			handler.key = item;
 			object control = MainWindow2.FindByKey<PageBase, string>(this, DesignSurface.EntryComparer.ToStringKey<TextValue>(handler.key, 228, 182), 630, 'ȅ');
-			// Controls that are not an IMessageSink, or were not found, are skipped, and their
+			// Controls that are not a MenuEntry, or were not found, are skipped, and their
 			// changes open no section.
-			if (control is IMessageSink) {
-				((IMessageSink)control).yx(new IMessageSink.pn(new EventHandler(handler.HandleChanged)));
+			if (control is MenuEntry) {
+				((MenuEntry)control).SetHandler(new MenuEntry.MenuBinding(new EventHandler(handler.HandleChanged)));
 			}
 		}
 

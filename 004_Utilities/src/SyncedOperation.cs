@@ -1,8 +1,6 @@
 using System.Windows;
-using cLibCompat;
 using System.IO;
 using System.Net.Http;
-using cLib;
 using System.Runtime.Serialization.Json;
 using System.Threading;
 using g;
