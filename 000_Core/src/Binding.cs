@@ -50,6 +50,14 @@ namespace y
         }
 
         /// <summary>
+        /// A new message that this handler delivers.
+        /// </summary>
+        public Utilities.EventArgs2 Obtain()
+        {
+            return new Utilities.EventArgs2 { Target = this };
+        }
+
+        /// <summary>
         /// Runs the action on the handler's thread, later; k is the same.
         /// </summary>
         public void Post(Action action)

@@ -41,6 +41,44 @@ namespace g
             Padding = new Padding(left, top, right, bottom);
         }
 
+        public void SetTextAlignment(int alignment)
+        {
+            TextAlign = alignment == CommandGroup.TextAlignmentCenter ? System.Drawing.ContentAlignment.TopCenter : System.Drawing.ContentAlignment.TopLeft;
+        }
+
+        /// <summary>
+        /// Places the text: lt.j (centred) in the middle, any other gravity at the top left.
+        /// </summary>
+        public void SetGravity(int gravity)
+        {
+            TextAlign = gravity == lt.j ? System.Drawing.ContentAlignment.MiddleCenter : System.Drawing.ContentAlignment.TopLeft;
+        }
+
+        public void SetTextSize(int size)
+        {
+            Font = new System.Drawing.Font(Font.FontFamily, size);
+        }
+
+        /// <summary>
+        /// Gives the text a style; the one style the program names (Preferences.o, a dialog's
+        /// message) is the font of message boxes.
+        /// </summary>
+        public void SetTextAppearance(int style)
+        {
+            if (style == Utilities.Preferences.o)
+            {
+                Font = System.Drawing.SystemFonts.MessageBoxFont;
+            }
+        }
+
+        /// <summary>
+        /// Sets the colour of the text: an ARGB value or a Color.
+        /// </summary>
+        public void SetTextColor(object color)
+        {
+            ForeColor = color is System.Drawing.Color ? (System.Drawing.Color)color : System.Drawing.Color.FromArgb(System.Convert.ToInt32(color));
+        }
+
         public int Id
         {
             get { return ControlIds.Get(this); }

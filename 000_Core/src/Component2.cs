@@ -40,6 +40,15 @@ namespace g
             view = content;
         }
 
+        /// <summary>
+        /// Shows a control in the dialog with space around it.
+        /// </summary>
+        public void SetView(Control content, int left, int top, int right, int bottom)
+        {
+            content.Margin = new Padding(left, top, right, bottom);
+            qw(content);
+        }
+
         public void f(int which, TextValue text, EventBinding.ActionTask action)
         {
             buttons[which] = new KeyValuePair<TextValue, EventBinding.ActionTask>(text, action);

@@ -37,6 +37,22 @@ namespace y
             return CommandTarget.ResourceLookup;
         }
 
+        /// <summary>
+        /// The context of the program as a whole: its first screen, or this one before there is one.
+        /// </summary>
+        public Context GetApplicationContext()
+        {
+            return (Context)Utilities.AppContext.aab ?? this;
+        }
+
+        /// <summary>
+        /// The name of the program.
+        /// </summary>
+        public string GetPackageName()
+        {
+            return typeof(Context).Assembly.GetName().Name;
+        }
+
         public CommandTarget GetResources()
         {
             return t();

@@ -133,6 +133,35 @@ namespace y
             }
         }
 
+        /// <summary>
+        /// The files and folders in the folder, or null when it is no folder.
+        /// </summary>
+        public object ListFiles()
+        {
+            if (!Directory.Exists(Path))
+            {
+                return null;
+            }
+            return Array.ConvertAll(Directory.GetFileSystemEntries(Path), entry => new Context2(entry));
+        }
+
+        /// <summary>
+        /// Lets the file or folder be written (true) or makes it read-only.
+        /// </summary>
+        public void SetWritable(bool writable)
+        {
+            FileSystemInfo info = Directory.Exists(Path) ? (FileSystemInfo)new DirectoryInfo(Path) : new FileInfo(Path);
+            if (info.Exists)
+            {
+                info.Attributes = writable ? info.Attributes & ~FileAttributes.ReadOnly : info.Attributes | FileAttributes.ReadOnly;
+            }
+        }
+
+        public Uri ToUri()
+        {
+            return new Uri(System.IO.Path.GetFullPath(Path));
+        }
+
         public override string ToString()
         {
             return Path;

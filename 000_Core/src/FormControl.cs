@@ -97,6 +97,31 @@ namespace g
             box.TextAlign = alignment == CommandGroup.TextAlignmentCenter ? HorizontalAlignment.Center : HorizontalAlignment.Left;
         }
 
+        /// <summary>
+        /// One line (true) or several.
+        /// </summary>
+        public void SetSingleLine(bool single)
+        {
+            box.Multiline = !single;
+        }
+
+        /// <summary>
+        /// Whether the whole text is chosen when the field gets the focus.
+        /// </summary>
+        public void SetSelectAllOnFocus(bool selectAll)
+        {
+            box.Enter -= SelectAll;
+            if (selectAll)
+            {
+                box.Enter += SelectAll;
+            }
+        }
+
+        private void SelectAll(object sender, EventArgs e)
+        {
+            box.BeginInvoke(new Action(box.SelectAll));
+        }
+
         public void SetOnChanged(ChangeListener listener)
         {
             progressChanged += listener.Callback;

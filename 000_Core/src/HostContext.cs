@@ -563,6 +563,43 @@ namespace g
         }
 
         /// <summary>
+        /// The screen this one is embedded in: none, as every screen here has its own window.
+        /// </summary>
+        public HostContext GetParent()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Opens the screen's menu: builds it when it is not there, and puts the keyboard on
+        /// its first item.
+        /// </summary>
+        public void OpenOptionsPanel()
+        {
+            if (menuStrip == null)
+            {
+                ExecuteSynchronized();
+            }
+            if (menuStrip != null && menuStrip.Items.Count > 0)
+            {
+                menuStrip.Focus();
+                menuStrip.Items[0].Select();
+            }
+        }
+
+        /// <summary>
+        /// Asks for a feature of the window: PageHandle.m, a window without a title bar.
+        /// </summary>
+        public void RequestFeature(int feature)
+        {
+            if (feature == PageHandle.m)
+            {
+                Window.ControlBox = false;
+                Window.Text = string.Empty;
+            }
+        }
+
+        /// <summary>
         /// Fills the screen's menu; true to show it.
         /// </summary>
         public virtual Flag OnMenu(Request request)

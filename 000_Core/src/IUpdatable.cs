@@ -100,6 +100,17 @@ namespace g
             return -1;
         }
 
+        /// <summary>
+        /// Gives every column this width.
+        /// </summary>
+        public void SetColumnWidth(int width)
+        {
+            foreach (System.Windows.Forms.ColumnHeader column in Columns)
+            {
+                column.Width = width;
+            }
+        }
+
         public void ua(bool several)
         {
             MultiSelect = several;

@@ -19,7 +19,7 @@ namespace App.Data
 		[System.Security.SecuritySafeCritical]
 		internal static global::y.IEndpoint ConvertHandle<T0>(T0 pattern, int flags, int key1, int key2) where T0 : class
 		{
-			return global::y.IEndpoint.Compile((string)(object)pattern, flags);
+			return global::y.IEndpoint.d((string)(object)pattern, flags);
 		}
 
 		[System.Security.SecuritySafeCritical]
@@ -53,7 +53,7 @@ namespace App.Data
 		internal static class ConfigSnapshot
 		{
 			[System.Security.SecuritySafeCritical]
-			internal static void ApplyItem<T0, T1>(T0 worker, T1 name, int key1, int key2) where T0 : global::y.Worker where T1 : class
+			internal static void ApplyItem<T0, T1>(T0 worker, T1 name, int key1, int key2) where T0 : Worker where T1 : class
 			{
 				worker.w((string)(object)name);
 			}
@@ -73,7 +73,7 @@ namespace App.Data
 			[System.Security.SecuritySafeCritical]
 			internal static object FindItem<T0, T1>(T1 context, T0 name, int key1, int key2) where T0 : StringValue where T1 : global::y.Context
 			{
-				return context.GetService(name);
+				return context.a(name);
 			}
 
 			[System.Security.SecuritySafeCritical]
@@ -85,7 +85,7 @@ namespace App.Data
 			[System.Security.SecuritySafeCritical]
 			internal static void RefreshItem<T0>(T0 stream, int key1, int key2) where T0 : global::y.Converted
 			{
-				stream.Close();
+				stream.f();
 			}
 
 			[System.Security.SecuritySafeCritical]

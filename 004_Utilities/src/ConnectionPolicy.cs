@@ -17,7 +17,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void ProcessItem<T0>(T0 control, int id, int key1, int key2) where T0 : g.FormControl
         {
-            control.SetId(id);
+            g.ControlIds.Set(control, id);
         }
 
         [SecuritySafeCritical]
@@ -29,7 +29,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static y.ColumnValue WrapEndpoint<T0>(T0 text, int key1, int key2) where T0 : TextValue
         {
-            return y.ColumnValue.Parse(text);
+            return new y.ColumnValue((string)text);
         }
     }
 }

@@ -18,13 +18,13 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static y.TypeBinding FetchRecord<T0>(T0 host, int key1, int key2) where T0 : g.HostContext
         {
-            return host.GetComponentName();
+            return new y.TypeBinding(host.GetType());
         }
 
         [SecuritySafeCritical]
         internal static int ReadCount<T0>(T0 button, int key1, int key2) where T0 : g.IReadyState
         {
-            return button.GetId();
+            return g.ControlIds.Get(button);
         }
 
         [SecuritySafeCritical]
@@ -36,7 +36,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void WriteBuffer<T0>(T0 target, byte[] buffer, int offset, int count, int key1, int key2) where T0 : y.Converted
         {
-            target.Write(buffer, offset, count);
+            target.Stream.Write(buffer, offset, count);
         }
     }
 }

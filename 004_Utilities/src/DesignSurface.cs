@@ -21,7 +21,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static int HashPair<T0>(T0 control, int key1, int key2) where T0 : g.CheckBoxControl
         {
-            return control.GetId();
+            return control.ag();
         }
 
         [SecuritySafeCritical]
@@ -51,13 +51,13 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void WriteHeader<T0>(T0 views, int viewId, int imageId, int key1, int key2) where T0 : g.Listener
         {
-            views.SetImageResource(viewId, imageId);
+            views.SetIcon(viewId, imageId);
         }
 
         [SecuritySafeCritical]
         internal static void WriteRange<T0>(T0 control, int left, int top, int right, int bottom, int key1, int key2) where T0 : g.FormControl
         {
-            control.SetPadding(left, top, right, bottom);
+            control.Padding = new System.Windows.Forms.Padding(left, top, right, bottom);
         }
 
         internal static partial class EntryComparer

@@ -423,7 +423,8 @@ namespace Utilities
         [System.Security.SecuritySafeCritical]
         internal static void Apply<T0, T1, T2>(T2 command, T1 data, T0 type, int key1, int key2) where T0 : class where T1 : class where T2 : Command
         {
-            command.SetDataAndType((ColumnValue)(object)data, (TextValue)(object)type);
+            command.Data = (ColumnValue)(object)data;
+            command.Type = (TextValue)(object)type;
         }
 
         [System.Security.SecuritySafeCritical]

@@ -23,13 +23,13 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void DetachSource<T0, T1>(T1 list, T0 adapter, int key1, int key2) where T0 : g.HostBase where T1 : g.IUpdatable
         {
-            list.SetAdapter(adapter);
+            list.Attach(adapter);
         }
 
         [SecuritySafeCritical]
         internal static void Dispatch<T0>(T0 views, int viewId, int max, int progress, Flag indeterminate, int key1, int key2) where T0 : g.Listener
         {
-            views.SetProgressBar(viewId, max, progress, indeterminate);
+            views.SetProgress(viewId, max, progress, indeterminate);
         }
 
         [SecuritySafeCritical]
@@ -157,7 +157,7 @@ namespace Utilities
             [SecuritySafeCritical]
             internal static y.Command ToDescriptor<T0>(T0 screen, int key1, int key2) where T0 : g.HostContext
             {
-                return screen.GetCommand();
+                return screen.Command;
             }
         }
     }

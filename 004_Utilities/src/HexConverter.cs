@@ -12,7 +12,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static object AcquireValue<T0>(T0 context, int key1, int key2) where T0 : y.Context
         {
-            return context.GetMainLooper();
+            return context.GetView();
         }
 
         [SecuritySafeCritical]
@@ -24,7 +24,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void DispatchEntries<T0, T1>(T1 command, T0 action, int key1, int key2) where T0 : TextValue where T1 : y.Command
         {
-            command.SetAction(action);
+            command.Action = action;
         }
 
         /// <summary>

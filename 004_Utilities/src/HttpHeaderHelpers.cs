@@ -14,7 +14,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void Dispatch<T0>(T0 label, int left, int top, int right, int bottom, int key1, int key2) where T0 : g.CommandOwner
         {
-            label.SetPadding(left, top, right, bottom);
+            label.bj(left, top, right, bottom);
         }
 
         [SecuritySafeCritical]
@@ -38,7 +38,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void Write<T0>(T0 calendar, int field, int value, int key1, int key2) where T0 : y.IWritable
         {
-            calendar.Set(field, value);
+            calendar.w(field, value);
         }
     }
 }

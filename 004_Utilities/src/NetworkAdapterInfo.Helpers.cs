@@ -31,7 +31,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static y.IEndpoint LookupGroup<T0>(T0 pattern, int key1, int key2) where T0 : class
         {
-            return y.IEndpoint.Compile((string)(object)pattern);
+            return y.IEndpoint.d((string)(object)pattern, 0);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static TextValue LookupItem<T0>(T0 error, int key1, int key2) where T0 : y.ErrorSink
         {
-            return error.GetMessage();
+            return error.Message;
         }
     }
 }

@@ -11,9 +11,9 @@ namespace Utilities
     internal static partial class NetworkProbe
     {
         [SecuritySafeCritical]
-        internal static void ApplyIndex<T0>(T0 control, int inputType, int key1, int key2) where T0 : g.FormControl
+        internal static void ApplyIndex<T0>(T0 control, int color, int key1, int key2) where T0 : g.FormControl
         {
-            control.SetInputType(inputType);
+            control.ForeColor = System.Drawing.Color.FromArgb(color);
         }
 
         [SecuritySafeCritical]
@@ -31,7 +31,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static RegexMatcher ResolveHandler<T0, T1>(T1 pattern, T0 text, int key1, int key2) where T0 : TextValue where T1 : y.IEndpoint
         {
-            return pattern.Matcher(text);
+            return pattern.w(text);
         }
 
         [SecuritySafeCritical]

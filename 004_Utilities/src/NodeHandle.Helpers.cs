@@ -13,7 +13,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static Builder CreateToken<T0>(T0 command, int key1, int key2) where T0 : y.Command
         {
-            return command.GetExtras();
+            return command.w;
         }
 
         [SecuritySafeCritical]

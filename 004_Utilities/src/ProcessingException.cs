@@ -18,8 +18,8 @@ namespace Utilities
         }
 
         /// <summary>
-        /// Keys XOR 66 set the gravity (Preferences.o), XOR 67 the text size (10, 11, 15, 20),
-        /// XOR 68 the id (lt.lc, set once the label is in its layout).
+        /// Keys XOR 66 set the text style (Preferences.o), XOR 67 the text size (10, 11, 15, 20),
+        /// XOR 68 the gravity (lt.lc).
         /// </summary>
         [SecuritySafeCritical]
         internal static void Dispatch<T0>(T0 label, int value, int key1, int key2) where T0 : g.CommandOwner
@@ -27,13 +27,13 @@ namespace Utilities
             switch (key1 ^ key2)
             {
                 case 66:
-                    label.SetGravity(value);
+                    label.SetTextAppearance(value);
                     break;
                 case 67:
                     label.SetTextSize(value);
                     break;
                 case 68:
-                    label.SetId(value);
+                    label.SetGravity(value);
                     break;
             }
         }

@@ -24,7 +24,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static bool IsValid<T0>(T0 file, int key1, int key2) where T0 : y.Context2
         {
-            return file.Exists();
+            return file.r();
         }
 
         [SecuritySafeCritical]

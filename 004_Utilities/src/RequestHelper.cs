@@ -17,7 +17,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static object ExtractHandle<T0>(T0 stream, int key1, int key2) where T0 : ContentHolder
         {
-            return g.BindingFactory.DecodeStream(stream);
+            return g.BindingFactory.m(stream, null, null);
         }
 
         [SecuritySafeCritical]
@@ -35,7 +35,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static object ResolveHandle<T0>(T0 path, int key1, int key2) where T0 : TextValue
         {
-            return g.BindingFactory.DecodeFile(path);
+            return g.BindingFactory.v(path, null);
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static ISource ResolveTarget<T0>(T0 host, int key1, int key2) where T0 : g.HostContext
         {
-            return host.GetWindowManager();
+            return (ISource)host.a(global::y.Context.w);
         }
 
         internal sealed partial class ItemComparer
@@ -50,7 +50,7 @@ namespace Utilities
             [SecuritySafeCritical]
             internal static y.ErrorSink CreateInstance(int key1, int key2)
             {
-                return y.ErrorSink.CreateDefault();
+                return new y.ErrorSink(null);
             }
 
             [SecuritySafeCritical]

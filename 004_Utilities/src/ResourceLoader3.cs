@@ -12,7 +12,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static bool CheckReadable<T0>(T0 folder, int key1, int key2) where T0 : y.Context2
         {
-            return folder.CanRead();
+            return folder.r();
         }
 
         [SecuritySafeCritical]
@@ -24,7 +24,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static bool FetchItem<T0>(T0 folder, int key1, int key2) where T0 : y.Context2
         {
-            return folder.Mkdirs();
+            return folder.v();
         }
 
         [SecuritySafeCritical]

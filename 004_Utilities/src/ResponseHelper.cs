@@ -50,7 +50,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void WriteText<T0, T1>(T0 label, T1 text, int key1, int key2) where T0 : g.CommandOwner where T1 : class
         {
-            label.SetText((string)(object)text);
+            label.Text = (string)(object)text;
         }
     }
 }

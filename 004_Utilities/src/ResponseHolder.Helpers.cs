@@ -27,7 +27,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static bool IsEnabled<T0>(T0 dialog, int key1, int key2) where T0 : g.Disposable
         {
-            return dialog.IsShowing();
+            return dialog.GetWindow().Visible;
         }
 
         [SecuritySafeCritical]

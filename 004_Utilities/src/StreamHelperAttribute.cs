@@ -13,7 +13,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void AttachControl<T0, T1, T2>(T0 host, T1 control, T2 layout, int key1, int key2) where T0 : g.IControlHost where T1 : Control where T2 : class
         {
-            host.AddView(control, layout);
+            host.an(control, (g.IControlHost.LayoutSpec)(object)layout);
         }
 
         [SecuritySafeCritical]

@@ -42,13 +42,13 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static TextValue FindNode<T0>(T0 command, int key1, int key2) where T0 : y.Command
         {
-            return command.GetAction();
+            return command.Action;
         }
 
         [SecuritySafeCritical]
         internal static int MeasureLength<T0>(T0 label, int key1, int key2) where T0 : g.CommandOwner
         {
-            return label.GetMeasuredWidth();
+            return label.PreferredWidth;
         }
     }
 }

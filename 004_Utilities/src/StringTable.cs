@@ -11,7 +11,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static TextValue CastToPayload<T0>(T0 builder, int key1, int key2) where T0 : g.EntryValue
         {
-            return builder.ToText();
+            return builder.ug() as TextValue;
         }
 
         [SecuritySafeCritical]

@@ -13,19 +13,19 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void ApplyValue<T0>(T0 control, int visibility, int key1, int key2) where T0 : g.FormControl
         {
-            control.SetVisibility(visibility);
+            g.CommandGroup.SetVisibility(control, visibility);
         }
 
         [SecuritySafeCritical]
         internal static void CheckState<T0>(T0 folder, int key1, int key2) where T0 : y.Context2
         {
-            folder.Mkdirs();
+            folder.v();
         }
 
         [SecuritySafeCritical]
         internal static void Dispatch<T0>(T0 error, int key1, int key2) where T0 : y.ErrorSink
         {
-            error.Report();
+            y.ErrorLogger.Report(error);
         }
 
         [SecuritySafeCritical]

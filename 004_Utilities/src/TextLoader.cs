@@ -18,7 +18,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static y.IRequest ResolveItem<T0>(T0 context, int key1, int key2) where T0 : y.Context
         {
-            return context.GetRequestManager();
+            return new y.IRequest();
         }
 
         [SecuritySafeCritical]

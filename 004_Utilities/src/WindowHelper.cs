@@ -24,7 +24,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static object ResolveBinding<T0>(T0 resources, int id, int key1, int key2) where T0 : y.CommandTarget
         {
-            return resources.GetImage(id);
+            return g.BindingFactory.r(resources, id);
         }
     }
 }
