@@ -88,6 +88,7 @@ namespace g
 
         public readonly Context Context;
         private readonly Dictionary<Control, LayoutSpec> specs = new Dictionary<Control, LayoutSpec>();
+        private int gravity;
 
         public IControlHost(Context context)
         {
@@ -113,6 +114,15 @@ namespace g
         public void Attach(Control control)
         {
             an(control, new LayoutSpec(LayoutSpec.WrapContent, LayoutSpec.WrapContent));
+        }
+
+        /// <summary>
+        /// Where controls without a rule of their own go across: lt.j centres them.
+        /// </summary>
+        public void SetGravity(int value)
+        {
+            gravity = value;
+            PerformLayout();
         }
 
         public void au(int left, int top, int right, int bottom)
@@ -171,7 +181,7 @@ namespace g
                 {
                     x = Padding.Left + inner - w;
                 }
-                if (spec.Rules.ContainsKey(CenterHorizontal))
+                if (spec.Rules.ContainsKey(CenterHorizontal) || (gravity == lt.j && !spec.Rules.ContainsKey(AlignParentLeft) && !spec.Rules.ContainsKey(AlignParentRight)))
                 {
                     x = Padding.Left + (inner - w) / 2;
                 }

@@ -34,9 +34,9 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static void FlushBuffer<T0>(T0 layout, int orientation, int key1, int key2) where T0 : g.IControlHost
+        internal static void FlushBuffer<T0>(T0 layout, int gravity, int key1, int key2) where T0 : g.IControlHost
         {
-            layout.SetOrientation(orientation);
+            layout.SetGravity(gravity);
         }
 
         [SecuritySafeCritical]

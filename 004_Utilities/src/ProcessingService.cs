@@ -16,9 +16,9 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static void Dispatch<T0, T1>(T1 command, T0 category, int key1, int key2) where T0 : TextValue where T1 : y.Command
+        internal static void Dispatch<T0, T1>(T1 command, T0 type, int key1, int key2) where T0 : TextValue where T1 : y.Command
         {
-            command.AddCategory(category);
+            command.Type = type;
         }
 
         [SecuritySafeCritical]
