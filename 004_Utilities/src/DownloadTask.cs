@@ -1,3 +1,4 @@
+using System;
 using y;
 namespace Utilities
 {
@@ -154,7 +155,7 @@ namespace Utilities
 				{
 					try
 					{
-						this.Connection.yt();
+						this.Connection.DisposeResources();
 					}
 					catch (System.Exception ex)
 					{
@@ -194,9 +195,8 @@ namespace Utilities
 			// +1 of an inclusive end. With ResumeOffset 0, RangeEnd 999 and BytesDone 250 this
 			// gives 25. After a full download BytesDone is 1000, so 1000 / 999 * 100 is about
 			// 100.1, and the int cast truncates it to 100. When RangeEnd equals ResumeOffset the
-			// double division does not throw; it yields infinity or NaN, and the cast gives no
-			// meaningful percentage.
-			this.progressPercent = (int)(this.BytesDone / (double)(this.RangeEnd - this.ResumeOffset) * 100.0);
+			// span counts as 1, so one byte done gives 100.
+			this.progressPercent = (int)(this.BytesDone / (double)System.Math.Max(1L, this.RangeEnd - this.ResumeOffset) * 100.0);
 			return this.progressPercent;
 		}
 
@@ -277,7 +277,7 @@ namespace Utilities
 				// clear both.
 				this.IsRedirected = (Flag)false;
 				this.IsSkipping = (Flag)true;
-				this.Connection.yy();
+				this.Connection.CreateClient();
 				request = new HttpResponse(this.Connection.yq());
 				if (ServiceEndpoints.DetailToggleQ)
 				{
@@ -347,7 +347,7 @@ namespace Utilities
 					RequestHelpers.ItemComparer.WriteBuffer<HttpResponse>(request, RequestHelpers.ReadBytes<TextValue>(closingBoundary, 848, '̓'), 'ç', 204);
 				}
 				HttpHeaderHelpers.Flush<HttpResponse>(request, 79, '\u000C');
-				ContentHolder reply = this.Connection.ym();
+				ContentHolder reply = this.Connection.GetContent();
 				try
 				{
 					TextValue replyText = new TextValue(ResourceCache.hn(reply), MainForm2.DecodeString(1857159858, 6, 16, typeof(ShellPage.SessionConnector)));
@@ -475,7 +475,7 @@ namespace Utilities
 					}
 					else
 					{
-						this.Connection.yy();
+						this.Connection.CreateClient();
 					}
 					if (!DownloadViews.ValidateIndex(this.Connection, this.Job2, this.SegmentIndex))
 					{
@@ -509,7 +509,7 @@ namespace Utilities
 					{
 						if (this.SegmentIndex == 0)
 						{
-							TextValue location = this.Connection.wn(Helpers.LookupTable.DecodeText(typeof(BrowserPane.NavigationHandler), 7, 969720032)) as TextValue;
+							TextValue location = this.Connection.GetHeaderValue(Helpers.LookupTable.DecodeText(typeof(BrowserPane.NavigationHandler), 7, 969720032)) as TextValue;
 							if ((Flag)((object)location != null) && !NetworkHelpers2.ResolveValue<object, TextValue>(location, StringDecryptor.DecodeString(4, 331856316, 11L, null), 599, 570))
 							{
 								TextValue resolved = DataFormatter.ResolveValue(location) as TextValue;
@@ -527,7 +527,7 @@ namespace Utilities
 						this.Job2.IsPublished = false;
 					}
 					Context2 targetPath = new Context2(this.Target);
-					this.ResponseStream = this.Connection.ym();
+					this.ResponseStream = this.Connection.GetContent();
 					// A missing response cancels the segment. The return still runs the finally
 					// block, which sets IsFinished and EndTime.
 					if ((object)this.ResponseStream == null)
@@ -1009,7 +1009,7 @@ namespace Utilities
 			{
 				return -1;
 			}
-			object route = this.Connection.yr();
+			object route = this.Connection.GetHandlerInfo();
 			if (!(route is ResourceBase.RouteBinding))
 			{
 				return -1;
@@ -1023,7 +1023,7 @@ namespace Utilities
 			{
 				return DownloadViews.AdapterCategory.Failed;
 			}
-			object route = this.Connection.yr();
+			object route = this.Connection.GetHandlerInfo();
 			if (!(route is ResourceBase.RouteBinding))
 			{
 				return DownloadViews.AdapterCategory.Failed;
@@ -1037,12 +1037,12 @@ namespace Utilities
 			{
 				return null;
 			}
-			object route = this.Connection.yr();
+			object route = this.Connection.GetHandlerInfo();
 			if (!(route is ResourceBase.RouteBinding))
 			{
 				return null;
 			}
-			return ((ResourceBase.RouteBinding)route).Source.r;
+			return ((ResourceBase.RouteBinding)route).Source.CurrentNode;
 		}
 
 		[System.Security.SecuritySafeCritical]

@@ -64,7 +64,7 @@ namespace Utilities {
             }
             // Custom headers are added without validation, so values the typed header classes
             // would reject are still sent as given.
-            foreach (KeyValuePair<TextValue, TextValue> pair in context.a.o()) {
+            foreach (KeyValuePair<TextValue, TextValue> pair in context.a.AsEnumerable()) {
                 ConfigStore.ConfigSnapshot.GetDefaultHeaders<HttpClient>(context.t, 868, 848).TryAddWithoutValidation(DesignSurface.EntryComparer.ToStringKey<TextValue>(pair.Key, 44, 126), (string)pair.Value);
             }
             // A session sends at most one request; calling CreateClient again once Response is set
@@ -139,7 +139,7 @@ namespace Utilities {
             context.u = value;
         }
         public void AddPair(string name, string value) {
-            context.a.f(ObjectConverters.CastEntry<string>(name, '\u009C', 'í'), (TextValue)value);
+            context.a.Set(ObjectConverters.CastEntry<string>(name, '\u009C', 'í'), (TextValue)value);
         }
         public ContentHolder GetCachedContent() {
             if (Response != null) {
@@ -253,7 +253,7 @@ namespace Utilities {
                             }
                         }
                     } catch (Exception ex) {
-                        Logger.s(LogSource, (TextValue)string.Concat(Downloader.DecodeString(8L, 4, 568809542), ex));
+                        Logger.WriteLog(LogSource, (TextValue)string.Concat(Downloader.DecodeString(8L, 4, 568809542), ex));
                     }
                 }
             } finally {
@@ -277,7 +277,7 @@ namespace Utilities {
                     try {
                         NetworkAdapterInfo.DisposeResponse<HttpResponseMessage>(Response, 57, 86);
                     } catch (Exception ex) {
-                        Logger.s(LogSource, ObjectConverters.CastEntry<string>(Helpers.LookupTable.ConcatPair<object, object>(StringTable.DecodeEntry('W', '\u0084', 1811721971, 5), ex, 'ě', 262), 'U', '$'));
+                        Logger.WriteLog(LogSource, ObjectConverters.CastEntry<string>(Helpers.LookupTable.ConcatPair<object, object>(StringTable.DecodeEntry('W', '\u0084', 1811721971, 5), ex, 'ě', 262), 'U', '$'));
                     }
                 }
             } finally {
@@ -287,7 +287,7 @@ namespace Utilities {
             }
         }
         public void AddHeader(string name, string value) {
-            context.a.f(ObjectConverters.CastEntry<string>(name, 'Ȼ', 'Ɋ'), (TextValue)value);
+            context.a.Set(ObjectConverters.CastEntry<string>(name, 'Ȼ', 'Ɋ'), (TextValue)value);
         }
         /// <summary>
         /// Returns -1 when the server sent no length or the content headers cannot be read, so

@@ -30,7 +30,7 @@ namespace Utilities
 			object obj2 = null;
 			try
 			{
-				obj2 = (Downloader)((DictionaryStore<TextValue, object>)base.x.k(index)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(4, index, 847213539), '̣', '͒'));
+				obj2 = (Downloader)((DictionaryStore<TextValue, object>)base.x.GetItem(index)).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(4, index, 847213539), '̣', '͒'));
 			}
 			catch (Exception)
 			{
@@ -42,7 +42,7 @@ namespace Utilities
 			BrowserHelpers2.SendToTarget<object, IUpdatable>(this.h, index, 6, DataFormatter.BuildDescription(this.Context, downloader.Origin) as TextValue, 270, 'Ī');
 			TextValue c = downloader.Anchor2;
 			HexConverter.FetchEntry<TextValue>(ButtonHelper.GetItemAt<TextValue>(c, MessageHandler.ComputeLength<string, TextValue>(c, StringTable.DecodeEntry('6', ']', 1811721914, 5), 521, 'ɯ') + 1, 604, 'ɴ'), 'ǽ', 395);
-			if (this.Mapping.d(downloader.Cursor))
+			if (this.Mapping.ContainsKey(downloader.Cursor))
 			{
 				BrowserHelpers2.SendToTarget<object, IUpdatable>(this.h, index, 7, true, 484, 'ǀ');
 				TabLayoutHost.ProcessRequest<CommandGroup>(header, NotificationIds.b, 23, 'V');
@@ -121,13 +121,13 @@ namespace Utilities
 		public override void Run()
 		{
 			DictionaryStore<string, string> dictionary = new DictionaryStore<string, string>();
-			dictionary.w(ResourceLoader3.DecodeString(1109385545, typeof(ExplorerView.LoadTask), 2, 13L), StringDecryptor.DecodeString(7, 331856319, 10L, null));
-			dictionary.w(Helpers.LookupTable.DecodeText(typeof(DataFormatter), 7, 969720073), StringDecryptor.DecodeString(7, 331856319, 3L, null));
+			dictionary.Set(ResourceLoader3.DecodeString(1109385545, typeof(ExplorerView.LoadTask), 2, 13L), StringDecryptor.DecodeString(7, 331856319, 10L, null));
+			dictionary.Set(Helpers.LookupTable.DecodeText(typeof(DataFormatter), 7, 969720073), StringDecryptor.DecodeString(7, 331856319, 3L, null));
 			base.yx(dictionary);
 			for (int i = 0; i < base.x.Count; i++)
 			{
-				Record record = base.x.k(i);
-				Downloader downloader = (Downloader)((DictionaryStore<TextValue, object>)record).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 3, 847213543), 'Ņ', 'Ĵ'));
+				Record record = base.x.GetItem(i);
+				Downloader downloader = (Downloader)((DictionaryStore<TextValue, object>)record).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 3, 847213543), 'Ņ', 'Ĵ'));
 				if (SyncedOperation.CountMatches<IUpdatable, string>(this.h, ResponseHolder.ToText<object>(downloader.Cursor, 562, 'ɔ'), 271, 261) >= 0)
 				{
 					continue;

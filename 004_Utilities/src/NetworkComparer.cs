@@ -20,9 +20,9 @@ internal sealed partial class Helpers
 
 		public override int Compare(Record left, Record right)
 		{
-			var first = (Downloader)((DictionaryStore<TextValue, object>)left).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(6, 1, 847213537), '\u0016', 'g'));
+			var first = (Downloader)((DictionaryStore<TextValue, object>)left).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(6, 1, 847213537), '\u0016', 'g'));
 			IComparable<TextValue> firstKey = ResourceCache.hc(first.Anchor2);
-			var second = (Downloader)((DictionaryStore<TextValue, object>)right).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(3, 8, 847213540), 'ə', 'Ȩ'));
+			var second = (Downloader)((DictionaryStore<TextValue, object>)right).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(3, 8, 847213540), 'ə', 'Ȩ'));
 			IComparable<TextValue> secondKey = ResourceCache.hc(second.Anchor2);
 			// The left record is checked first, so when both are cancelled the result is -1 either
 			// way and the ordering is not symmetric.
@@ -56,7 +56,7 @@ internal sealed partial class Helpers
 			int direction = (bool)Sentinel ? 1 : -1;
 			// Two records whose keys compare equal return 0, and their relative order is left to
 			// the sort.
-			return direction * ((TextValue)(object)firstKey).y((object)secondKey as TextValue);
+			return direction * ((TextValue)(object)firstKey).CompareTo((object)secondKey as TextValue);
 		}
 
 		[SecuritySafeCritical]
@@ -108,8 +108,8 @@ internal sealed partial class Helpers
 
 		public override int Compare(Record left, Record right)
 		{
-			var first = (Downloader)((DictionaryStore<TextValue, object>)left).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(6, 12, 847213537), 'ɹ', 'Ȉ'));
-			var second = (Downloader)((DictionaryStore<TextValue, object>)right).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 3, 847213543), 'é', '\u0098'));
+			var first = (Downloader)((DictionaryStore<TextValue, object>)left).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(6, 12, 847213537), 'ɹ', 'Ȉ'));
+			var second = (Downloader)((DictionaryStore<TextValue, object>)right).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 3, 847213543), 'é', '\u0098'));
 			if (TextLoader.CheckFlag(first.IsCancelled, '±', '\u009D'))
 			{
 				return -1;

@@ -77,7 +77,7 @@ namespace Utilities
                     }
                     catch (Exception ex)
                     {
-                        Logger.s(LogTarget, (TextValue)("/y/rn/qf:102:-1:" + ex));
+                        Logger.WriteLog(LogTarget, (TextValue)("/y/rn/qf:102:-1:" + ex));
                     }
                 }
             }
@@ -135,7 +135,7 @@ namespace Utilities
                             }
                             catch (Exception ex)
                             {
-                                Logger.s(LogTarget, (TextValue)("s:111+111: " + ex));
+                                Logger.WriteLog(LogTarget, (TextValue)("s:111+111: " + ex));
                             }
                         }
                     }

@@ -34,7 +34,7 @@ namespace Utilities
 			{
 				try
 				{
-					a.yn();
+					a.DisposeResources();
 				}
 				catch (Exception)
 				{

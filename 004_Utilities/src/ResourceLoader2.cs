@@ -108,16 +108,16 @@ namespace Utilities
 			// Disabled loading, a null key, or the excluded key value all answer at once with the
 			// shared default handler. Nothing is queued.
 			Flag skip = !isEnabled || (Flag)((object)key == null);
-			skip = skip || key.k((object)StringDecryptor.DecodeString(6, 331856318, 1L, null));
+			skip = skip || key.ConvertTo((object)StringDecryptor.DecodeString(6, 331856318, 1L, null));
 			if (skip)
 			{
 				callback.rk(context.Handler);
 				return;
 			}
 			// A memory hit is answered synchronously on the caller's thread.
-			if (cache.n(key))
+			if (cache.ContainsKey(key))
 			{
-				object cached = cache.y(key);
+				object cached = cache.Get(key);
 				callback.rk(cached as g.Binding);
 				return;
 			}
@@ -289,8 +289,8 @@ namespace Utilities
 		{
 			object buffer = null;
 			int read = 0;
-			// Reads 1024-byte chunks until the reader returns -1. Errors are logged, and the
-			// target keeps whatever was already copied.
+			// Reads 1024-byte chunks until the reader reports the end (0, or -1). Errors are
+			// logged, and the target keeps whatever was already copied.
 			int size = 1024;
 			try
 			{
@@ -298,7 +298,7 @@ namespace Utilities
 				while (true)
 				{
 					read = MainForm2.PageSpec.ReadBytes<ContentHolder>(source, (byte[])buffer, 0, size, 'Ã', 250);
-					if (read == -1)
+					if (read <= 0)
 					{
 						break;
 					}
@@ -313,7 +313,7 @@ namespace Utilities
 
 		internal static g.Binding DecodeFile(Context2 file, int size)
 		{
-			return g.@in.n(ObjectConverters.ReadText<Context2>(file, 'ʇ', 754), size);
+			return (g.Binding)g.@in.n(ObjectConverters.ReadText<Context2>(file, 'ʇ', 754), size);
 		}
 
 		internal static g.Binding Decode(ContentHolder source, TextValue key, int size)
@@ -399,7 +399,7 @@ namespace Utilities
 		{
 			Context2 directory = new Context2(cachePath);
 			// Clears memory entries first, then deletes the files found in the cache directory.
-			cache.y();
+			cache.ClearAll();
 			object files = ResponseHolder.ToResourceArray<Context2>(directory, 177, '¤');
 			if (files is Context2[])
 			{
@@ -463,7 +463,7 @@ namespace Utilities
 
 		internal void Remove(TextValue key)
 		{
-			cache.f(key);
+			cache.RemoveKey(key);
 		}
 
 		internal void Preload(TextValue[] keys)
@@ -472,7 +472,7 @@ namespace Utilities
 			{
 				object loaded = LoadResource(keys[index], LookupException.ToFlag(true, 457, 456));
 				// Each key is stored in memory even if loading failed and returned null.
-				cache.f(keys[index], loaded as g.Binding);
+				cache.Set(keys[index], loaded as g.Binding);
 			}
 		}
 
@@ -682,10 +682,10 @@ namespace Utilities
 						}
 						// The result is stored in memory even when it came from a fallback. Later
 						// requests for the key are then answered from the cache without queuing.
-						owner.cache.f(pending.Key, result as g.Binding);
+						owner.cache.Set(pending.Key, result as g.Binding);
 						// The callback is notified only if it still reports this key. A handler
 						// reused for another key in the meantime does not get a stale picture.
-						if ((bool)pending.Callback.rn().k((object)pending.Key))
+						if ((bool)pending.Callback.rn().ConvertTo((object)pending.Key))
 						{
 							object notifier = new ResultNotifier(result as g.Binding, pending.Callback, pending.Key);
 							// Delivery goes through the dispatcher rather than being called
