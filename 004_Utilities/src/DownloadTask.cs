@@ -278,7 +278,7 @@ namespace Utilities
 				this.IsRedirected = (Flag)false;
 				this.IsSkipping = (Flag)true;
 				this.Connection.CreateClient();
-				request = new HttpResponse(this.Connection.yq());
+				request = new HttpResponse(this.Connection.GetResponseStream());
 				if (ServiceEndpoints.DetailToggleQ)
 				{
 					RequestHelpers.ItemComparer.WriteBuffer<HttpResponse>(request, RequestHelpers.ReadBytes<TextValue>(boundaryLine, 738, 'ʡ'), '?', 20);
