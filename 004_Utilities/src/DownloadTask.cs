@@ -404,7 +404,7 @@ namespace Utilities
 				System.IO.Stream errorStream = this.Connection.ye();
 				try
 				{
-					this.Job2.Digest = this.Job2.Digest + new TextValue(ResourceCache.hn(errorStream as ContentHolder), MainForm2.DecodeString(1857159857, 5, 2, typeof(DownloadViews.Callbacks)));
+					this.Job2.Digest = this.Job2.Digest + new TextValue(ResourceCache.hn((ContentHolder)errorStream), MainForm2.DecodeString(1857159857, 5, 2, typeof(DownloadViews.Callbacks)));
 					this.Job2.Digest = this.Job2.Digest + StringTable.DecodeTypedEntry(7, typeof(SliderView), 968263988);
 				}
 				catch (IoException ioEx)

@@ -39,7 +39,7 @@ namespace Utilities
                 string value = Response.Headers[(string)name];
                 List<TextValue> values = new List<TextValue>();
                 values.Add((TextValue)value);
-                ((DictionaryStore<TextValue, List<TextValue>>)headers).w(name, values);
+                ((DictionaryStore<TextValue, List<TextValue>>)headers).Set(name, values);
             }
             return headers;
         }

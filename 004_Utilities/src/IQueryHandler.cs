@@ -1,0 +1,12 @@
+using App.Data;
+
+namespace Utilities
+{
+    /// <summary>
+    /// Gives a number for a text (k).
+    /// </summary>
+    internal interface IQueryHandler
+    {
+        int k(TextValue text);
+    }
+}

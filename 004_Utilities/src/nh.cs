@@ -1,0 +1,12 @@
+using y;
+
+namespace Utilities
+{
+    /// <summary>
+    /// Gives the thing it measures (l).
+    /// </summary>
+    internal abstract class nh
+    {
+        public abstract Measurable l();
+    }
+}
