@@ -117,7 +117,7 @@ namespace Utilities {
             }
         }
         private void LoadNodeById(int aa) {
-            object f = entries.k(aa);
+            object f = entries.GetItem(aa);
             WriteNode(f as Downloader);
         }
         /// <summary>
@@ -195,7 +195,7 @@ namespace Utilities {
                 WriteNodeChildren(entry, MainForm2.dw((Context)backingStore));
                 return;
             }
-            if ((bool)entry.Buffered && (object)entry.Baseline != null && (bool)entry.Baseline.k((object)ErrorCodes2.UnknownLabel)) {
+            if ((bool)entry.Buffered && (object)entry.Baseline != null && (bool)entry.Baseline.ConvertTo((object)ErrorCodes2.UnknownLabel)) {
                 WriteNode(entry);
                 return;
             }

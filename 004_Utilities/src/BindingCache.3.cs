@@ -53,8 +53,8 @@ namespace Utilities {
                 entryCount = CountMatches();
                 int queued = ((System.Collections.Generic.List<Downloader>) fo()).Count;
                 int maxQueued = MainForm2.dq(UserSettings.ToHandle<CacheBase>(this, '\u0017', 51));
-                for (int index = startIndex; index < entries.t(); index++) {
-                    Downloader item = entries.k(index) as Downloader;
+                for (int index = startIndex; index < entries.GetCount(); index++) {
+                    Downloader item = entries.GetItem(index) as Downloader;
                     // A non-Threaded item with fewer qualifying predecessors than
                     // ServiceEndpoints.Version is skipped. Threaded items never block here.
                     bool blocked = ResolveCount(item, LookupException.ToFlag(false, 319, 318)) < ServiceEndpoints.Version && item.Stage != Downloader.DownloadMode.Threaded;
@@ -261,8 +261,8 @@ namespace Utilities {
                 if (entries == null) {
                     return 0;
                 }
-                for (int index = 0; index < entries.t(); index++) {
-                    object entry = entries.k(index);
+                for (int index = 0; index < entries.GetCount(); index++) {
+                    object entry = entries.GetItem(index);
                     Flag inactive = DownloadViews.IsInactiveState(entry as Downloader);
                     Flag match;
                     if (ControlHost.EvaluateCondition(inactive, 'Ȑ', 601)) {
@@ -294,8 +294,8 @@ namespace Utilities {
             if (entries == null) {
                 return 0;
             }
-            for (int index = 0; index < entries.t(); index++) {
-                object entry = entries.k(index);
+            for (int index = 0; index < entries.GetCount(); index++) {
+                object entry = entries.GetItem(index);
                 // A reference comparison, so item itself is never counted even if another entry is
                 // equal to it.
                 if (item != null && (object) entry == item) {

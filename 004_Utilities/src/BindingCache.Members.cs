@@ -320,8 +320,8 @@ namespace Utilities
         private void SaveEntry(TextValue key, int value)
         {
             SettingsStore.SettingsSnapshot record = NodeHandle.LoadPayload<SettingsStore>(WindowHelper.ConvertHandle<Context>(UserSettings.ToHandle<CacheBase>(this, '̡', 773), 'Ȟ', 'ɷ'), 'ŷ', 317);
-            record.s(key, (TextValue)value.ToString());
-            record.ct();
+            record.SetString(key, (TextValue)value.ToString());
+            record.Save();
         }
 
         /// <summary>

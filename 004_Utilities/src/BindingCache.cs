@@ -163,7 +163,7 @@ namespace Utilities
                 return;
             }
 
-            if ((bool)step.Matches((object)ServiceEndpoints.PathLabelG))
+            if ((bool)step.ConvertTo((object)ServiceEndpoints.PathLabelG))
             {
                 if (backingStore == null)
                 {
@@ -177,7 +177,7 @@ namespace Utilities
                 return;
             }
 
-            if ((bool)step.Matches((object)ServiceEndpoints.PathLabelI))
+            if ((bool)step.ConvertTo((object)ServiceEndpoints.PathLabelI))
             {
                 if (backingStore != null)
                 {
@@ -186,7 +186,7 @@ namespace Utilities
                 return;
             }
 
-            if ((bool)step.Matches((object)ServiceEndpoints.PathLabelJ))
+            if ((bool)step.ConvertTo((object)ServiceEndpoints.PathLabelJ))
             {
                 if (backingStore != null)
                 {
@@ -195,7 +195,7 @@ namespace Utilities
                 return;
             }
 
-            if ((bool)step.Matches((object)ServiceEndpoints.PathLabelK))
+            if ((bool)step.ConvertTo((object)ServiceEndpoints.PathLabelK))
             {
                 if (backingStore != null)
                 {
@@ -204,7 +204,7 @@ namespace Utilities
                 return;
             }
 
-            if ((bool)step.Matches((object)ServiceEndpoints.PathLabelF))
+            if ((bool)step.ConvertTo((object)ServiceEndpoints.PathLabelF))
             {
                 // Both flags are read before the store check, so the builder is read even when
                 // ApplyFlags is skipped.
@@ -233,16 +233,16 @@ namespace Utilities
             try
             {
                 HttpHeaderHelpers.LockObject<object>(syncRoot, ref lockTaken, 'Ɔ', 477);
-                for (int index = 0; index < entries.Count(); index++)
+                for (int index = 0; index < entries.GetCount(); index++)
                 {
-                    object candidate = entries.ItemAt(index);
+                    object candidate = entries.GetItem(index);
                     // A null candidate gives false here, so the prefix and owner checks are never
                     // reached for it.
                     Flag found = LookupException.ToFlag((Downloader)candidate != null, 366, 367);
                     Flag prefixMatches = ControlHost.EvaluateCondition(found, '\u0002', 75)
                         ? found
                         : ResponseHelper.IntersectBits(found, NetworkHelpers2.ResolveValue<object, TextValue>((candidate as Downloader).Prefix, key as TextValue, 167, 202), 276, 'Ă');
-                    Flag matches = prefixMatches && (candidate as Downloader).ResolveOwner().Matches((object)(TextValue)owner);
+                    Flag matches = prefixMatches && (candidate as Downloader).ResolveOwner().ConvertTo((object)(TextValue)owner);
                     if ((bool)matches)
                     {
                         // Returning from inside the try still runs the finally, so the lock is

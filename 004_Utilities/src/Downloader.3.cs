@@ -424,7 +424,7 @@ namespace Utilities
 			if (index >= 0)
 			{
 				// Only reached for index >= 0, so w is never called with a negative position.
-				name = Anchor2.w(index);
+				name = Anchor2.Truncate(index);
 			}
 
 			return (TextValue)name;

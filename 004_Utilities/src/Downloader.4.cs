@@ -48,7 +48,7 @@ namespace Utilities
         : noResult & LookupException.ToFlag(this.Current != null, 975, 974);
       // Retry only when the first call did not fail, produced no positive size, a Current value
       // exists, and Prefix does not pass the check.
-      Flag retry = hasCurrent && !this.Prefix.k(StringDecryptor.DecodeString(2, 331856314, 3L, null));
+      Flag retry = hasCurrent && !this.Prefix.ConvertTo(StringDecryptor.DecodeString(2, 331856314, 3L, null));
 
       if ((bool)retry)
       {
@@ -202,10 +202,10 @@ namespace Utilities
         Flag afterFirst = ControlHost.EvaluateCondition(toggle, 'ȃ', 586)
           ? toggle
           : ResponseHelper.IntersectBits(toggle, LookupException.ToFlag(index > 0, 1017, 1016), 75, ']');
-        // A first segment with fewer than SmallBytes left is not split, unless limit is -1.
+        // A segment after the first with fewer than SmallBytes left is not split, unless limit is -1.
         Flag tooSmall = ControlHost.EvaluateCondition(afterFirst, 'Ʃ', 480)
           ? afterFirst
-          : ResponseHelper.IntersectBits(afterFirst, LookupException.ToFlag(this.Entries[0].RangeEnd - this.Entries[0].ResumeOffset < ServiceEndpoints.SmallBytes && limit != -1, 978, 979), 568, 'Ȯ');
+          : ResponseHelper.IntersectBits(afterFirst, LookupException.ToFlag(this.Entries[index].RangeEnd - this.Entries[index].ResumeOffset < ServiceEndpoints.SmallBytes && limit != -1, 978, 979), 568, 'Ȯ');
 
         if (TextLoader.CheckFlag(tooSmall, 'ʊ', 'ʦ'))
         {
@@ -216,7 +216,7 @@ namespace Utilities
 
         // A next slot exists only if it is within Entries and, when Items is set, within its
         // count.
-        bool hasNext = (this.Items == null || index + 1 < this.Items.t()) && index + 1 < this.Entries.Length;
+        bool hasNext = (this.Items == null || index + 1 < this.Items.GetCount()) && index + 1 < this.Entries.Length;
         Flag next = LookupException.ToFlag(hasNext, 488, 489);
         Flag chunked = ControlHost.EvaluateCondition(next, 'ŷ', 318)
           ? next
@@ -327,16 +327,16 @@ namespace Utilities
         {
           if (this.Entries[i] != null)
           {
-            tasks.s(this.Entries[i]);
+            tasks.AddItem(this.Entries[i]);
           }
         }
 
         ne<DownloadTask>.d(tasks, (ComparerBase<DownloadTask>)new RequestHelpers.ItemComparer());
-        ItemEnumerator<DownloadTask> enumerator = tasks.x();
+        ItemCursor<DownloadTask> enumerator = tasks.GetWalker();
 
-        while (enumerator.i())
+        while (enumerator.HasMoreItems())
         {
-          DownloadTask task = enumerator.a() as DownloadTask;
+          DownloadTask task = enumerator.TakeNext() as DownloadTask;
 
           // Finished segments, where ResumeOffset equals RangeEnd, leave no gap and are skipped.
           if (task == null || task.ResumeOffset == task.RangeEnd)

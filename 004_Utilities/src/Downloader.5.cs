@@ -75,18 +75,18 @@ for (int i = 0; i < Entries.Length; i++)
 {
 if (Entries[i] != null)
 {
-tasks.s(Entries[i]);
+tasks.AddItem(Entries[i]);
 }
 }
 TrackedList<Lease> leases = new TrackedList<Lease>();
-ItemEnumerator<DownloadTask> enumerator = tasks.x();
-while (enumerator.i())
+ItemCursor<DownloadTask> enumerator = tasks.GetWalker();
+while (enumerator.HasMoreItems())
 {
-DownloadTask task = enumerator.a();
+DownloadTask task = enumerator.TakeNext();
 // A lease starts at the first byte not yet written, ResumeOffset + BytesDone.
 Lease lease = new Lease(task.ResumeOffset + task.BytesDone, task.RangeEnd, task.BytesDone, task.ResumeOffset);
 lease.Revision = task.SegmentIndex;
-leases.s(lease);
+leases.AddItem(lease);
 }
 return leases;
 }

@@ -66,8 +66,8 @@ namespace Utilities {
                         totalBytes += bytes;
                         totalProgress += progress;
                     }
-                    if ((object)Entries[i] == null && (object)Items != null && i < Items.Count() && Items.Get(i) != null) {
-                        Lease lease = Items.Get(i);
+                    if ((object)Entries[i] == null && (object)Items != null && i < Items.GetCount() && Items.GetItem(i) != null) {
+                        Lease lease = Items.GetItem(i);
                         // A null segment whose lease is still listed adds its share as a
                         // percentage of the lease span, so it keeps counting toward the sum after
                         // its entry is gone.
@@ -123,7 +123,7 @@ namespace Utilities {
             }
             path = SyncedOperation.CombineValues<TextValue, TextValue>(path, Anchor2, 198, 238);
             present = LookupException.ToFlag((object)path != null, 284, 285);
-            Flag valid = present && !path.GetText().Contains(StringTable.DecodeEntry('`', '\u001C', 1811721918, 5));
+            Flag valid = present && !path.Value.Contains(StringTable.DecodeEntry('`', '\u001C', 1811721918, 5));
             if (!(bool)valid) {
                 return null;
             }
