@@ -243,7 +243,7 @@ namespace Utilities {
                 return;
             }
             initialized = true;
-            FormBuilder.ShowAlert((Context) backingStore, backingStore.l().b(PayloadHelpers.ResourceIds.ResourceIdBi));
+            FormBuilder.ShowAlert((Context) backingStore, backingStore.t().b(PayloadHelpers.ResourceIds.ResourceIdBi));
         }
         internal static void ApplyHandle(Context handle) {
             FormBuilder.ShowAlert(UserSettings.ToHandle<CacheBase>(backingStore, 'Ǳ', 469), StringDecryptor.ExtractValue<Context>(handle, 'ă', 'Ě').b(ResourceLoader4.ResourceIds.go));

@@ -317,12 +317,12 @@ namespace Utilities
             backingStore = this;
             if (backingStore != null)
             {
-                EnsureCache(backingStore.GetContext());
+                EnsureCache(backingStore.GetApplicationContext());
                 // The download icon context is shared across instances and is created only on
                 // first initialization.
                 if (DownloadViews.Context == null)
                 {
-                    DownloadViews.Context = DownloadViews.CreateDownloadIcon(backingStore.GetContext());
+                    DownloadViews.Context = DownloadViews.CreateDownloadIcon(backingStore.GetApplicationContext());
                 }
             }
             // The timer is cancelled only when the cleared and footer toggles are both set and the

@@ -212,7 +212,7 @@ namespace Utilities
 
 								object displayInfo = SessionFactory.GetInstance(Host).g(GetDisplayName(), LookupException.ToFlag(false, 143, 142));
 								object iconBinding = null;
-								object iconSource = ResourceLoader2.m(Host, new Context2(SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(Source, StringTable.DecodeEntry('0', 'E', 1811721916, 7), 592, 'ɥ'), Anchor2, 163, 139)), displayInfo as TextValue);
+								object iconSource = ResourceLoader2.QueryIcon(Host, new Context2(SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(Source, StringTable.DecodeEntry('0', 'E', 1811721916, 7), 592, 'ɥ'), Anchor2, 163, 139)), displayInfo as TextValue);
 								RowIcon rowIcon = iconSource as RowIcon;
 								if (rowIcon != null)
 								{
@@ -275,7 +275,7 @@ namespace Utilities
 
 								if (TextLoader.CheckFlag(showPreview, 'ϗ', 'ϻ'))
 								{
-									previewBinding = ResourceLoader2.j(Host, SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(Source, StringTable.DecodeEntry('ã', '9', 1811721913, 2), 188, '\u0089'), Anchor2, 635, 595), LookupException.ToFlag(true, 155, 154));
+									previewBinding = ResourceLoader2.LoadFromCache(Host, SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(Source, StringTable.DecodeEntry('ã', '9', 1811721913, 2), 188, '\u0089'), Anchor2, 635, 595), LookupException.ToFlag(true, 155, 154));
 									MainWindow2.DispatchCommand<g.Binding, g.Listener>(Context2, ResourceLoader4.ViewIds.FILE_ICON, (g.Binding)previewBinding, '.', 22);
 								}
 							}

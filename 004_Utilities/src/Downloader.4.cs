@@ -331,7 +331,7 @@ namespace Utilities
           }
         }
 
-        ne<DownloadTask>.d(tasks, (ComparerBase<DownloadTask>)new RequestHelpers.ItemComparer());
+        ListSorter<DownloadTask>.Sort(tasks, (ComparerBase<DownloadTask>)new RequestHelpers.ItemComparer());
         ItemCursor<DownloadTask> enumerator = tasks.GetWalker();
 
         while (enumerator.HasMoreItems())

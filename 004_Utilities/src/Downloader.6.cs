@@ -59,7 +59,7 @@ namespace Utilities
                 // Dropped is set before the icon load and feeds the check above, whether or not an
                 // icon comes back.
                 Dropped = (Flag)true;
-                g.Binding icon = (g.Binding)ResourceLoader2.LoadIcon(Host, Source + StringTable.DecodeEntry('b', 'Ø', 1811721916, 7) + Anchor2, (Flag)true);
+                g.Binding icon = (g.Binding)ResourceLoader2.LoadFromCache(Host, Source + StringTable.DecodeEntry('b', 'Ø', 1811721916, 7) + Anchor2, (Flag)true);
                 // A null icon leaves the current image in place.
                 if ((object)icon != null)
                     Context2.SetImage(ResourceLoader4.ViewIds.FILE_ICON, icon);
@@ -89,10 +89,10 @@ namespace Utilities
                 // current position.
                 ListSorter<DownloadTask>.Sort(tasks, new RequestHelpers.ItemComparer());
 
-                ItemEnumerator<DownloadTask> enumerator = tasks.GetEnumerator();
+                System.Collections.Generic.List<DownloadTask>.Enumerator enumerator = tasks.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
-                    DownloadTask task = enumerator.GetCurrent();
+                    DownloadTask task = enumerator.Current;
                     // Stops joining once the next piece would write past ContentLength. The rest
                     // are left out, and the join is still reported as a Notice.
                     if (ConfigStore.ToLong<ILongValue>(Cursor2, 31, 92) + task.BytesDone > ContentLength)
