@@ -27,7 +27,7 @@ namespace Utilities
         internal static TextValue GetItemAt<T0>(T0 source, int index, int keyA, char keyB)
             where T0 : TextValue
         {
-            return source.w(index);
+            return source.Truncate(index);
         }
 
         [System.Security.SecuritySafeCritical]

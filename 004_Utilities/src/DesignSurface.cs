@@ -27,7 +27,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static Worker.ao ReadFlags<T0>(T0 worker, int key1, int key2) where T0 : Worker
         {
-            return worker.GetState();
+            return worker.Life;
         }
 
         [SecuritySafeCritical]
@@ -77,7 +77,7 @@ namespace Utilities
             [SecuritySafeCritical]
             internal static object ResolveValue<T0, T1>(T0 service, T1 name, int key1, int key2) where T0 : CacheBase where T1 : TextValue
             {
-                return service.GetService(name);
+                return service.a(name);
             }
 
             [SecuritySafeCritical]

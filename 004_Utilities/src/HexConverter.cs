@@ -52,7 +52,7 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static object Resolve<T0, T1, T2>(T0 provider, T1 level, T2 tag, int key1, int key2) where T0 : CacheProvider where T1 : class where T2 : class
+        internal static ReaderLock Resolve<T0, T1, T2>(T0 provider, T1 level, T2 tag, int key1, int key2) where T0 : CacheProvider where T1 : class where T2 : class
         {
             return provider.CreateLock((string)(object)level, (string)(object)tag);
         }

@@ -60,7 +60,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void ReleaseResources<T0>(T0 dialog, int key1, int key2) where T0 : g.Disposable
         {
-            dialog.ReleaseWindow();
+            dialog.ee();
         }
 
         [SecuritySafeCritical]

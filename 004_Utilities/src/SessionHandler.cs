@@ -13,7 +13,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void BindHandler<T0, T1>(T1 views, int viewId, T0 text, int key1, int key2) where T0 : y.ColumnKey where T1 : g.Listener
         {
-            views.SetText(viewId, text);
+            views.SetText(viewId, (TextValue)(string)text);
         }
 
         [SecuritySafeCritical]

@@ -43,7 +43,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void ProcessRequest<T0>(T0 view, int value, int key1, int key2) where T0 : g.CommandGroup
         {
-            view.SetVisibility(value);
+            g.CommandGroup.SetVisibility(view, value);
         }
 
         [SecuritySafeCritical]
