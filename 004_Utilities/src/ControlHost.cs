@@ -10,7 +10,7 @@ namespace Utilities
     /// Sealed host that holds the form title and shared style values and links its scope object
     /// back to itself when bound.
     /// </summary>
-    internal sealed class ControlHost : HostContext
+    internal sealed partial class ControlHost : HostContext
     {
         /// <summary>
         /// Keys XOR 73 ask whether the flag is false (the test before an &amp; chain), keys XOR 74
