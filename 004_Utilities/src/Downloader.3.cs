@@ -173,7 +173,7 @@ namespace Utilities
 					}
 					else if (Mode == ErrorCodes2.ContentKind.Archive)
 					{
-						iconId = ServiceEndpoints.age;
+						iconId = ServiceEndpoints.ZeroC;
 						typeIconId = ServiceEndpoints.ZeroF;
 						if (TextLoader.CheckFlag(Buffered, 'ς', 'Ϯ'))
 						{
