@@ -15,12 +15,12 @@ namespace Utilities
 
         internal static TextValue Attach(TextValue value, int index)
         {
-            return TextValue.p(Downloader.Combine<object, object, object>(Helpers.LookupTable.DecodeText(typeof(Helpers.LookupTable), 5, 969720284), index, StringDecryptor.DecodeString(3, 331856114, 10L, null), 265, 'Ĭ'), value);
+            return TextValue.Combine(Downloader.Combine<object, object, object>(Helpers.LookupTable.DecodeText(typeof(Helpers.LookupTable), 5, 969720284), index, StringDecryptor.DecodeString(3, 331856114, 10L, null), 265, 'Ĭ'), value);
         }
 
         internal static TextValue AttachAndMark(TextValue value, int index)
         {
-            TextValue result = TextValue.p(Downloader.Combine<object, object, object>(StringDecryptor.DecodeString(5, 331856112, 15L, null), index, StringDecryptor.DecodeString(4, 331856117, 2L, null), 527, 'Ȫ'), value);
+            TextValue result = TextValue.Combine(Downloader.Combine<object, object, object>(StringDecryptor.DecodeString(5, 331856112, 15L, null), index, StringDecryptor.DecodeString(4, 331856117, 2L, null), 527, 'Ȫ'), value);
             return result;
         }
 
@@ -30,11 +30,11 @@ namespace Utilities
             object current = new TextValue(value);
             // Pads on the left one padChar per pass until n() reaches length; input already that
             // long comes back unpadded. Example: "7" with length 3 and '0' gives "007".
-            while (((TextValue)current).n() < length)
+            while (((TextValue)current).GetLength() < length)
             {
-                current = ObjectConverters.CastEntry<string>(NetworkHelpers3.ConcatStrings<string, string>(padChar.ToString(), ((TextValue)current).r, 'ɓ', 604), 'ķ', 'ņ');
+                current = ObjectConverters.CastEntry<string>(NetworkHelpers3.ConcatStrings<string, string>(padChar.ToString(), ((TextValue)current).Value, 'ɓ', 604), 'ķ', 'ņ');
             }
-            return ((TextValue)current).l();
+            return ((TextValue)current).Duplicate();
         }
 
         [System.Security.SecuritySafeCritical]
@@ -61,7 +61,7 @@ namespace Utilities
         {
             // The argument is cast to string, so a T1 that is not a string throws
             // InvalidCastException here.
-            System.Array nodes = value.f((string)(object)argument);
+            System.Array nodes = value.SplitToArray((string)(object)argument);
             // This cast needs the returned array to really be a TextValue[]; a different array
             // type throws.
             return (TextValue[])(object)nodes;

@@ -178,7 +178,7 @@ namespace Utilities
 			{
 				DownloadForm.act = (Flag)true;
 				DownloadViews.ScheduleDelayedAction(base.Host);
-				FormBuilder.AddMessage(base.Settings, ErrorCodes2.hv);
+				FormBuilder.AddMessage(base.Settings, ErrorCodes2.CodeV);
 			}
 			ExecuteSynchronized();
 			// Reset after closing so this dialog instance can start another download.
@@ -199,7 +199,7 @@ namespace Utilities
 			{
 				DownloadForm.act = (Flag)true;
 				DownloadViews.ScheduleDelayedAction(base.Host);
-				FormBuilder.AddMessage(base.Settings, ErrorCodes2.hv);
+				FormBuilder.AddMessage(base.Settings, ErrorCodes2.CodeV);
 			}
 			ExecuteSynchronized();
 			syncState.IsCompleted = false;
@@ -329,7 +329,7 @@ namespace Utilities
 			Flag hasPrefix = (Flag)((object)DownloadState.Prefix != null);
 			// The save prompt shows only for a real URL, non-sequential mode, a single connection
 			// and an allowed save action; every condition must hold in that order.
-			Flag notDefault = hasPrefix && !DownloadState.Prefix.k((object)StringDecryptor.DecodeString(1, 331856313, 1L, action));
+			Flag notDefault = hasPrefix && !DownloadState.Prefix.ConvertTo((object)StringDecryptor.DecodeString(1, 331856313, 1L, action));
 			Flag notSequential = notDefault && !DownloadState.IsEnabled;
 			Flag singleConnection = notSequential && (Flag)(MainForm2.dn(base.Host) == 1);
 			Flag promptSave = singleConnection && FormBuilder.CreateSaveAction((Context)base.Host, Accessor.vk + StringTable.DecodeTypedEntry(0, typeof(FormBuilder.ApplyHandler), 968264329));
@@ -853,12 +853,12 @@ namespace Utilities
 				}
 				return;
 			}
-			if ((object)(IReadable)result != null && ValueComparer.ConvertToInt<IReadable>((IReadable)result, '͍', 871) == ErrorCodes2.hv)
+			if ((object)(IReadable)result != null && ValueComparer.ConvertToInt<IReadable>((IReadable)result, '͍', 871) == ErrorCodes2.CodeV)
 			{
 				this.OnInitialized(base.Host);
 				return;
 			}
-			if ((object)(IReadable)result != null && ValueComparer.ConvertToInt<IReadable>(result as IReadable, '̚', 816) == ErrorCodes2.hn)
+			if ((object)(IReadable)result != null && ValueComparer.ConvertToInt<IReadable>(result as IReadable, '̚', 816) == ErrorCodes2.CodeN)
 				return;
 			// This result code also saves a setting before running the pending setup.
 			if (result is IReadable && ValueComparer.ConvertToInt<IReadable>(result as IReadable, '\u001A', 48) == lt.avr)
@@ -907,7 +907,7 @@ namespace Utilities
 					ResponseHelper.WriteText<CommandOwner, string>(SizeLabel, DesignSurface.EntryComparer.ToStringKey<TextValue>(SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(base.Host, 'Ğ', 'ć'), ResourceLoader4.ResourceIds.la, 641, '˖'), StringDecoder.DecodeString(null, 7, 1746457897), 565, 'Ȁ'), (TextValue)sizeText, 998, 974), 459, 409), 883, 823);
 				}
 			}
-			bool hasDescription = ServiceEndpoints.LogFlagC && (object)DownloadState.Description != null && DownloadState.Description.d(ConfigStore.ResolveString(6, 1470444283, null));
+			bool hasDescription = ServiceEndpoints.LogFlagC && (object)DownloadState.Description != null && DownloadState.Description.MatchesPattern(ConfigStore.ResolveString(6, 1470444283, null));
 			Flag showProgress = (Flag)hasDescription;
 			// The progress window opens once per dialog; progressAcknowledged blocks it after the
 			// user continues.

@@ -11,7 +11,7 @@ namespace Utilities
     {
         private static void ApplyResult(int position)
         {
-            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 58, 36)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(1, position, 847213542), 'Ε', 'Ϥ'));
+            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 58, 36)).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(1, position, 847213542), 'Ε', 'Ϥ'));
             if (item.Mode == ErrorCodes2.ContentKind.Audio)
             {
                 DownloadViews.QueueDelete(Host, item);
@@ -20,7 +20,7 @@ namespace Utilities
 
         private static void Dispatch(int position)
         {
-            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 754, 748)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(5, position, 847213538), 'Ȯ', 'ɟ'));
+            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 754, 748)).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(5, position, 847213538), 'Ȯ', 'ɟ'));
             if (item.Mode == ErrorCodes2.ContentKind.Document || item.Mode == ErrorCodes2.ContentKind.Text)
             {
                 DownloadViews.QueueSnapshot((Context)Host, item, (Flag)false);
@@ -34,7 +34,7 @@ namespace Utilities
         /// </summary>
         private static void ProcessItems(int position, Flag force)
         {
-            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 599, 585)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 2, 847213543), 'Ȓ', 'ɣ'));
+            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 599, 585)).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 2, 847213543), 'Ȓ', 'ɣ'));
             if (item.Mode != ErrorCodes2.ContentKind.Archive)
             {
                 return;
@@ -76,7 +76,7 @@ namespace Utilities
 
         private static void SetLabel(int position)
         {
-            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 806, 824)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(5, 9, 847213538), 'ƶ', 'Ǉ'));
+            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 806, 824)).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(5, 9, 847213538), 'ƶ', 'Ǉ'));
             ResourceCache.y(Host, item.Source);
         }
 
@@ -86,7 +86,7 @@ namespace Utilities
         /// </summary>
         private static void ProcessRows(int position, Flag force)
         {
-            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 244, 234)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(6, 1, 847213537), 'ˈ', 'ʹ'));
+            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 244, 234)).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(6, 1, 847213537), 'ˈ', 'ʹ'));
             if (item.Mode != ErrorCodes2.ContentKind.Audio && item.Mode != ErrorCodes2.ContentKind.Document)
             {
                 return;
@@ -131,7 +131,7 @@ namespace Utilities
 
         private static void AppendText(int position)
         {
-            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 1002, 1012)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 1, 847213543), 'S', '"'));
+            Downloader item = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, position, 1002, 1012)).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 1, 847213543), 'S', '"'));
             if (item.Mode == ErrorCodes2.ContentKind.Audio || item.Mode == ErrorCodes2.ContentKind.Document)
             {
                 // Joins the source and the anchor with a decoded separator, and does so only for

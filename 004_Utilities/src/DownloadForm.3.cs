@@ -91,7 +91,7 @@ namespace Utilities
         {
             // The key is built from index, so the record and the key must refer to the same entry.
             // The cast throws if the stored value is not a Downloader.
-            Downloader downloader = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, index, 90, 68)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(6, index, 847213537), '\u038B', 'Ϻ'));
+            Downloader downloader = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, index, 90, 68)).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(6, index, 847213537), '\u038B', 'Ϻ'));
             if (downloader.Mode != ErrorCodes2.ContentKind.Audio
                 && downloader.Mode != ErrorCodes2.ContentKind.Font
                 && downloader.Mode != ErrorCodes2.ContentKind.Script
@@ -110,9 +110,9 @@ namespace Utilities
         /// </summary>
         private static void RefreshItems(Flag flag)
         {
-            for (int i = 0; i < BindingCache.entries.t(); i++)
+            for (int i = 0; i < BindingCache.entries.GetCount(); i++)
             {
-                Downloader downloader = (Downloader)BindingCache.entries.k(i);
+                Downloader downloader = (Downloader)BindingCache.entries.GetItem(i);
                 DownloadViews.QueueDownload((Context)Host, downloader, flag);
             }
         }
@@ -131,13 +131,13 @@ namespace Utilities
         {
             DictionaryStore<TextValue, object> store = (DictionaryStore<TextValue, object>)record;
             object progress = downloader.Progress;
-            store.f(ObjectConverters.CastEntry<string>(ResourceLoader3.DecodeString(1109385537, typeof(ServiceRouter), 1, 8L), '̝', 'ͬ'));
+            store.RemoveKey(ObjectConverters.CastEntry<string>(ResourceLoader3.DecodeString(1109385537, typeof(ServiceRouter), 1, 8L), '̝', 'ͬ'));
             // The stored value is progress joined with a decoded string, not the raw progress
             // object.
-            store.f(ObjectConverters.CastEntry<string>(ResourceLoader3.DecodeString(1109385537, typeof(BrowserHelpers), 1, 5L), 'ͣ', '̒'), (object)Helpers.LookupTable.ConcatPair<object, object>(progress, StringDecoder.DecodeString(null, 8, 1746457727), '͌', 849));
+            store.AddItem(ObjectConverters.CastEntry<string>(ResourceLoader3.DecodeString(1109385537, typeof(BrowserHelpers), 1, 5L), 'ͣ', '̒'), (object)Helpers.LookupTable.ConcatPair<object, object>(progress, StringDecoder.DecodeString(null, 8, 1746457727), '͌', 849));
             object label = downloader.Label2;
             store.f(ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('£', 'ç', 1811721986, 7), 'G', '6'));
-            store.f((TextValue)StringTable.DecodeEntry('Î', '\u000F', 1811721989, 0), (object)(label as TextValue));
+            store.RemoveKey((TextValue)StringTable.DecodeEntry('Î', '\u000F', 1811721989, 0), (object)(label as TextValue));
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace Utilities
         /// </summary>
         private static void ReleaseItem(int index)
         {
-            Downloader downloader = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, index, 569, 551)).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(4, index, 847213539), 'ȹ', 'Ɉ'));
+            Downloader downloader = (Downloader)((DictionaryStore<TextValue, object>)(Record)ConfigStore.FetchObject<IFetchable>(Owner, index, 569, 551)).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(4, index, 847213539), 'ȹ', 'Ɉ'));
             DownloadViews.RunDeferred((Context)Host, downloader, (Flag)false);
         }
 
@@ -287,7 +287,7 @@ namespace Utilities
                 TextValue text = (TextValue)FlowHelpers.LookupByName<string, Builder>(builder, ConnectionPolicy.BuildText(7, 12, 847213350), 223, 155);
                 FormBuilder.BuildStatusBar(title, text, Host);
             }
-            else if (reader != null && Helpers.ValueComparer.ConvertToInt<IReadable>(reader, 'Ģ', 264) == ErrorCodes2.he)
+            else if (reader != null && Helpers.ValueComparer.ConvertToInt<IReadable>(reader, 'Ģ', 264) == ErrorCodes2.CodeE)
             {
                 // These two lookups discard their results. Only the key read next is used.
                 FlowHelpers.LookupByName<string, Builder>(builder, StringDecoder.DecodeString(null, 6, 1746457956), 688, 756);

@@ -14,7 +14,7 @@ namespace Utilities {
             }
             DictionaryStore<TextValue, object> be = null;
             try {
-                be = ActiveRecords.k(bd);
+                be = ActiveRecords.GetItem(bd);
             } catch (Exception bq) {
                 // A failed lookup is logged and the selection change is dropped.
                 RequestValidator.LogException(bq, 152, 255);
@@ -23,7 +23,7 @@ namespace Utilities {
             object bf;
             // The looked-up entry is cast to Downloader without a check, so a different type here
             // throws and is not caught.
-            bf = (Downloader)be.y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 4, 847213543), 'ǒ', 'ƣ'));
+            bf = (Downloader)be.Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(0, 4, 847213543), 'ǒ', 'ƣ'));
             if (TextLoader.CheckFlag(Owner.Flag, '¸', '\u0094')) {
                 // Toggle: an already tracked cursor is removed, otherwise it is added with itself
                 // as both key and value.

@@ -69,7 +69,7 @@ namespace Utilities
 
 		internal static void WriteEntries(ResourceBase request, Downloader downloader)
 		{
-			IEnumerator<KeyValuePair<TextValue, TextValue>> entries = downloader.Map.p().GetEnumerator();
+			IEnumerator<KeyValuePair<TextValue, TextValue>> entries = downloader.Map.AsEnumerable().GetEnumerator();
 			try
 			{
 				while (entries.MoveNext())
@@ -101,7 +101,7 @@ namespace Utilities
 
 		internal static int GetEntryId(Record record)
 		{
-			return ((Downloader)((DictionaryStore<TextValue, object>)record).y(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(7, 1, 847213536), '\'', 'V'))).Cursor;
+			return ((Downloader)((DictionaryStore<TextValue, object>)record).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(7, 1, 847213536), '\'', 'V'))).Cursor;
 		}
 
 		private static void Activate(g.HostBase host, int slot, Downloader downloader)

@@ -180,12 +180,12 @@ namespace Utilities {
             // division has no zero-length guard.
             if (TextLoader.CheckFlag(downloader.IsTracked, '\u0095', '¹')) {
                 int percent = (int)((double)downloader.BytesRead / (double)downloader.ContentLength * 100d);
-                table.w(0, CreateStatusRecord(0, percent, AdapterCategory.Failed));
+                table.Set(0, CreateStatusRecord(0, percent, AdapterCategory.Failed));
                 return table;
             }
 
             if (downloader.Mode == ErrorCodes2.ContentKind.Archive) {
-                table.w(0, CreateStatusRecord(0, 100, AdapterCategory.Failed));
+                table.Set(0, CreateStatusRecord(0, 100, AdapterCategory.Failed));
                 return table;
             }
 
@@ -193,7 +193,7 @@ namespace Utilities {
             // download instead of per-segment records.
             if (TextLoader.CheckFlag(ProcessingService.Negate(useTotal, 'ɂ', 'ɪ'), 'Δ', 'θ')) {
                 int percent = (int)((double)downloader.ActiveCount / (double)downloader.ContentLength * 100d);
-                table.w(0, CreateStatusRecord(0, percent, AdapterCategory.Failed));
+                table.Set(0, CreateStatusRecord(0, percent, AdapterCategory.Failed));
                 return table;
             }
 
@@ -211,7 +211,7 @@ namespace Utilities {
                     int end = (int)((float)(entry.ResumeOffset + entry.BytesDone) / (float)downloader.ContentLength * 100f);
                     // The table is keyed by entry index, yet a segment is skipped when an existing
                     // key equals its start percent. The first entry added under a key wins.
-                    if (table.d(start))
+                    if (table.ContainsKey(start))
                         continue;
 
                     AdapterCategory state = AdapterCategory.Failed;
@@ -227,18 +227,18 @@ namespace Utilities {
                     if (TextLoader.CheckFlag(running, 'ȃ', 'ȯ'))
                         state = entry.GetResult();
 
-                    table.w(index, CreateStatusRecord(start, end, state));
+                    table.Set(index, CreateStatusRecord(start, end, state));
                 }
             }
 
             // Deferred leases fill at most Level slots; when the enumerator runs out, the
             // remaining slots get no lease and are skipped.
             if ((object)downloader.Deferred != null) {
-                var leases = (ItemEnumerator<Lease>)downloader.Deferred.x();
+                var leases = downloader.Deferred.GetWalker();
                 for (int slot = 0; slot < downloader.Level; slot++) {
                     Lease lease = null;
-                    if (leases.i())
-                        lease = (Lease)leases.a();
+                    if (leases.HasMoreItems())
+                        lease = (Lease)leases.TakeNext();
                     if (lease == null || downloader.ContentLength == 0L)
                         continue;
 
@@ -246,12 +246,12 @@ namespace Utilities {
                     int end = (int)((float)(lease.Expires + lease.Created) / (float)downloader.ContentLength * 100f);
                     // A lease that rounds to zero width, where start equals end, is left out, as
                     // is one whose start percent is already a key.
-                    if (start == end || table.d(start))
+                    if (start == end || table.ContainsKey(start))
                         continue;
 
                     // A lease record is stored under its slot number, which can replace an entry
                     // record written earlier under the same index.
-                    table.w(slot, CreateStatusRecord(start, end, AdapterCategory.Failed));
+                    table.Set(slot, CreateStatusRecord(start, end, AdapterCategory.Failed));
                 }
             }
 
@@ -263,9 +263,9 @@ namespace Utilities {
         /// </summary>
         public static Record CreateStatusRecord(int from, int to, AdapterCategory category) {
             Record record = new Record();
-            ((DictionaryStore<TextValue, object>)record).f(ObjectConverters.CastEntry<string>(Helpers.LookupTable.DecodeText(typeof(Lookup), 2, 969719903), 'ƃ', 'ǲ'), (object)from);
-            ((DictionaryStore<TextValue, object>)record).f(ObjectConverters.CastEntry<string>(StringTable.DecodeTypedEntry(8, typeof(FormBuilder.StartHandler), 968264746), '̌', 'ͽ'), (object)to);
-            ((DictionaryStore<TextValue, object>)record).f((TextValue)StringTable.DecodeEntry('U', 'ä', 1811722171, 5), (object)category);
+            ((DictionaryStore<TextValue, object>)record).AddItem(ObjectConverters.CastEntry<string>(Helpers.LookupTable.DecodeText(typeof(Lookup), 2, 969719903), 'ƃ', 'ǲ'), (object)from);
+            ((DictionaryStore<TextValue, object>)record).AddItem(ObjectConverters.CastEntry<string>(StringTable.DecodeTypedEntry(8, typeof(FormBuilder.StartHandler), 968264746), '̌', 'ͽ'), (object)to);
+            ((DictionaryStore<TextValue, object>)record).AddItem((TextValue)StringTable.DecodeEntry('U', 'ä', 1811722171, 5), (object)category);
             return record;
         }
 

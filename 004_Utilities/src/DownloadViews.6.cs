@@ -35,19 +35,19 @@ namespace Utilities
             public Component2 Window;
 
             /// <summary>
-            /// Adds the ha message only when a Context is bound; with a null Context this method
+            /// Adds the CodeA message only when a Context is bound; with a null Context this method
             /// does nothing.
             /// </summary>
             internal void Release(object state)
             {
                 if (Context != null)
                 {
-                    FormBuilder.AddMessage(Context, ErrorCodes2.ha);
+                    FormBuilder.AddMessage(Context, ErrorCodes2.CodeA);
                 }
             }
 
             /// <summary>
-            /// The Window is released only when it is present, but the hf message is always added,
+            /// The Window is released only when it is present, but the CodeF message is always added,
             /// even when Context is null.
             /// </summary>
             internal void Flush(object state)
@@ -57,7 +57,7 @@ namespace Utilities
                     ResponseHolder.ReleaseAll<Disposable>(Window, 520, 'Ɏ');
                 }
 
-                FormBuilder.AddMessage(Context, ErrorCodes2.hf);
+                FormBuilder.AddMessage(Context, ErrorCodes2.CodeF);
             }
 
             internal void OnFormClosed(object sender, FormClosedEventArgs e)
@@ -172,7 +172,7 @@ namespace Utilities
 
                 // The cast assumes target.k returns a boxed bool; any other result throws an
                 // InvalidCastException here.
-                if ((bool)target.k(StringDecryptor.DecodeString(6, 331856318, 13L, null)))
+                if ((bool)target.ConvertTo(StringDecryptor.DecodeString(6, 331856318, 13L, null)))
                 {
                     Log.br(StringTable.DecodeTypedEntry(7, typeof(NodeWrapper.ChildBuffer), 968264999));
                 }
@@ -197,7 +197,7 @@ namespace Utilities
                     return;
                 }
 
-                if ((bool)target.k(StringDecryptor.DecodeString(8, 331856304, 0L, null)))
+                if ((bool)target.ConvertTo(StringDecryptor.DecodeString(8, 331856304, 0L, null)))
                 {
                     Log.br(StringTable.DecodeTypedEntry(3, typeof(HelperError), 968264995));
                 }

@@ -50,7 +50,7 @@ namespace Utilities
             // The header is added only when the converted Prefix is text and passes the k check.
             Flag hasValue = ControlHost.EvaluateCondition(isText, '\u0004', 77)
                 ? isText
-                : isText & !(value as TextValue).k(StringDecryptor.DecodeString(8, 331856304, 12L, null));
+                : isText & !(value as TextValue).ConvertTo(StringDecryptor.DecodeString(8, 331856304, 12L, null));
             if ((bool)hasValue)
                 session.AddPair(ConfigStore.ResolveString(4, 1470443610, null), (string)(TextValue)value);
         }
@@ -91,7 +91,7 @@ namespace Utilities
                                 // skippedLines is 0, so every line read is kept. Raising it skips
                                 // that many leading lines.
                                 if (lineNumber > skippedLines)
-                                    lines.s(line as TextValue);
+                                    lines.AddItem(line as TextValue);
                                 line = MainForm.Produce<IComparableSource>(reader, 'j', 103);
                             }
                             LookupException.Pulse<IComparableSource>(reader, 'Ł', 299);
@@ -135,14 +135,14 @@ namespace Utilities
                                 // row of that id.
                                 serializer.SaveNumber(id, size);
                                 group = new TrackedList<Lease>();
-                                groups.s(group);
+                                groups.AddItem(group);
                             }
                             Lease lease = new Lease(start, end, created, expires);
                             lease.Revision = revision;
                             // Attempts carries the download id here, not a retry count. The
                             // restore loop below reads it back as the id.
                             lease.Attempts = id;
-                            group.s(lease);
+                            group.AddItem(lease);
                         }
 
                         foreach (TrackedList<Lease> leases in groups)

@@ -107,13 +107,13 @@ namespace Utilities {
 			}
 			// The last three sections are matched through the key's own k call rather than the
 			// shared flag check.
-			if ((bool)name.k((object)ConnectionPolicy.BuildText(3, 3, 847213501))) {
+			if ((bool)name.ConvertTo((object)ConnectionPolicy.BuildText(3, 3, 847213501))) {
 				return ResourceLoader4.XmlIds.settings_file;
 			}
-			if ((bool)name.k((object)ResourceLoader3.DecodeString(1109385604, typeof(TransferHandler), 1, 8L))) {
+			if ((bool)name.ConvertTo((object)ResourceLoader3.DecodeString(1109385604, typeof(TransferHandler), 1, 8L))) {
 				return ResourceLoader4.XmlIds.settings_service;
 			}
-			if ((bool)name.k((object)Downloader.DecodeString(5L, 8, 568809741))) {
+			if ((bool)name.ConvertTo((object)Downloader.DecodeString(5L, 8, 568809741))) {
 				return ResourceLoader4.XmlIds.settings_advanced;
 			}
 			return 0;
