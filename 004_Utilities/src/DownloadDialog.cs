@@ -134,7 +134,7 @@ namespace Utilities
 				if (TextLoader.CheckFlag(ProcessingService.Negate(blocked, 'Ȥ', 'Ȍ'), ';', '͒'))
 				{
 					pendingUri = FlowHelpers.ResolveValue<Command>(Helpers.LookupTable.ToDescriptor<HostContext>(this, 443, 406), 'ĉ', 'Ź');
-					pendingExtras = Helpers.LookupTable.ToDescriptor<HostContext>(this, 660, 697).t();
+					pendingExtras = Helpers.LookupTable.ToDescriptor<HostContext>(this, 660, 697).w;
 					pendingAction = DownloadViews.ReadLabel();
 					SetupDownload(pendingUri, pendingExtras, pendingAction);
 					DownloadViews.ResolveDownload(pendingUri, base.Host, (Flag)false);
@@ -271,23 +271,23 @@ namespace Utilities
 			{
 				bool hasUrl = (object)extras != null && (object)RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(2, 331856232, 4L, null), '\u008E', 'ÿ'), 416, 501) != null;
 				Flag hasKey = LookupException.ToFlag(hasUrl, 730, 731);
-				Flag useExtras = ControlHost.EvaluateCondition(hasKey, 'é', 160) ? hasKey : ResponseHelper.IntersectBits(hasKey, ProcessingService.Negate(NetworkHelpers2.ResolveValue<object, TextValue>(RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(3, 331856233, 4L, null), 'ǁ', 'ư'), 889, 812), StringDecryptor.DecodeString(8, 331856304, 14L, null), 144, 253), 'Ē', 'ĺ'), 293, 'ĳ');
+				Flag useExtras = ControlHost.EvaluateCondition(hasKey, 'é', 160) ? hasKey : ResponseHelper.IntersectBits(hasKey, ProcessingService.Negate(NetworkHelpers2.ResolveValue<object, TextValue>((TextValue)RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(3, 331856233, 4L, null), 'ǁ', 'ư'), 889, 812), StringDecryptor.DecodeString(8, 331856304, 14L, null), 144, 253), 'Ē', 'ĺ'), 293, 'ĳ');
 				if (TextLoader.CheckFlag(useExtras, '́', '̭'))
 				{
 					DownloadState.ContentLength = 0L;
 					DownloadState.Threshold = 0L;
-					DownloadState.Prefix = RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(5, 331856239, 12L, action), 'ͣ', '̒'), 644, 721);
-					DownloadState.Gateway = RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(4, 1, 847213377), 'Q', ' '), 233, 188);
+					DownloadState.Prefix = (TextValue)RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(5, 331856239, 12L, action), 'ͣ', '̒'), 644, 721);
+					DownloadState.Gateway = (TextValue)RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(4, 1, 847213377), 'Q', ' '), 233, 188);
 					Flag noUrl = LookupException.ToFlag((object)DownloadState.Prefix == null, 334, 335);
 					Flag emptyUrl = ControlHost.EvaluateCondition(noUrl, 'u', 63) ? noUrl : ResourceLoader3.CombineItems(noUrl, NetworkHelpers2.ResolveValue<object, TextValue>(DownloadState.Prefix, StringDecryptor.DecodeString(1, 331856313, 3L, action), 101, 8), 481, 'Ɛ');
 					// When the primary URL key is missing or empty, the second key is tried, then
 					// a fixed fallback string, so Prefix is never null past this point.
 					if (TextLoader.CheckFlag(emptyUrl, '̜', '̰'))
-						DownloadState.Prefix = RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(Command.m, 'ǲ', 'ƃ'), 478, 395);
+						DownloadState.Prefix = (TextValue)RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(Command.m, 'ǲ', 'ƃ'), 478, 395);
 					if ((object)DownloadState.Prefix == null)
 						DownloadState.Prefix = ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(2, 331856314, 8L, action), 'ʙ', '˨');
 					RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(StringDecryptor.DecodeString(0, 331856644, 13L, action), 'û', '\u008A'), 495, 442);
-					DownloadState.Anchor2 = RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('¼', '\u0095', 1811722028, 5), '\u0081', 'ð'), 941, 1016);
+					DownloadState.Anchor2 = (TextValue)RequestHelpers.ApplyTransform<Builder, TextValue>(extras, ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('¼', '\u0095', 1811722028, 5), '\u0081', 'ð'), 941, 1016);
 					// A name from the extras is normalised and marks the state as downloading, so
 					// later URL edits keep this name.
 					if ((object)DownloadState.Anchor2 != null)

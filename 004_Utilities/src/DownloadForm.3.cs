@@ -136,8 +136,8 @@ namespace Utilities
             // object.
             store.AddItem(ObjectConverters.CastEntry<string>(ResourceLoader3.DecodeString(1109385537, typeof(BrowserHelpers), 1, 5L), 'ͣ', '̒'), (object)Helpers.LookupTable.ConcatPair<object, object>(progress, StringDecoder.DecodeString(null, 8, 1746457727), '͌', 849));
             object label = downloader.Label2;
-            store.f(ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('£', 'ç', 1811721986, 7), 'G', '6'));
-            store.RemoveKey((TextValue)StringTable.DecodeEntry('Î', '\u000F', 1811721989, 0), (object)(label as TextValue));
+            store.RemoveKey(ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('£', 'ç', 1811721986, 7), 'G', '6'));
+            store.AddItem((TextValue)StringTable.DecodeEntry('Î', '\u000F', 1811721989, 0), (object)(label as TextValue));
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace Utilities
         /// </summary>
         private void ProcessCommand(Binding binding, EventArgs2 e)
         {
-            if ((object)Binding != (object)binding)
+            if ((object)Settings != (object)binding)
             {
                 return;
             }
