@@ -241,10 +241,10 @@ namespace Utilities
 				downloader.AppendText(RequestHelper.ConcatValues<TextValue, string>(RequestHelper.ConcatValues<TextValue, string>(ControlHelpers2.CastToElement<TextValue>(RequestHelper.ConcatValues<TextValue, string>(SyncedOperation.CombineValues<TextValue, TextValue>(cachedKey, (TextValue)segment, 414, 438), Helpers.LookupTable.DecodeText(typeof(ShellPage.ActionCache), 2, 969720155), 870, '͓'), response.GetStatusCode(), 1006, 'ϴ'), MainForm2.DecodeString(1857159911, 2, 1, typeof(NetworkAdapterInfo)), 20, '!'), response.GetResponseText(), 461, 'Ǹ'));
 				throw new y.ProtocolException(ConnectionPolicy.JoinStrings(new object[] { StringTable.DecodeTypedEntry(5, typeof(lt.fe), 968265047), (object)response.GetStatusCode(), StringDecoder.DecodeString(null, 7, 1746457897), response.GetResponseText() }, 329, 298));
 			}
-			// A range request for an entry that already has progress (v > 0) must come back with
+			// A range request for an entry that already has progress (BytesDone > 0) must come back with
 			// the status held in ResourceBase.MaxRetryCount. Any other status means the server
 			// ignored the range, so the download cannot resume from this entry.
-			if (index >= 0 && downloader.Entries[index].v > 0L && response.GetStatusCode() != ResourceBase.MaxRetryCount)
+			if (index >= 0 && downloader.Entries[index].BytesDone > 0L && response.GetStatusCode() != ResourceBase.MaxRetryCount)
 			{
 				downloader.Lead = ObjectConverters.CastEntry<string>(Downloader.Combine<object, object, object>((object)response.GetStatusCode(), MainForm2.DecodeString(1857159905, 4, 0, typeof(LookupException)), response.GetResponseText(), 679, 'ʂ'), 'ˑ', 'ʠ');
 				object message = ObjectConverters.CastEntry<string>(ConfigStore.ResolveString(4, 1470443621, null), 'Ⱥ', 'ɋ');

@@ -46,19 +46,19 @@ namespace Utilities {
                 Context.isStrict = LookupException.ToFlag(false, 967, 966);
             }
             // Orientation 1 maps to portrait and 2 to landscape; any other value leaves the stored
-            // orientation as it is. Reload runs only when the stored value differs, so repeated
-            // calls with the same orientation do not reload.
+            // orientation as it is. The cache is cleared only when the stored value differs, so repeated
+            // calls with the same orientation do not clear it.
             if (MainForm2.GetOrientation(host) == 1) {
                 if (ResourceLoader2.DefaultTimeout != global::y.AppResources.Config.Orientation.Portrait) {
-                    Context.Reload();
-                    // The new orientation is stored after the reload, so a reload that throws
+                    Context.ClearCache();
+                    // The new orientation is stored after the cache is cleared, so a clear that throws
                     // leaves the old value in place and the next call tries again.
                     ResourceLoader2.DefaultTimeout = global::y.AppResources.Config.Orientation.Portrait;
                 }
                 return;
             }
             if (MainForm2.GetOrientation(host) == 2 && ResourceLoader2.DefaultTimeout != global::y.AppResources.Config.Orientation.Landscape) {
-                Context.Reload();
+                Context.ClearCache();
                 ResourceLoader2.DefaultTimeout = global::y.AppResources.Config.Orientation.Landscape;
             }
         }
