@@ -27,10 +27,10 @@ namespace Utilities {
             if (TextLoader.CheckFlag(Owner.Flag, '¸', '\u0094')) {
                 // Toggle: an already tracked cursor is removed, otherwise it is added with itself
                 // as both key and value.
-                if (Owner.Lookup.d(((Downloader)bf).Cursor)) {
-                    Owner.Lookup.l(((Downloader)bf).Cursor);
+                if (Owner.Lookup.ContainsKey(((Downloader)bf).Cursor)) {
+                    Owner.Lookup.RemoveKey(((Downloader)bf).Cursor);
                 } else {
-                    Owner.Lookup.w(((Downloader)bf).Cursor, ((Downloader)bf).Cursor);
+                    Owner.Lookup.Set(((Downloader)bf).Cursor, ((Downloader)bf).Cursor);
                 }
                 BrowserHelpers.Finish(Owner, 582, 'ɞ');
             } else {

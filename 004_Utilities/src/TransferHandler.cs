@@ -12,7 +12,7 @@ using Binding = global::g.Binding;
 /// percent done. Run adds the rows the list lacks; Process brings a row's cells up to date.
 /// Rebind sets the icon size. GetItem gives the Record at a position.
 /// </summary>
-internal class TransferHandler : Grid2, IFetchable {
+internal partial class TransferHandler : Grid2, IFetchable {
     // Selectors of hidden strings (typeof only).
     internal sealed class DeliveryState {
     }
