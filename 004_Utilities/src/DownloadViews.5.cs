@@ -11,7 +11,7 @@ namespace Utilities {
     internal sealed partial class DownloadViews {
         /// <summary>
         /// Returns true as soon as any of the four toggles lets its check pass. Otherwise the text
-        /// is compared with three names in turn, and each match shows its own message. Any other
+        /// is lower-cased and checked for three prefixes in turn; each match shows its own message. Any other
         /// text shows a general alert that includes it. Every failing path returns false.
         /// </summary>
         internal static Flag ValidateOperand(Context context, TextValue text) {
@@ -45,17 +45,17 @@ namespace Utilities {
             if (TextLoader.CheckFlag(allowed, '\'', '\u000B'))
                 return (Flag)true;
 
-            if (text.x().q(MainForm2.DecodeString(1857159961, 7, 30, typeof(OptionsPage)))) {
+            if (text.LowerCase().StartsWithText(MainForm2.DecodeString(1857159961, 7, 30, typeof(OptionsPage)))) {
                 FormBuilder.HookSave(context, context.t().b(ResourceLoader4.ResourceIds.um));
                 return (Flag)false;
             }
 
-            if (text.x().q(Helpers.LookupTable.DecodeText(typeof(DownloadViews.ItemMarker), 7, 969719985))) {
+            if (text.LowerCase().StartsWithText(Helpers.LookupTable.DecodeText(typeof(DownloadViews.ItemMarker), 7, 969719985))) {
                 FormBuilder.HookSave(context, context.t().b(ResourceLoader4.ResourceIds.uf));
                 return (Flag)false;
             }
 
-            if (text.x().q(StringTable.DecodeEntry('\u008C', '^', 1811720792, 2))) {
+            if (text.LowerCase().StartsWithText(StringTable.DecodeEntry('\u008C', '^', 1811720792, 2))) {
                 FormBuilder.HookSave(context, context.t().b(ResourceLoader4.ResourceIds.kj));
                 return (Flag)false;
             }
