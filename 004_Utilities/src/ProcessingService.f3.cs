@@ -14,7 +14,7 @@ namespace Utilities
         {
             if ((bool)create && BindingCache.backingStore == null)
             {
-                ((Context)host).f(new Command((TextValue)string.Empty, (ColumnValue)null, (Context)host, ServiceEndpoints.TertiaryBinding));
+                ((Context)host).f(DownloadViews.CreateDefaultRecord((Context)host, (TextValue)string.Empty));
             }
             if (binding != null && BindingCache.backingStore != null)
             {
