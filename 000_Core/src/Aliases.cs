@@ -19,3 +19,4 @@ global using ActionWrapper = App.Data.ThreadEntry;
 global using yi = App.Data.RegexMatcher;
 global using lw = Utilities.Accessor;
 global using Record = y.ListItem;
+global using LookupTables = y.LookupTables;

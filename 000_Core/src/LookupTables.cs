@@ -1,6 +1,6 @@
 namespace y
 {
-    public static class LookupTables
+    public static partial class LookupTables
     {
     }
 }

@@ -234,7 +234,7 @@ namespace Utilities {
             // Deferred leases fill at most Level slots; when the enumerator runs out, the
             // remaining slots get no lease and are skipped.
             if ((object)downloader.Deferred != null) {
-                var leases = (ItemEnumerator<Lease>)downloader.Deferred.x();
+                var leases = (System.Collections.Generic.List<Lease>.Enumerator)downloader.Deferred.x();
                 for (int slot = 0; slot < downloader.Level; slot++) {
                     Lease lease = null;
                     if (leases.i())

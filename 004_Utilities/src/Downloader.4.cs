@@ -331,8 +331,8 @@ namespace Utilities
           }
         }
 
-        ne<DownloadTask>.d(tasks, (ComparerBase<DownloadTask>)new RequestHelpers.ItemComparer());
-        ItemEnumerator<DownloadTask> enumerator = tasks.x();
+        ListSorter<DownloadTask>.Sort(tasks, (ComparerBase<DownloadTask>)new RequestHelpers.ItemComparer());
+        System.Collections.Generic.List<DownloadTask>.Enumerator enumerator = tasks.x();
 
         while (enumerator.i())
         {

@@ -79,7 +79,7 @@ tasks.s(Entries[i]);
 }
 }
 TrackedList<Lease> leases = new TrackedList<Lease>();
-ItemEnumerator<DownloadTask> enumerator = tasks.x();
+System.Collections.Generic.List<DownloadTask>.Enumerator enumerator = tasks.x();
 while (enumerator.i())
 {
 DownloadTask task = enumerator.a();

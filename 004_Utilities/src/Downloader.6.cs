@@ -89,7 +89,7 @@ namespace Utilities
                 // current position.
                 ListSorter<DownloadTask>.Sort(tasks, new RequestHelpers.ItemComparer());
 
-                ItemEnumerator<DownloadTask> enumerator = tasks.GetEnumerator();
+                System.Collections.Generic.List<DownloadTask>.Enumerator enumerator = tasks.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     DownloadTask task = enumerator.GetCurrent();

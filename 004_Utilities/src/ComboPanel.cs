@@ -1,0 +1,9 @@
+namespace Utilities
+{
+    /// <summary>Holds a table that drives the state machines of ActionMenu (uj.each.clr.cs).</summary>
+    internal static class ComboPanel
+    {
+        // control-flow table: values still to be worked out
+        internal static byte[] Table = new byte[138];
+    }
+}
