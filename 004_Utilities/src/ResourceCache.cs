@@ -6,7 +6,8 @@ namespace Utilities
 
     /// <summary>
     /// What the program knows about a downloaded file from its path: its name, whether it is
-    /// there, and whether it is a picture (l) or a video (fs), which get a preview. The kind
+    /// there, and whether it is a picture (l), a video (fs) or a sound (z), which the program shows itself;
+    /// q opens any other file outside. The kind
     /// comes from the file name's MIME type. The other calls that files make on ResourceCache
     /// are not written yet.
     /// </summary>
@@ -28,6 +29,25 @@ namespace Utilities
         internal static Flag fs(object host, TextValue path)
         {
             return HasKind(path, "video/");
+        }
+
+        /// <summary>True when the file is a sound. The host is not needed to tell.</summary>
+        internal static Flag z(object host, TextValue path)
+        {
+            return HasKind(path, "audio/");
+        }
+
+        /// <summary>
+        /// Opens a file that the program does not show itself with the program the system has
+        /// for it.
+        /// </summary>
+        internal static void q(object host, object file)
+        {
+            if (file == null)
+            {
+                return;
+            }
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(file.ToString()) { UseShellExecute = true });
         }
 
         /// <summary>True when a file or folder is at the path.</summary>
