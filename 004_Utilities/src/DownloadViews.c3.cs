@@ -67,5 +67,21 @@ namespace Utilities
                 DisposeSafely(Form);
             }
         }
+
+        /// <summary>
+        /// QueueDelete's worker: hands the (sound) download to the service, which applies its
+        /// state and so flushes its entries (command H).
+        /// </summary>
+        internal sealed class RecordReader
+        {
+            internal HostContext Root;
+
+            internal Downloader Source;
+
+            internal void Read()
+            {
+                RunDeferred((Context)Root, Source, (Flag)false);
+            }
+        }
     }
 }
