@@ -1,12 +1,55 @@
 namespace Utilities
 {
     /// <summary>
-    /// Holds a table that drives the state machines of ActionMenu (uj.each.clr.cs). The session
-    /// lookups that other files call on it (GetInstance, IsValid) are not written yet.
+    /// The MIME types of files by name or extension, shared by every caller (GetInstance): the
+    /// open command of a finished download and its icon query take the type, and IsValid tells
+    /// whether a file name has a known type. It also holds a table that drives the state
+    /// machines of ActionMenu (uj.each.clr.cs).
     /// </summary>
-    internal static partial class SessionFactory
+    internal sealed partial class SessionFactory
     {
         // control-flow table: values still to be worked out
         internal static char[] CharTable = new char[158];
+
+        private static readonly SessionFactory Shared = new SessionFactory();
+
+        private SessionFactory()
+        {
+        }
+
+        /// <summary>The one instance; the context is not needed to give it.</summary>
+        internal static SessionFactory GetInstance(object context)
+        {
+            return Shared;
+        }
+
+        /// <summary>True when the file name's type is known.</summary>
+        internal static Flag IsValid(TextValue name)
+        {
+            return (object)Shared.g(name, false) != null;
+        }
+
+        /// <summary>
+        /// The MIME type of a file name or a bare extension ("mp3"), or null when it is not
+        /// known. The flag does not change the answer.
+        /// </summary>
+        internal TextValue g(TextValue name, Flag preferred)
+        {
+            if ((object)name == null)
+            {
+                return null;
+            }
+            string text = (string)name;
+            if (text.Length == 0)
+            {
+                return null;
+            }
+            if (text.IndexOf('.') < 0)
+            {
+                text = "." + text;
+            }
+            string type = System.Web.MimeMapping.GetMimeMapping(text);
+            return type == "application/octet-stream" ? null : (TextValue)type;
+        }
     }
 }
