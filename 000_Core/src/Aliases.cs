@@ -20,3 +20,4 @@ global using yi = App.Data.RegexMatcher;
 global using lw = Utilities.Accessor;
 global using Record = y.ListItem;
 global using LookupTables = y.LookupTables;
+global using oh = y.TypeBinding;

@@ -5,7 +5,7 @@ namespace y
     /// <summary>
     /// A class of the program that a command names: the screen or service to start.
     /// </summary>
-    public class TypeBinding
+    public partial class TypeBinding
     {
         public readonly Type Type;
 

@@ -1,0 +1,17 @@
+namespace y
+{
+    public partial class TypeBinding
+    {
+        /// <summary>
+        /// The icon of the screen that opens a file (ResourceLoader2.QueryIcon shows it): the
+        /// screens are the program's own, so it is the program's icon.
+        /// </summary>
+        internal Utilities.RowIcon n(IRequest register)
+        {
+            using (System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(CommandTarget.BaseDirectory + AppFlags.IconName))
+            {
+                return new Utilities.RowIcon(icon.ToBitmap());
+            }
+        }
+    }
+}
