@@ -7,7 +7,8 @@ namespace Utilities
     /// <summary>
     /// What the program knows about a downloaded file from its path: its name, whether it is
     /// there, and whether it is a picture (l), a video (fs) or a sound (z), which the program shows itself;
-    /// q opens any other file outside. The kind
+    /// q opens any other file outside;
+    /// ha gives the file name, n shows a short message. The kind
     /// comes from the file name's MIME type. The other calls that files make on ResourceCache
     /// are not written yet.
     /// </summary>
@@ -17,6 +18,18 @@ namespace Utilities
         internal static IComparable<TextValue> hc(TextValue path)
         {
             return (TextValue)Path.GetFileName((string)path);
+        }
+
+        /// <summary>The file name of a path, as the path box gives it.</summary>
+        internal static TextValue ha(TextValue path)
+        {
+            return (object)path == null ? null : (TextValue)Path.GetFileName((string)path);
+        }
+
+        /// <summary>Shows a short message over the window of the context.</summary>
+        internal static void n(object context, TextValue text)
+        {
+            iy.MakeText((Context)context, text, iy.q).yx();
         }
 
         /// <summary>True when the file is a picture. The host is not needed to tell.</summary>
