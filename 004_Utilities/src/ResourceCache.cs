@@ -8,7 +8,8 @@ namespace Utilities
     /// What the program knows about a downloaded file from its path: its name, whether it is
     /// there, and whether it is a picture (l), a video (fs) or a sound (z), which the program shows itself;
     /// q opens any other file outside;
-    /// ha gives the file name, n shows a short message. The kind
+    /// ha gives the file name, n shows a short message; hg and ReportLoadError
+    /// read and write a picture of the thumbnail cache. The kind
     /// comes from the file name's MIME type. The other calls that files make on ResourceCache
     /// are not written yet.
     /// </summary>
@@ -30,6 +31,24 @@ namespace Utilities
         internal static void n(object context, TextValue text)
         {
             iy.MakeText((Context)context, text, iy.q).yx();
+        }
+
+        /// <summary>
+        /// The picture of a file of the thumbnail cache, as it was stored (at full size); null
+        /// when the file is no picture.
+        /// </summary>
+        internal static g.Binding hg(Context2 file)
+        {
+            return (g.Binding)g.@in.n(file.p(), int.MaxValue);
+        }
+
+        /// <summary>
+        /// Stores a freshly decoded picture as the file of the thumbnail cache, so that a later
+        /// load takes it from there.
+        /// </summary>
+        internal static void ReportLoadError(g.Binding picture, Context2 file)
+        {
+            picture.AddToCache(file.Path);
         }
 
         /// <summary>True when the file is a picture. The host is not needed to tell.</summary>
