@@ -8,7 +8,7 @@ namespace Utilities
     /// What the program knows about a downloaded file from its path: its name, whether it is
     /// there, and whether it is a picture (l), a video (fs) or a sound (z), which the program shows itself;
     /// q opens any other file outside;
-    /// ha gives the file name, n shows a short message; hg and ReportLoadError
+    /// ha gives the file name, hk its extension, n shows a short message; hg and ReportLoadError
     /// read and write a picture of the thumbnail cache. The kind
     /// comes from the file name's MIME type. The other calls that files make on ResourceCache
     /// are not written yet.
@@ -25,6 +25,15 @@ namespace Utilities
         internal static TextValue ha(TextValue path)
         {
             return (object)path == null ? null : (TextValue)Path.GetFileName((string)path);
+        }
+
+        /// <summary>
+        /// The type of a file by its name: the extension in lower case without the dot (empty
+        /// when there is none). The list picks the row's icon by it.
+        /// </summary>
+        internal static TextValue hk(TextValue name)
+        {
+            return (TextValue)Path.GetExtension((string)name).TrimStart('.').ToLowerInvariant();
         }
 
         /// <summary>Shows a short message over the window of the context.</summary>
