@@ -57,6 +57,13 @@ namespace Utilities
     }
 
     /// <summary>Names an entry of a hidden-string table; only its type is used.</summary>
+    internal static class DependencyGraph
+    {
+        /// <summary>Names an entry of a hidden-string table; only its type is used.</summary>
+        internal sealed class NodeInfo { }
+    }
+
+    /// <summary>Names an entry of a hidden-string table; only its type is used.</summary>
     internal static class RequestHandler
     {
         /// <summary>Names an entry of a hidden-string table; only its type is used.</summary>
