@@ -78,12 +78,12 @@ namespace Utilities
             {
                 value = (TextValue)BrowserControlHelper.CreateHandle<TextValue>(value, 0, Helpers.LookupTable.MeasureItem<TextValue>(value, 410, 'ƚ') - 1, 477, 416);
             }
-            int index = value.n(ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('?', 'D', 1811721916, 7), 'Ŷ', 'ć'));
+            int index = value.IndexOfText(ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('?', 'D', 1811721916, 7), 'Ŷ', 'ć'));
             // index > 0 skips both a marker that is not found and one at position 0, which would
             // leave the text unchanged anyway.
             if (index > 0)
             {
-                value = (TextValue)value.w(index + 1);
+                value = (TextValue)value.Truncate(index + 1);
             }
             return value;
         }
@@ -111,7 +111,7 @@ namespace Utilities
             // unchanged.
             if (end > 0)
             {
-                return (TextValue)text.l(0, end);
+                return (TextValue)text.Slice(0, end);
             }
             return text;
         }
@@ -526,7 +526,7 @@ namespace Utilities
                 secondsText = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857160998, 0, 27, typeof(ij)), secondsText, 690, 728);
             }
             TextValue result = (TextValue)SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(minutesText, Helpers.LookupTable.DecodeText(typeof(RequestHandler), 3, 969720154), 575, 'Ȋ'), secondsText, 393, 417);
-            if ((bool)!hoursText.k((object)StringDecryptor.DecodeString(2, 331856314, totalSeconds, null)))
+            if ((bool)!hoursText.ConvertTo((object)StringDecryptor.DecodeString(2, 331856314, totalSeconds, null)))
             {
                 result = (TextValue)(hoursText + Helpers.LookupTable.DecodeText(typeof(DownloadViews.CommitHandlers), 7, 969720158) + result);
             }

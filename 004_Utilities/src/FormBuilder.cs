@@ -634,7 +634,7 @@ namespace Utilities
 			{
 				return LookupException.ToFlag(false, 577, 576);
 			}
-			return WindowHelper.ConvertHandle<Context>(context, '̑', '\u0378').f((string)path, true);
+			return WindowHelper.ConvertHandle<Context>(context, '̑', '\u0378').ReadBool((string)path, true);
 		}
 
 		internal static void ShowMessage(Context context, TextValue key)
@@ -752,11 +752,11 @@ namespace Utilities
 		internal static TrackedList<ColumnKey> CreateChoices()
 		{
 			TrackedList<ColumnKey> choices = new TrackedList<ColumnKey>();
-			choices.s(BrowserHelpers2.ConvertToUrlToken<string>(StringDecryptor.DecodeString(1, 331856006, 2L, null), 'ȴ', 561));
-			choices.s(BrowserHelpers2.ConvertToUrlToken<string>(ConfigStore.ResolveString(6, 1470444167, null), 'Ƙ', 413));
-			choices.s(BrowserHelpers2.ConvertToUrlToken<string>(ConnectionPolicy.BuildText(6, 9, 847213312), '϶', 1011));
-			choices.s(BrowserHelpers2.ConvertToUrlToken<string>(ResourceLoader3.DecodeString(1109385597, typeof(ResourceLoader2.ResultNotifier), 0, 4L), 'ƌ', 393));
-			choices.s((ColumnKey)Downloader.DecodeString(5L, 6, 568809683));
+			choices.AddItem(BrowserHelpers2.ConvertToUrlToken<string>(StringDecryptor.DecodeString(1, 331856006, 2L, null), 'ȴ', 561));
+			choices.AddItem(BrowserHelpers2.ConvertToUrlToken<string>(ConfigStore.ResolveString(6, 1470444167, null), 'Ƙ', 413));
+			choices.AddItem(BrowserHelpers2.ConvertToUrlToken<string>(ConnectionPolicy.BuildText(6, 9, 847213312), '϶', 1011));
+			choices.AddItem(BrowserHelpers2.ConvertToUrlToken<string>(ResourceLoader3.DecodeString(1109385597, typeof(ResourceLoader2.ResultNotifier), 0, 4L), 'ƌ', 393));
+			choices.AddItem((ColumnKey)Downloader.DecodeString(5L, 6, 568809683));
 			return choices;
 		}
 
@@ -806,11 +806,11 @@ namespace Utilities
 			{
 				result = 2;
 			}
-			if ((bool)value.k(Downloader.DecodeString(3L, 3, 568809671)))
+			if ((bool)value.ConvertTo(Downloader.DecodeString(3L, 3, 568809671)))
 			{
 				result = 3;
 			}
-			if ((bool)value.k(Helpers.LookupTable.DecodeText(typeof(PooledHttpClient.ConnectionStream.TimeoutDefaults), 1, 969720099)))
+			if ((bool)value.ConvertTo(Helpers.LookupTable.DecodeText(typeof(PooledHttpClient.ConnectionStream.TimeoutDefaults), 1, 969720099)))
 			{
 				result = 4;
 			}
@@ -852,7 +852,7 @@ namespace Utilities
 		internal static TextValue ReadDisplayName(Context context)
 		{
 			object fallback = NetworkHelpers.LookupItem<ErrorSink>(RequestHelpers.ItemComparer.CreateInstance(1005, 'ω'), 'O', '\t');
-			TextValue result = WindowHelper.ConvertHandle<Context>(context, 'Ϻ', 'Γ').o(MainForm2.DecodeString(1857159753, 5, 24, typeof(PooledHttpClient.ConnectionStream.TimeoutDefaults)), (TextValue)fallback);
+			TextValue result = WindowHelper.ConvertHandle<Context>(context, 'Ϻ', 'Γ').ReadString(MainForm2.DecodeString(1857159753, 5, 24, typeof(PooledHttpClient.ConnectionStream.TimeoutDefaults)), (TextValue)fallback);
 			return result;
 		}
 

@@ -73,7 +73,7 @@ namespace Utilities
         /// </summary>
         internal static TextValue CastToComparable<T0>(T0 value, char key1, short key2)
         {
-            IComparable<TextValue> comparable = ErrorLogger.w(value);
+            IComparable<TextValue> comparable = y.ErrorLogger.w(value);
             // 'as' gives null for both a null result and a result of another
             // IComparable<TextValue> type.
             return comparable as TextValue;

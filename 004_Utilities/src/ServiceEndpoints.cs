@@ -257,7 +257,7 @@ namespace Utilities {
 		/// </summary>
 		internal static TextValue BuildApiBaseUrl(g.HostContext context)
 		{
-			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, 'Ü', 'Å'), ResourceLoader4.ResourceIds.rf, 91, '\f'), StringDecoder.DecodeString(null, 8, 1746457667), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 490, 440), 947, 1015).b(StringDecoder.DecodeString(null, 8, 1746457767), (string)Accessor.i);
+			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, 'Ü', 'Å'), ResourceLoader4.ResourceIds.rf, 91, '\f'), StringDecoder.DecodeString(null, 8, 1746457667), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 490, 440), 947, 1015).SubstituteFirst(StringDecoder.DecodeString(null, 8, 1746457767), (string)Accessor.i);
 		}
 
 		/// <summary>
@@ -267,7 +267,7 @@ namespace Utilities {
 		/// </summary>
 		internal static TextValue BuildCdnBaseUrl(g.HostContext context)
 		{
-			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, 'Ģ', 'Ļ'), ResourceLoader4.ResourceIds.gl, 679, '˰'), StringDecoder.DecodeString(null, 5, 1746457678), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 618, 568), 572, 632).b(StringDecoder.DecodeString(null, 6, 1746457769), (string)Accessor.i);
+			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, 'Ģ', 'Ļ'), ResourceLoader4.ResourceIds.gl, 679, '˰'), StringDecoder.DecodeString(null, 5, 1746457678), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 618, 568), 572, 632).SubstituteFirst(StringDecoder.DecodeString(null, 6, 1746457769), (string)Accessor.i);
 		}
 
 		/// <summary>
@@ -360,12 +360,12 @@ namespace Utilities {
 		/// </summary>
 		internal static TextValue AppendPathSegment(g.HostContext context, TextValue value)
 		{
-			return Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, '9', ' '), ResourceLoader4.ResourceIds.ai, 119, ' ').b(StringDecoder.DecodeString(null, 0, 1746457675), (string)value);
+			return Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, '9', ' '), ResourceLoader4.ResourceIds.ai, 119, ' ').SubstituteFirst(StringDecoder.DecodeString(null, 0, 1746457675), (string)value);
 		}
 
 		internal static TextValue ReadLabelText(g.HostContext context)
 		{
-			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, 'Ǣ', 'ǻ'), ResourceLoader4.ResourceIds.rh, 761, 'ʮ'), StringDecoder.DecodeString(null, 0, 1746457675), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 840, 794), 36, 96).b(StringDecoder.DecodeString(null, 6, 1746457769), (string)Accessor.i);
+			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, 'Ǣ', 'ǻ'), ResourceLoader4.ResourceIds.rh, 761, 'ʮ'), StringDecoder.DecodeString(null, 0, 1746457675), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 840, 794), 36, 96).SubstituteFirst(StringDecoder.DecodeString(null, 6, 1746457769), (string)Accessor.i);
 		}
 
 		/// <summary>
@@ -374,7 +374,7 @@ namespace Utilities {
 		/// </summary>
 		internal static TextValue AppendQueryPart(g.HostContext context, TextValue value)
 		{
-			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, '͎', '͗'), ResourceLoader4.ResourceIds.rp, 572, 'ɫ'), StringDecoder.DecodeString(null, 1, 1746457674), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 815, 893), 520, 588).b(StringDecoder.DecodeString(null, 1, 1746457774), (string)Accessor.i);
+			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, '͎', '͗'), ResourceLoader4.ResourceIds.rp, 572, 'ɫ'), StringDecoder.DecodeString(null, 1, 1746457674), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 815, 893), 520, 588).SubstituteFirst(StringDecoder.DecodeString(null, 1, 1746457774), (string)Accessor.i);
 		}
 
 		/// <summary>
@@ -382,7 +382,7 @@ namespace Utilities {
 		/// </summary>
 		internal static TextValue AppendFragment(g.HostContext context, TextValue value)
 		{
-			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, 'Š', 'Ź'), ResourceLoader4.ResourceIds.rp, 843, '̜'), StringDecoder.DecodeString(null, 4, 1746457679), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 526, 604), 228, 160).b(StringDecoder.DecodeString(null, 1, 1746457774), (string)Accessor.i);
+			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, 'Š', 'Ź'), ResourceLoader4.ResourceIds.rp, 843, '̜'), StringDecoder.DecodeString(null, 4, 1746457679), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 526, 604), 228, 160).SubstituteFirst(StringDecoder.DecodeString(null, 1, 1746457774), (string)Accessor.i);
 		}
 
 		/// <summary>
@@ -390,7 +390,7 @@ namespace Utilities {
 		/// </summary>
 		internal static TextValue AppendToken(g.HostContext context, TextValue value)
 		{
-			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, '͟', '͆'), ResourceLoader4.ResourceIds.ms, 641, '˖'), StringDecoder.DecodeString(null, 2, 1746457673), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 20, 70), 537, 605).b(StringDecoder.DecodeString(null, 5, 1746457770), (string)Accessor.i);
+			return ConfigStore.LookupPair<TextValue, string, string>(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(context, '͟', '͆'), ResourceLoader4.ResourceIds.ms, 641, '˖'), StringDecoder.DecodeString(null, 2, 1746457673), DesignSurface.EntryComparer.ToStringKey<TextValue>(Accessor.t, 20, 70), 537, 605).SubstituteFirst(StringDecoder.DecodeString(null, 5, 1746457770), (string)Accessor.i);
 		}
 
 		/// <summary>

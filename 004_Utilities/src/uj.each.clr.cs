@@ -272,7 +272,7 @@ namespace Utilities {
                 next8 = offsets[313] - 40428;
                 goto l37;
                 l39:
-                Flag flag6 = result & !Accessor.l.f().k((object)StringDecryptor.DecodeString(4, 331856316, 9L, null));
+                Flag flag6 = result & !Accessor.l.Duplicate().ConvertTo((object)StringDecryptor.DecodeString(4, 331856316, 9L, null));
                 goto l41;
                 l40:
                 flag6 = result;
@@ -293,7 +293,7 @@ namespace Utilities {
                 state = encoded[246];
                 continue;
                 l45:
-                isMatch = (language as TextValue).k((object)Helpers.LookupTable.DecodeText(typeof(ConnectionKind), 2, 969720096));
+                isMatch = (language as TextValue).ConvertTo((object)Helpers.LookupTable.DecodeText(typeof(ConnectionKind), 2, 969720096));
                 state = 21;
                 continue;
                 l46:
@@ -327,7 +327,7 @@ namespace Utilities {
                 next11 = indices[113] - 50503;
                 goto l52;
                 l54:
-                Flag flag8 = result & !Accessor.w.f().k((object)StringDecryptor.DecodeString(2, 331856314, 15L, null));
+                Flag flag8 = result & !Accessor.w.Duplicate().ConvertTo((object)StringDecryptor.DecodeString(2, 331856314, 15L, null));
                 goto l56;
                 l55:
                 flag8 = result;
@@ -1509,7 +1509,7 @@ namespace Utilities {
             l3:
             TrackedList<y.ColumnKey> choiceList = FormBuilder.CreateChoices();
             // Copies the choices into an array sized from the list's count.
-            choices = choiceList.u(new y.ColumnKey[choiceList.t()]);
+            choices = choiceList.ToArrayCopy(new y.ColumnKey[choiceList.GetCount()]);
             l4:
             g.Component2.bv builder = new g.Component2.bv((y.Context)(dialogState as ActionMenu.DialogState).Context);
             builder.aa(DesignSurface.EntryComparer.ToStringKey<TextValue>(Helpers.LookupTable.ConvertItem<y.CommandTarget>(StringDecryptor.ExtractValue<y.Context>(((ActionMenu.DialogState)dialogState).Context, 'ĕ', 'Č'), PayloadHelpers.ResourceIds.ResourceIdC, 451, 'Ɣ'), 207, 157));
@@ -1665,7 +1665,7 @@ namespace Utilities {
                 state = 2;
                 goto l0;
                 l5:
-                if (!(bool)!((object)label as TextValue).k((object)MainWindow.CreateDefault(880, 858).d().l(0, 2)))
+                if (!(bool)!((object)label as TextValue).ConvertTo((object)MainWindow.CreateDefault(880, 858).d().Slice(0, 2)))
                 {
                     goto l7;
                 }
