@@ -3,7 +3,7 @@ using System.IO;
 
 namespace App.Data
 {
-    public class ConnectionSettings
+    public partial class ConnectionSettings
     {
         /// <summary>
         /// Static, so every instance and thread sees one value; the accessors do no locking.

@@ -554,7 +554,7 @@ namespace Utilities
             this.rawHeaders = headers;
         }
 
-        public sealed class StreamingContent : HttpContent
+        public sealed partial class StreamingContent : HttpContent
         {
             public PooledHttpClient owner;
 
