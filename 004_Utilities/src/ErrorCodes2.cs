@@ -25,7 +25,10 @@ namespace Utilities {
 			Font,
 			Icon,
 			Map,
-			Config
+			Config,
+			Dash,
+			Yield,
+			Notice
 		}
 
 		/// <summary>
