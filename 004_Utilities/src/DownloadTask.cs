@@ -278,7 +278,7 @@ namespace Utilities
 				this.IsRedirected = (Flag)false;
 				this.IsSkipping = (Flag)true;
 				this.Connection.CreateClient();
-				request = new HttpResponse(this.Connection.GetResponseStream());
+				request = new HttpResponse(this.Connection.GetResponseStream().Stream);
 				if (ServiceEndpoints.DetailToggleQ)
 				{
 					RequestHelpers.ItemComparer.WriteBuffer<HttpResponse>(request, RequestHelpers.ReadBytes<TextValue>(boundaryLine, 738, 'ʡ'), '?', 20);
