@@ -17,6 +17,11 @@ namespace y
             return value == null ? null : new System.Uri(value.text, System.UriKind.RelativeOrAbsolute);
         }
 
+        public static implicit operator ColumnValue(System.Uri uri)
+        {
+            return uri == null ? null : new ColumnValue(uri.OriginalString);
+        }
+
         public override string ToString()
         {
             return text;

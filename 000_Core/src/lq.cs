@@ -19,6 +19,11 @@ namespace y
             Text = WebUtility.HtmlDecode(text);
         }
 
+        public static implicit operator StringValue(lq message)
+        {
+            return message == null ? null : new StringValue(message.Text);
+        }
+
         public override string ToString()
         {
             return Text;

@@ -18,6 +18,8 @@ namespace Utilities
         public static bool aut;
         public static bool aux;
         public static bool ava;
+        public static bool avb;
+        public static bool x;
 
         public static lt.fe atj = new lt.fe();
 
@@ -25,7 +27,6 @@ namespace Utilities
         public static TextValue asz = "asz";
         public static TextValue ata = "ata";
         public static TextValue atb = "atb";
-        public static TextValue avb = "avb";
         public static TextValue avk = "avk";
         public static TextValue avl = "avl";
         public static TextValue avm = "avm";
@@ -43,7 +44,6 @@ namespace Utilities
         public static TextValue ve = "ve";
         public static TextValue vk = "vk";
         public static TextValue w = "w";
-        public static TextValue x = "x";
 
         /// <summary>
         /// The text an address carries: escapes (%xx) decoded.
