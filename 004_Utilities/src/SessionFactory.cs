@@ -8,10 +8,19 @@ namespace Utilities
     /// </summary>
     internal sealed partial class SessionFactory
     {
-        // control-flow table: values still to be worked out
+        // Control-flow table: ActionMenu's state machines take their next state from entries 157,
+        // 20, 3 and 131 (entry - constant). The other entries are never read and stay zero.
         internal static char[] CharTable = new char[158];
 
         private static readonly SessionFactory Shared = new SessionFactory();
+
+        static SessionFactory()
+        {
+            CharTable[157] = (char)35372;   // RunStateMachine: second language's text is set -> 11, check it
+            CharTable[20] = (char)52358;    // DispatchMenuAction: after OpenDeferredDialog -> 24, return
+            CharTable[3] = (char)2639;      // ProcessAttachment: version fetched -> 6, parse it
+            CharTable[131] = (char)26628;   // ProcessAttachment: first link cut -> 9, store it
+        }
 
         private SessionFactory()
         {
