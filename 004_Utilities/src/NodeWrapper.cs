@@ -8,8 +8,18 @@ using global::y;
 /// name, GetSource() the file itself.
 /// </summary>
 internal sealed partial class NodeWrapper : INetworkNode {
-    // control-flow table: values still to be worked out
+    // Control-flow table: ActionMenu's state machines take their next state from entries 113,
+    // 25 (twice, with two constants), 117, 68 and 143 (entry - constant). The other entries are
+    // never read and stay zero.
     internal static int[] LookupIndices = new int[144];
+
+    static NodeWrapper() {
+        LookupIndices[113] = 50528;   // RunStateMachine: fourth language's check false -> 25, keep it
+        LookupIndices[25] = 24761;    // DispatchMenuAction: not jp -> 14, check m; code cf -> 20, StartStateMachine
+        LookupIndices[117] = 4038;    // DispatchMenuAction: code ry -> 33, OpenDeferredDialog
+        LookupIndices[68] = 49140;    // DispatchMenuAction: context is neither kind -> 23, ProcessItem with no binding
+        LookupIndices[143] = 41150;   // ProcessAttachment: fetched version parsed -> 14, compare
+    }
 
     private readonly TextValue path;
 
