@@ -20,8 +20,23 @@ namespace Utilities
 
         public sealed partial class StreamingContent
         {
-            // control-flow table: values still to be worked out
+            // Control-flow table: ActionMenu's state machines (uj.each.clr.cs) take their next
+            // state from entries 546, 94 minus 184, 124 minus 59, 246, 381, 555 and 248 (entry,
+            // entry - constant or a difference); the language dialog rewrites entry 475 from 475
+            // and 125, which nothing reads as a state. The other entries, 184 and 59 among them,
+            // are zero.
             internal static byte[] encodedBytes = new byte[556];
+
+            static StreamingContent()
+            {
+                encodedBytes[546] = 34;    // RunStateMachine: second language's and-check false -> 3, keep it
+                encodedBytes[94] = 10;     // RunStateMachine: second language's text chosen -> 10, take it
+                encodedBytes[124] = 2;     // RunStateMachine: text taken -> 2, send it
+                encodedBytes[246] = 2;     // RunStateMachine: text taken -> 2, send it
+                encodedBytes[381] = 227;   // DispatchMenuAction: context is a SliderView -> 29, take its Settings
+                encodedBytes[555] = 225;   // DispatchMenuAction: Settings taken -> 23, ProcessItem
+                encodedBytes[248] = 18;    // ShowUpdatePrompt: message filled -> 4, build the confirm action
+            }
         }
     }
 }
