@@ -860,7 +860,19 @@ namespace Utilities
 
 		private static ErrorSink CurrentSink;
 
-		internal static int[] Lookup;
+		// Control-flow table: ActionMenu's state machines (uj.each.clr.cs) take their next state
+		// from entries 351, 375, 83, 234 and 483 (entry - constant), and from entry 12 minus
+		// itself, always 0. The other entries stay zero.
+		internal static int[] Lookup = new int[484];
+
+		static FormBuilder()
+		{
+			Lookup[351] = 12083;   // RunStateMachine: fourth language's text chosen -> 30, take it
+			Lookup[375] = 49419;   // BuildMenuItems: aus unset -> 18, check aut
+			Lookup[83] = 50511;    // DispatchMenuAction: code jp -> 3, SendPreview
+			Lookup[234] = 57083;   // DispatchMenuAction: WebPage's Owner taken -> 23, ProcessItem
+			Lookup[483] = 16076;   // DispatchMenuAction: code cl -> 24, return with nothing run
+		}
 
 		internal static @if ActiveView;
 
