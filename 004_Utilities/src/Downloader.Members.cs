@@ -35,13 +35,19 @@ namespace Utilities
         }
 
         /// <summary>
-        /// A byte span of the file, Start to End inclusive. CharBuffer is a control-flow table read
-        /// by uj.each.clr.cs and written by ServiceEndpoints.cs (catalog §8); its values are still
-        /// to be filled by whoever fills those tables.
+        /// A byte span of the file, Start to End inclusive. CharBuffer is a control-flow table:
+        /// DispatchMenuAction (uj.each.clr.cs) takes a next state from entry 10, and
+        /// ServiceEndpoints.ReadHeaderValue rewrites entry 127, which nothing reads as a state.
+        /// The other entries stay zero.
         /// </summary>
         internal sealed class Glyphs
         {
             internal static char[] CharBuffer = new char[128];
+
+            static Glyphs()
+            {
+                CharBuffer[10] = (char)62384;   // DispatchMenuAction: code cw -> 1, the language dialog
+            }
 
             internal long Start;
 
