@@ -14,6 +14,15 @@ namespace y
         public static int u = 0;
 
         /// <summary>
+        /// What the register knows of a program by its name: here there is one program, this
+        /// one, and its version (major.minor) is the answer. The flags do not change it.
+        /// </summary>
+        internal Utilities.IResponse Fetch(TextValue name, object flags)
+        {
+            return new Utilities.IResponse((TextValue)typeof(IRequest).Assembly.GetName().Version.ToString(2));
+        }
+
+        /// <summary>
         /// The screen classes that a command starts: its target, or none for a command that
         /// the desktop runs (see HostContext.Start).
         /// </summary>

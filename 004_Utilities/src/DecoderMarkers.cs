@@ -59,8 +59,14 @@ namespace Utilities
     /// <summary>Names an entry of a hidden-string table; only its type is used.</summary>
     internal static class DependencyGraph
     {
-        /// <summary>Names an entry of a hidden-string table; only its type is used.</summary>
-        internal sealed class NodeInfo { }
+        /// <summary>
+        /// Names an entry of a hidden-string table; it is also what SessionFactory.NodeInfos
+        /// knows of a file type: Owner is the MIME type of the extension.
+        /// </summary>
+        internal sealed class NodeInfo
+        {
+            internal TextValue Owner;
+        }
     }
 
     /// <summary>Names an entry of a hidden-string table; only its type is used.</summary>

@@ -44,7 +44,8 @@ namespace Utilities
 
 		internal int SegmentIndex;
 
-		private Flag pendingFlag;
+		// While set, Downloader.FindEntry picks this segment itself (its own index) to split.
+		internal Flag apr;
 
 		private byte[] buffer;
 

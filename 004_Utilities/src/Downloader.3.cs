@@ -430,7 +430,7 @@ namespace Utilities
 			return (TextValue)name;
 		}
 
-		private long ComputeElapsedTicks()
+		internal long ComputeElapsedTicks()
 		{
 			// Elapsed ticks come from Execute only while Buffered is not set; otherwise the result
 			// is -1, which callers must treat as "no time available".

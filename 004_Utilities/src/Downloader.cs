@@ -6,7 +6,7 @@ using System.Threading;
 
 namespace Utilities {
     internal sealed partial class Downloader {
-        private Flag ApplyEntries() {
+        internal Flag ApplyEntries() {
             Flag stopped = LookupException.ToFlag(false, 232, 233);
             if (Entries == null) {
                 return stopped;
@@ -46,7 +46,7 @@ namespace Utilities {
         internal void ResetPending() {
             IsTracked = LookupException.ToFlag(false, 941, 940);
         }
-        private void InitProvider() {
+        internal void InitProvider() {
             if (ContentLength == MainWindow.GetMeasure(468, 407)) {
                 Footer = (TextValue)StringTable.DecodeTypedEntry(6, typeof(ExplorerView), 968264338);
             }

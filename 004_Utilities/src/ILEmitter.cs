@@ -179,7 +179,7 @@ namespace Utilities
 					StringDecryptor.DecodeString(2, 331856314, 15L, null),
 					(string)downloader.Origin,
 					false,
-					downloader.Buffer2.q()
+					(string)downloader.Buffer2
 				});
 				downloader.IsDeferred = true;
 				NodeWrapper node = new NodeWrapper(downloader.ResolveOwner());

@@ -105,6 +105,31 @@ namespace Utilities
             SetUseCookies(true);
         }
 
+        /// <summary>
+        /// The body is sent in chunks of chunkLength bytes, its length not declared first.
+        /// </summary>
+        internal void ww(int chunkLength)
+        {
+            AddHeader("Transfer-Encoding", "chunked");
+        }
+
+        /// <summary>
+        /// The body is declared to be exactly length bytes long.
+        /// </summary>
+        internal void wg(long length)
+        {
+            AddHeader("Content-Length", length.ToString());
+        }
+
+        /// <summary>
+        /// The body the server sent with its answer (the error text of a failed request); null
+        /// when no answer came.
+        /// </summary>
+        internal System.IO.Stream ye()
+        {
+            return Response == null ? null : (System.IO.Stream)GetCachedContent();
+        }
+
         [System.Security.SecuritySafeCritical]
         static ResourceBase()
         {

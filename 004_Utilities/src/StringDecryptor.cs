@@ -45,6 +45,40 @@ namespace Utilities
             return command.Action;
         }
 
+        /// <summary>
+        /// Counts one more pass of a threaded download; any other stage ends its status worker
+        /// (TrackPhase).
+        /// </summary>
+        internal static void Reset(Downloader download)
+        {
+            download.TrackPhase();
+        }
+
+        /// <summary>Closes every segment of the download; stop also marks it stopped.</summary>
+        internal static void ApplyFlag(Downloader download, bool stop)
+        {
+            download.ApplyFlag((Flag)stop);
+        }
+
+        /// <summary>
+        /// Measures the download's size on the server (through the engine's context, which the
+        /// task carries) and keeps it as the total; an unknown size gets its footer text.
+        /// </summary>
+        internal static void ConfigureNode(y.Context context, Downloader download)
+        {
+            download.SetTotalLength(download.ComputeElapsedTicks());
+            download.InitProvider();
+        }
+
+        /// <summary>
+        /// One status pass of a threaded download: its running segments are closed; true when
+        /// one was stopped and the stop is reported (ApplyEntries).
+        /// </summary>
+        internal static Flag CreateToken(Downloader download)
+        {
+            return download.ApplyEntries();
+        }
+
         [SecuritySafeCritical]
         internal static int MeasureLength<T0>(T0 label, int key1, int key2) where T0 : g.CommandOwner
         {
