@@ -84,5 +84,13 @@ namespace g
             get { return ControlIds.Get(this); }
             set { ControlIds.Set(this, value); }
         }
+
+        /// <summary>
+        /// The label's text as a message that keeps its markup.
+        /// </summary>
+        public ViewHandle bk()
+        {
+            return new ViewHandle(Text);
+        }
     }
 }

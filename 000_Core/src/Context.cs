@@ -12,7 +12,7 @@ namespace y
     /// resources, its services and its cache folder, and starts services and screens. Every
     /// screen is a context too.
     /// </summary>
-    public class Context
+    public partial class Context
     {
         /// <summary>
         /// Names of the program's services (see a(name)): a service is the class of that name in
@@ -217,6 +217,15 @@ namespace y
                 }
             }
             return Activator.CreateInstance(type, true);
+        }
+
+        /// <summary>
+        /// A command kept to be started later (the click of a notice): the command itself, as a
+        /// command here starts whenever it is handed to ts.
+        /// </summary>
+        public Command PreparePending(int requestCode, Command command, int flags)
+        {
+            return command;
         }
     }
 }

@@ -614,5 +614,30 @@ namespace g
         {
             return false;
         }
+
+        /// <summary>
+        /// Sends the program to the back: the window hides and the program keeps running (the
+        /// flag says whether a screen that is not the first may do it; here every screen may).
+        /// </summary>
+        public void tl(bool nonRoot)
+        {
+            SetClosed(true);
+        }
+
+        /// <summary>
+        /// The window has shown and its content is in place: it lays the content out again, so
+        /// that a screen sized by its content fits it.
+        /// </summary>
+        public virtual void OnInitialized(object sender, EventArgs args)
+        {
+            Window.PerformLayout();
+        }
+
+        /// <summary>
+        /// The menu was built again (ExecuteSynchronized): a screen may change its items here.
+        /// </summary>
+        public virtual void PrepareMenu(Request menu)
+        {
+        }
     }
 }

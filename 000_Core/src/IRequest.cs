@@ -22,6 +22,11 @@ namespace y
             return new Utilities.IResponse((TextValue)typeof(IRequest).Assembly.GetName().Version.ToString(2));
         }
 
+        internal Utilities.IResponse s(TextValue name, int flags)
+        {
+            return Fetch(name, flags);
+        }
+
         /// <summary>
         /// The screen classes that a command starts: its target, or none for a command that
         /// the desktop runs (see HostContext.Start).

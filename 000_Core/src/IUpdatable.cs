@@ -123,5 +123,12 @@ namespace g
         {
             get { return GetSelectedIndex(); }
         }
+
+        /// <summary>
+        /// Android's quick-scroll thumb: a list here has its scroll bar only, which stays as it is.
+        /// </summary>
+        public void SetFastScroll(bool enabled)
+        {
+        }
     }
 }

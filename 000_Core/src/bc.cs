@@ -1,9 +1,21 @@
 namespace g
 {
     /// <summary>
-    /// A buffer a view keeps to be reset.
+    /// Keeps the shared cookie store (ItemHandler) in step with what the program sends: Create
+    /// gives the one instance, Apply brings it up to date. The store lives in memory, where
+    /// every change is already in place, so Apply has nothing to write.
     /// </summary>
-    public abstract class bc
+    public class bc
     {
+        private static readonly bc instance = new bc();
+
+        public static bc Create()
+        {
+            return instance;
+        }
+
+        public void Apply()
+        {
+        }
     }
 }

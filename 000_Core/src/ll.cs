@@ -9,5 +9,13 @@ namespace y
         {
             return System.Drawing.Color.Black.ToArgb();
         }
+
+        /// <summary>
+        /// The colour of text on a dark ground (white, as an ARGB value).
+        /// </summary>
+        public static int GetAlternateColor()
+        {
+            return System.Drawing.Color.White.ToArgb();
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace Utilities
 		[System.Security.SecuritySafeCritical]
 		internal static TextValue CreateHandle<T0>(T0 source, int first, int second, short reserved1, short reserved2) where T0 : TextValue
 		{
-			return source.l(first, second) as TextValue;
+			return source.Slice(first, second) as TextValue;
 		}
 
 		[System.Security.SecuritySafeCritical]

@@ -259,7 +259,7 @@ namespace Utilities
 
         private void Reload()
         {
-            x();
+            ProcessAll();
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace Utilities
             {
                 if (TextLoader.CheckFlag(MainForm2.io(DownloadForm.Host), 'ƀ', 'Ƭ'))
                 {
-                    DownloadViews.Context.axm = LookupException.ToFlag(true, 65, 64);
+                    DownloadViews.Context.isVerbose = LookupException.ToFlag(true, 65, 64);
                 }
                 // Execute runs only while a cursor is set.
                 if ((object)DownloadForm.Cursor != null)

@@ -8,7 +8,7 @@ namespace Utilities
     /// <summary>
     /// The members that the three parts of DownloadForm and MainWindow2 use and no part declares:
     /// the list screen's shared state, the calls its parts make, and the other half of ViewState.
-    /// The screen's own base members (x, fp, OnEvent, OnAttached, Minimize, Refresh(),
+    /// The screen's own base members (fp, OnEvent, OnAttached, Minimize, Refresh(),
     /// Teardown) belong to SliderView.
     /// </summary>
     public partial class DownloadForm
@@ -107,6 +107,16 @@ namespace Utilities
         {
             IsActive = active;
             Initialize();
+        }
+
+        /// <summary>
+        /// The theme's settings changed: the list takes the icons of the theme again and draws
+        /// its rows.
+        /// </summary>
+        private static void Execute(Flag force, Context context)
+        {
+            Owner.Rebind(DownloadViews.ResolveFileName((HostContext)context));
+            BindHandlers();
         }
 
         /// <summary>

@@ -6,10 +6,28 @@ namespace Utilities
     using global::g;
     using global::y;
 
+    /// <summary>
+    /// A GET request (its address and the headers it sends, set by Apply), and the holder of
+    /// proxy helpers.
+    /// </summary>
     internal sealed class FlowHelper
     {
+        internal readonly TextValue Url;
+
+        internal readonly System.Net.WebHeaderCollection Headers = new System.Net.WebHeaderCollection();
+
         internal FlowHelper()
         {
+        }
+
+        internal FlowHelper(TextValue url)
+        {
+            Url = url;
+        }
+
+        internal void Apply(string name, TextValue value)
+        {
+            Headers[name] = (string)value;
         }
 
         [System.Security.SecuritySafeCritical]

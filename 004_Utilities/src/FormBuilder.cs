@@ -623,7 +623,7 @@ namespace Utilities
 			}
 			// The path and the fetched text are joined by plain concatenation, with no separator
 			// added. If the fetch failed, response is null and this line throws.
-			return HandleFactory.oh(context).f((string)(path + (response as IResponse).q), true);
+			return HandleFactory.oh(context).ReadBool((string)(path + (response as IResponse).q), true);
 		}
 
 		internal static Flag CreateSaveAction(Context context, TextValue path)

@@ -40,5 +40,11 @@ namespace Utilities
         {
             calendar.w(field, value);
         }
+
+        [SecuritySafeCritical]
+        internal static void Release<T0>(T0 path, int key1, int key2) where T0 : IReleasable
+        {
+            path.Close();
+        }
     }
 }

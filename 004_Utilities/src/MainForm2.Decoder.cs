@@ -10,5 +10,8 @@ namespace Utilities
         {
             return "_" + (code ^ shift);
         }
+
+        /// <summary>Names an entry of a hidden-string table; only its type is used.</summary>
+        internal sealed class LoadContext { }
     }
 }

@@ -6,8 +6,8 @@ using y;
 namespace Utilities
 {
     /// <summary>
-    /// The factory keeps no state. Each CreateSession call returns a new StringDecoder and ignores
-    /// the helper passed in.
+    /// The factory keeps no state. Each CreateSession call runs the request that the helper holds
+    /// and returns its answer, a new StringDecoder.
     /// </summary>
     internal abstract class NetworkHelpers2 : ISessionFactory
     {
@@ -17,7 +17,7 @@ namespace Utilities
 
         public StringDecoder CreateSession(FlowHelper helper)
         {
-            return new StringDecoder();
+            return new StringDecoder(helper);
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace Utilities
         [System.Security.SecuritySafeCritical]
         internal static Flag ResolveValue<TArgument, TValue>(TValue value, TArgument argument, short tag1, short tag2) where TValue : TextValue
         {
-            return value.k((object)argument);
+            return value.ConvertTo((object)argument);
         }
 
         [System.Security.SecuritySafeCritical]

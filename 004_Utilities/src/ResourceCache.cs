@@ -10,8 +10,8 @@ namespace Utilities
     /// q opens any other file outside;
     /// ha gives the file name, hk its extension, n shows a short message; hg and ReportLoadError
     /// read and write a picture of the thumbnail cache. The kind
-    /// comes from the file name's MIME type. The other calls that files make on ResourceCache
-    /// are not written yet.
+    /// comes from the file name's MIME type. y opens a folder, w copies a path, f reads base64,
+    /// k fetches a page's text, u names the program, o sends a text, ReleaseSession closes the screen.
     /// </summary>
     internal static partial class ResourceCache
     {
@@ -108,6 +108,66 @@ namespace Utilities
             return (object)path != null && File.Exists((string)path);
         }
 
+
+        /// <summary>Opens a folder in the system's file browser.</summary>
+        internal static void y(object host, TextValue folder)
+        {
+            q(host, (string)folder);
+        }
+
+        /// <summary>Puts a path on the clipboard and says so over the window.</summary>
+        internal static void w(object host, TextValue path)
+        {
+            System.Windows.Forms.Clipboard.SetText((string)path);
+            n(host, path);
+        }
+
+        /// <summary>The bytes that a base64 text holds.</summary>
+        internal static byte[] f(string text)
+        {
+            return Convert.FromBase64String(text);
+        }
+
+        /// <summary>The text of the page at an address, or null when it cannot be fetched.</summary>
+        internal static IComparable k(object context, TextValue url)
+        {
+            try
+            {
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                {
+                    return client.DownloadString((string)url);
+                }
+            }
+            catch (System.Net.WebException)
+            {
+                return null;
+            }
+            catch (ArgumentException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>The program's name, as its register knows it (IRequest).</summary>
+        internal static TextValue u(Context context)
+        {
+            return new ValueSource(context.GetType()).GetName();
+        }
+
+        /// <summary>Sends a text to another program, with a title for the choice of where to.</summary>
+        internal static void o(g.HostContext context, TextValue text, TextValue title)
+        {
+            Command send = new Command(Command.v);
+            send.w.o(Command.m, text);
+            send.w.o(Command.t, title);
+            context.ts(send);
+        }
+
+        /// <summary>Ends the screen: its window closes.</summary>
+        internal static void ReleaseSession(g.HostContext context)
+        {
+            context.Finish();
+        }
         private static bool HasKind(TextValue path, string prefix)
         {
             if ((object)path == null)
