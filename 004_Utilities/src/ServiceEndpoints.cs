@@ -450,11 +450,10 @@ namespace Utilities {
 			IndexToggle = LookupException.ToFlag(false, 676, 677);
 			CacheToggle = LookupException.ToFlag(false, 79, 78);
 			PrefetchToggle = LookupException.ToFlag(false, 136, 137);
-			// The four bindings stay null until something else assigns them, so any reader must
-			// handle null.
+			// The service binding: the command that starts the download service names it.
 			PrimaryBinding = null;
 			SecondaryBinding = null;
-			TertiaryBinding = null;
+			TertiaryBinding = new TypeBinding(typeof(ButtonHelper));
 			QuaternaryBinding = null;
 			HostToggle = LookupException.ToFlag(true, 802, 803);
 			SecureToggle = LookupException.ToFlag(false, 655, 654);
@@ -538,11 +537,11 @@ namespace Utilities {
 			FooterSize = 10;
 			FooterToggleS = (Flag)false;
 			FooterLabelE = (TextValue)Downloader.DecodeString(8L, 2, 568809987);
-			// CacheBindingB and CacheBindingC both bind MainForm2 but are separate TypeBinding
-			// objects.
+			// CacheBindingB and CacheBindingC both bind the settings screen but are separate
+			// TypeBinding objects.
 			CacheBindingA = new TypeBinding(typeof(DownloadDialog));
-			CacheBindingB = new TypeBinding(typeof(MainForm2));
-			CacheBindingC = new TypeBinding(typeof(MainForm2));
+			CacheBindingB = new TypeBinding(typeof(OptionsPage));
+			CacheBindingC = new TypeBinding(typeof(OptionsPage));
 			CacheLabelA = (TextValue)ResourceLoader3.DecodeString(1109386147, typeof(DownloadViews.SessionController), 1, 2L);
 			CacheToggleG = (Flag)true;
 			CacheToggleH = (Flag)false;
