@@ -66,6 +66,11 @@ namespace g
             if (Window == null)
             {
                 Window = new MainForm3();
+                if (!(this is Disposable))
+                {
+                    // A screen fills a window of a usual desktop size; a dialog sizes itself.
+                    Window.ClientSize = new System.Drawing.Size(800, 600);
+                }
                 Panel = new ControlGridPanel(this);
                 Window.Controls.Add(Panel);
             }
@@ -551,7 +556,7 @@ namespace g
             {
                 return;
             }
-            menuStrip = new MenuStrip();
+            menuStrip = new MenuStrip { CanOverflow = true };
             for (int index = 0; index < request.gt(); index++)
             {
                 ItemRecord item = request.gn(index);

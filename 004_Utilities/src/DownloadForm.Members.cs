@@ -18,7 +18,42 @@ namespace Utilities
 
         // The list adapter and its rows, one Record per download.
         internal static TransferHandler Owner;
-        internal static TrackedList<Record> ActiveRecords = new TrackedList<Record>();
+        private static readonly TrackedList<Record> rows = new TrackedList<Record>();
+
+        /// <summary>
+        /// The rows of the list: one Record per download of the service (BindingCache.entries),
+        /// holding it under the key the rows' readers use. A row keeps its Record while its
+        /// download stays; the rows of downloads that left the service go.
+        /// </summary>
+        internal static TrackedList<Record> ActiveRecords
+        {
+            get
+            {
+                TextValue key = (TextValue)ConnectionPolicy.BuildText(0, 0, 847213543);
+                TrackedList<Downloader> downloads = new TrackedList<Downloader>();
+                if (BindingCache.entries != null)
+                {
+                    lock (BindingCache.entries)
+                    {
+                        downloads.AddRange(BindingCache.entries);
+                    }
+                }
+                lock (rows)
+                {
+                    rows.RemoveAll(row => !downloads.Contains((Downloader)((DictionaryStore<TextValue, object>)row).Get(key)));
+                    foreach (Downloader download in downloads)
+                    {
+                        if (!rows.Exists(row => (object)((DictionaryStore<TextValue, object>)row).Get(key) == (object)download))
+                        {
+                            Record row = new Record();
+                            ((DictionaryStore<TextValue, object>)row).AddItem(key, download);
+                            rows.Add(row);
+                        }
+                    }
+                }
+                return rows;
+            }
+        }
 
         internal static IUpdatable Cursor;
         internal static IBindable Handler;
@@ -41,12 +76,19 @@ namespace Utilities
             get { return ResourceLoader4.ViewIds.FILE_NAME; }
         }
 
-        internal IUpdatable ContentPanel;
+        /// <summary>
+        /// The list of the screen: the one list (Cursor) that the adapter is bound to.
+        /// </summary>
+        internal IUpdatable ContentPanel
+        {
+            get { return Cursor; }
+            set { Cursor = value; }
+        }
 
         /// <summary>
         /// The list a subclass provides; BuildPanel creates one when this gives none.
         /// </summary>
-        public virtual IUpdatable GetFocus()
+        public override IUpdatable GetFocus()
         {
             return ContentPanel;
         }
@@ -54,7 +96,7 @@ namespace Utilities
         /// <summary>
         /// The toolbar request: its items are built by BuildToolbar.
         /// </summary>
-        public virtual Flag Dispatch(Request request)
+        public override Flag Dispatch(Request request)
         {
             return BuildToolbar(request);
         }
@@ -98,9 +140,69 @@ namespace Utilities
             return (Flag)true;
         }
 
+        /// <summary>
+        /// The page's list is in place: the adapter is set on it, and a click on a row reaches
+        /// OnSelectedIndexChanged.
+        /// </summary>
         private void Refresh(int index)
         {
-            BindHandlers();
+            Initialize();
+            Cursor.Click -= OnSelectedIndexChanged;
+            Cursor.Click += OnSelectedIndexChanged;
+        }
+
+        /// <summary>
+        /// The actions on a row, in the order of its context menu (tm opens it on a click).
+        /// </summary>
+        private static readonly string[] RowActions = { "Open", "Open folder", "Copy path", "Restart", "Queue", "Stop", "Delete" };
+
+        public override void OnTrayMenu(NodeContextMenu menu, System.Windows.Forms.Control view)
+        {
+            int position = ControlHelpers2.ComputeSlot(Cursor, 0, 0);
+            if (position < 0)
+            {
+                return;
+            }
+            for (int action = 0; action < RowActions.Length; action++)
+            {
+                menu.Items.Add(new AppMenuItem(RowActions[action]) { Position = position, Depth = action });
+            }
+        }
+
+        /// <summary>
+        /// Runs a row action on the row the menu was opened for. Each action acts only on the
+        /// downloads in the states it checks for.
+        /// </summary>
+        public override Flag GetContextToggle(AppMenuItem item)
+        {
+            switch (item.Depth)
+            {
+                case 0:
+                    ProcessItems(item.Position, (Flag)false);
+                    ProcessRows(item.Position, (Flag)false);
+                    break;
+                case 1:
+                    SetLabel(item.Position);
+                    break;
+                case 2:
+                    AppendText(item.Position);
+                    break;
+                case 3:
+                    UpdateItem(item.Position, (Flag)true);
+                    break;
+                case 4:
+                    ReleaseItem(item.Position);
+                    break;
+                case 5:
+                    Dispatch(item.Position);
+                    break;
+                case 6:
+                    ApplyResult(item.Position);
+                    break;
+                default:
+                    return (Flag)false;
+            }
+            return (Flag)true;
         }
 
         private void ConfigureSlot(HostContext host, Flag active)

@@ -14,10 +14,16 @@ namespace Utilities
         }
 
         /// <summary>
-        /// Every message from the service may change a download: the list draws its rows again.
+        /// Every message from the service may change a download: each row gets its progress and
+        /// label written, and the list draws its rows again.
         /// </summary>
         protected virtual void OnEvent(EventArgs2 e)
         {
+            TextValue key = (TextValue)ConnectionPolicy.BuildText(0, 0, 847213543);
+            foreach (Record row in ActiveRecords.ToArray())
+            {
+                WriteItemDetails((Downloader)((DictionaryStore<TextValue, object>)row).Get(key), row);
+            }
             BindHandlers();
         }
     }
