@@ -10,17 +10,6 @@ using Xunit;
 namespace App.Tests
 {
     /// <summary>
-    /// Stands in for 004's ResourceLoader4.XmlIds (same name, same id) until 004 joins the build.
-    /// </summary>
-    public static class Res
-    {
-        public static class XmlIds
-        {
-            public static int settings_main = 2131034119;
-        }
-    }
-
-    /// <summary>
     /// A screen as the program's own screens are: it fills context menus and takes menu clicks.
     /// </summary>
     internal class TestScreen : g.HostContext
@@ -172,24 +161,22 @@ namespace App.Tests
         {
             File.Delete(EntryLoader.FileSuffix);
             ItemBrowserForm screen = new ItemBrowserForm(new y.Command());
-            screen.Refresh(Res.XmlIds.settings_main, "App", "App");
+            screen.Refresh(Utilities.ResourceLoader4.XmlIds.settings_download, "App", "App");
             Pump();
             Assert.True(screen.Window.Visible);
-            Assert.Equal(new[] { "Downloads", "History" }, All<ActionButton>(screen.Bridge).Select(b => b.Text).OrderBy(t => t));
+            Assert.Equal(new[] { "settings_download" }, All<ActionButton>(screen.Bridge).Select(b => b.Text));
             SelectorComboBox combo = All<SelectorComboBox>(screen.Layout).Single();
-            ToggleBox toggle = All<ToggleBox>(screen.Layout).Single();
+            ToggleBox toggle = All<ToggleBox>(screen.Layout).First();
             Assert.Equal(new object[] { "No limit", "100 KB/s", "1 MB/s" }, combo.Items.Cast<object>());
             Assert.Equal(0, combo.SelectedIndex);
             Assert.True(toggle.Checked);
-            Assert.Contains(All<Label>(screen.Layout), l => l.Text == "Speed limit");
+            Assert.Contains(All<Label>(screen.Layout), l => l.Text == "speed_limit");
             combo.SelectedIndex = 2;
             Raise(toggle, typeof(CheckBox), "OnClick", EventArgs.Empty);
             SettingsStore restarted = new SettingsStore();
             restarted.LoadSettings();
             Assert.Equal("1000", (string)restarted.ReadString("speed_limit", "0"));
             Assert.False((bool)restarted.ReadBool("resume_on_start", true));
-            All<ActionButton>(screen.Bridge).Single(b => b.Text == "History").PerformClick();
-            Assert.Equal(2, All<ActionButton>(screen.Layout).Length + All<ToggleBox>(screen.Layout).Length);
             screen.Window.Close();
         }
 

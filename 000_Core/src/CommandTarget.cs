@@ -133,33 +133,31 @@ namespace y
 
         /// <summary>
         /// Ids of the id classes of the program and of the assemblies built on it; the first
-        /// class that holds an id names it.
+        /// class that holds an id names it, and the classes of the fullest table (the one with
+        /// the most ids) come first, so an id that two tables share takes its name from it.
         /// </summary>
         private static Dictionary<int, string> ReadIds()
         {
             Assembly program = typeof(CommandTarget).Assembly;
             Dictionary<int, string> result = new Dictionary<int, string>();
+            List<Type> classes = new List<Type>();
             foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
                 if (assembly != program && !assembly.GetReferencedAssemblies().Any(n => n.Name == program.GetName().Name))
                 {
                     continue;
                 }
-                foreach (Type type in assembly.GetTypes())
+                classes.AddRange(assembly.GetTypes().Where(type => type.IsNested && type.IsAbstract && type.IsSealed && type.GetFields(BindingFlags.Public | BindingFlags.Static).Length > 0 && type.GetFields(BindingFlags.Public | BindingFlags.Static).All(f => f.FieldType == typeof(int))));
+            }
+            foreach (Type type in classes.OrderByDescending(type => classes.Where(other => other.DeclaringType == type.DeclaringType).Sum(other => other.GetFields(BindingFlags.Public | BindingFlags.Static).Length)))
+            {
+                string kind = type.Name.EndsWith("Ids") ? type.Name.Substring(0, type.Name.Length - 3) : type.Name;
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Static))
                 {
-                    FieldInfo[] fields = type.GetFields(BindingFlags.Public | BindingFlags.Static);
-                    if (!type.IsNested || !type.IsAbstract || !type.IsSealed || fields.Length == 0 || fields.Any(f => f.FieldType != typeof(int)))
+                    int id = (int)field.GetValue(null);
+                    if (!result.ContainsKey(id))
                     {
-                        continue;
-                    }
-                    string kind = type.Name.EndsWith("Ids") ? type.Name.Substring(0, type.Name.Length - 3) : type.Name;
-                    foreach (FieldInfo field in fields)
-                    {
-                        int id = (int)field.GetValue(null);
-                        if (!result.ContainsKey(id))
-                        {
-                            result[id] = kind.ToLowerInvariant() + "/" + field.Name;
-                        }
+                        result[id] = kind.ToLowerInvariant() + "/" + field.Name;
                     }
                 }
             }

@@ -5,8 +5,8 @@ namespace Utilities
 {
     /// <summary>
     /// The program's settings readers and writers: each reads or writes one value of the shared
-    /// settings store (EntryLoader.GetInstance). The keys are the program's own names for pages
-    /// (xml/settings_*) that do not ship; a missing value gives the default written here.
+    /// settings store (EntryLoader.GetInstance). The keys are the program's own names; the
+    /// section pages (xml/settings_*) show them; a missing value gives the default written here.
     /// </summary>
     internal static partial class MainForm2
     {

@@ -20,11 +20,14 @@ namespace Utilities
         }
 
         /// <summary>
-        /// Loads the settings page into the screen.
+        /// Loads the settings page into the screen: the xml resource its extras name (as the
+        /// options page sends it), else settings_main.
         /// </summary>
         public virtual void OnInitialize(Builder builder)
         {
-            Refresh(CommandTarget.ResourceLookup.IdOf("xml/settings_main"), (Caption)"App", (Caption)"App");
+            IReadable page = builder == null ? null : builder.t((TextValue)Downloader.DecodeString(13L, 6, 568809933)) as IReadable;
+            int id = page != null && page.IntValue() != 0 ? page.IntValue() : CommandTarget.ResourceLookup.IdOf("xml/settings_main");
+            Refresh(id, (Caption)"App", (Caption)"App");
         }
 
         /// <summary>
