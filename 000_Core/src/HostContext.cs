@@ -495,17 +495,18 @@ namespace g
         }
 
         /// <summary>
-        /// Sends the screen to the back: true hides its window (the program keeps running),
-        /// false shows it again.
+        /// Sends the screen to the back: true minimizes its window (the program keeps running
+        /// on the task bar), false brings it back to the front.
         /// </summary>
         public void SetClosed(bool closed)
         {
             if (closed)
             {
-                Window.Hide();
+                Window.WindowState = FormWindowState.Minimized;
             }
             else
             {
+                Window.WindowState = FormWindowState.Normal;
                 Window.Show();
                 Window.Activate();
             }
@@ -621,7 +622,7 @@ namespace g
         }
 
         /// <summary>
-        /// Sends the program to the back: the window hides and the program keeps running (the
+        /// Sends the program to the back: the window goes to the task bar and the program keeps running (the
         /// flag says whether a screen that is not the first may do it; here every screen may).
         /// </summary>
         public void tl(bool nonRoot)

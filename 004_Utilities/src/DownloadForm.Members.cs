@@ -152,6 +152,15 @@ namespace Utilities
         }
 
         /// <summary>
+        /// Back (Escape) on the list screen is its exit: with downloads pending it asks first,
+        /// else it closes as the close mode says (DownloadViews.Process).
+        /// </summary>
+        public override void ReleaseActiveDialog()
+        {
+            DownloadViews.Instance.Process(Host, (Flag)false, ((Context)Host).t().b(ResourceLoader4.ResourceIds.gx), (Flag)false);
+        }
+
+        /// <summary>
         /// The actions on a row, in the order of its context menu (tm opens it on a click).
         /// </summary>
         private static readonly string[] RowActions = { "Open", "Open folder", "Copy path", "Restart", "Queue", "Stop", "Delete" };
