@@ -190,7 +190,7 @@ namespace App.Data
 
         public bool EndsWithText(string text)
         {
-            return TextMatcher.TextCheck<string, string>(Value, text, 345, 317);
+            return TextMatcher.TextCheck<string, string>(Value, text, 345, 316);
         }
 
         public StringValue TrimText()

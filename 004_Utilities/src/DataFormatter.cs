@@ -78,7 +78,7 @@ namespace Utilities
             {
                 value = (TextValue)BrowserControlHelper.CreateHandle<TextValue>(value, 0, Helpers.LookupTable.MeasureItem<TextValue>(value, 410, 'ƚ') - 1, 477, 416);
             }
-            int index = value.IndexOfText(ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('?', 'D', 1811721916, 7), 'Ŷ', 'ć'));
+            int index = value.LastIndexOf(ObjectConverters.CastEntry<string>(StringTable.DecodeEntry('?', 'D', 1811721916, 7), 'Ŷ', 'ć'));
             // index > 0 skips both a marker that is not found and one at position 0, which would
             // leave the text unchanged anyway.
             if (index > 0)
@@ -118,15 +118,15 @@ namespace Utilities
 
         /// <summary>
         /// Writes the low length bytes of value, most significant first. Example: value 0x1234 with
-        /// length 2 gives { 0x12, 0x34 }. When length is greater than 4, C# masks an int shift
-        /// count to 5 bits, so the upper bytes repeat lower ones instead of being zero.
+        /// length 2 gives { 0x12, 0x34 }. The shift is done on a long, so for a length greater
+        /// than 4 the upper bytes carry the sign (0 or 0xFF) instead of repeating lower ones.
         /// </summary>
         internal static byte[] EncodeBigEndian(int value, int length)
         {
             byte[] bytes = new byte[length];
             for (int i = 0; i < length; i++)
             {
-                bytes[length - 1 - i] = (byte)(value >> i * 8 & 255);
+                bytes[length - 1 - i] = (byte)((long)value >> i * 8 & 255);
             }
             return bytes;
         }
@@ -345,9 +345,9 @@ namespace Utilities
         }
 
         /// <summary>
-        /// Reads a variable-length number of at most 4 bytes, least significant group first: each
+        /// Reads a variable-length number of at most 4 bytes, most significant group first: each
         /// byte carries 7 value bits and its top bit set means another byte follows. Example: bytes
-        /// 0x96 0x01 give 0x16 + (0x01 &lt;&lt; 7) = 150 with consumed[0] = 2. consumed must have
+        /// 0x81 0x16 give (0x01 &lt;&lt; 7) + 0x16 = 150 with consumed[0] = 2. consumed must have
         /// at least one element; it receives the byte count.
         /// </summary>
         internal static long ReadVarInt(byte[] bytes, int offset, int[] consumed)
@@ -394,12 +394,11 @@ namespace Utilities
         }
 
         /// <summary>
-        /// factor is truncated to a whole number before the multiply, so 1.5 acts as 1 and 0.5
-        /// turns every duration into zero.
+        /// The duration is multiplied by factor, then cut to whole milliseconds.
         /// </summary>
         internal static TextValue FormatDuration(long milliseconds, double factor)
         {
-            milliseconds *= (long)factor;
+            milliseconds = (long)(milliseconds * factor);
             long totalSeconds = milliseconds / 1000L;
             // Keeps hundredths of a second: 1234 ms gives 234 / 10 = 23.
             TextValue hundredths = (TextValue)ProcessingService.ResolveFromTicks(milliseconds % 1000L / 10L, 683, 659);
@@ -482,7 +481,7 @@ namespace Utilities
         /// </summary>
         internal static TextValue FormatTimeSpan(long milliseconds, double factor)
         {
-            milliseconds *= (long)factor;
+            milliseconds = (long)(milliseconds * factor);
             long totalSeconds = milliseconds / 1000L;
             int seconds = (int)(totalSeconds % 60L);
             TextValue secondsText = (TextValue)UserSettings.LookupKey(seconds, 'ǖ', 'Ǎ');
@@ -534,43 +533,41 @@ namespace Utilities
         }
 
         /// <summary>
-        /// The int cast happens before % 1000, so millisecond values above int.MaxValue wrap first
-        /// and give wrong remainders.
+        /// The remainder is taken on the long before the int cast, so large values stay right.
         /// </summary>
         internal static TextValue FormatMinutesSeconds(long milliseconds)
         {
-            TextValue millis = (TextValue)UserSettings.LookupKey((int)milliseconds % 1000, 'µ', '®');
+            TextValue millis = (TextValue)UserSettings.LookupKey((int)(milliseconds % 1000), 'µ', '®');
             return UserSettings.LookupKey((int)(milliseconds / 1000L) % 60, 'ɴ', 'ɯ') + Helpers.LookupTable.DecodeText(typeof(ResourceLoader4.MenuIds), 1, 969720152) + millis;
         }
 
         internal static TextValue FormatHoursMinutesSeconds(long milliseconds)
         {
-            TextValue millis = (TextValue)UserSettings.LookupKey((int)milliseconds % 1000, '͘', '̓');
+            TextValue millis = (TextValue)UserSettings.LookupKey((int)(milliseconds % 1000), '͘', '̓');
             TextValue seconds = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) % 60, '\u03A2', 'ι');
-            // Minutes here are total minutes, not wrapped at 60, while hours are computed
-            // separately; 3,660,000 ms gives 1 hour, 61 minutes.
-            TextValue minutes = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 60, 'Ţ', 'Ź');
+            // Minutes wrap at 60, as hours are shown separately; 3,660,000 ms gives 1 hour, 1 minute.
+            TextValue minutes = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 60 % 60, 'Ţ', 'Ź');
             return RequestHelper.ConcatValues<TextValue, string>(SyncedOperation.CombineValues<TextValue, TextValue>(RequestHelper.ConcatValues<TextValue, string>(UserSettings.LookupKey((int)(milliseconds / 1000L) / 3600, 'Ȫ', 'ȱ'), Helpers.LookupTable.DecodeText(typeof(ExplorerView.PopulateState), 0, 969720153), 932, 'Α'), minutes, 953, 913), Helpers.LookupTable.DecodeText(typeof(INetworkNode), 8, 969720145), 595, 'ɦ') + seconds + StringTable.DecodeEntry(' ', '#', 1811721919, 0) + millis + StringDecryptor.DecodeString(4, 331853836, milliseconds, null);
         }
 
         internal static TextValue FormatClock(long milliseconds)
         {
             TextValue seconds = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) % 60, 'ū', 'Ű');
-            // Minutes are not wrapped at 60. Parts whose text is one character long get an extra
-            // string appended at the end, not placed in front.
-            TextValue minutes = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 60, '¿', '¤');
+            // Minutes wrap at 60. Parts whose text is one character long get a padding string
+            // placed in front.
+            TextValue minutes = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 60 % 60, '¿', '¤');
             TextValue hours = (TextValue)UserSettings.LookupKey((int)(milliseconds / 1000L) / 3600, 'ɫ', 'ɰ');
             if (Helpers.LookupTable.MeasureItem<TextValue>(minutes, 562, 'Ȳ') == 1)
             {
-                minutes = (TextValue)RequestHelper.ConcatValues<TextValue, string>(minutes, MainForm2.DecodeString(1857160996, 2, 12, typeof(DownloadViews.BindingContext)), 703, 'ʊ');
+                minutes = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857160996, 2, 12, typeof(DownloadViews.BindingContext)), minutes, 703, 'ʊ');
             }
             if (Helpers.LookupTable.MeasureItem<TextValue>(seconds, 82, 'R') == 1)
             {
-                seconds = (TextValue)RequestHelper.ConcatValues<TextValue, string>(seconds, MainForm2.DecodeString(1857160999, 1, 3, typeof(DownloadViews.DeferredUpdate)), 367, 'Ś');
+                seconds = (TextValue)ValueHelpers.Concatenate<string, TextValue>(MainForm2.DecodeString(1857160999, 1, 3, typeof(DownloadViews.DeferredUpdate)), seconds, 367, 'Ś');
             }
             if (Helpers.LookupTable.MeasureItem<TextValue>(hours, 636, 'ɼ') == 1)
             {
-                hours = (TextValue)(hours + MainForm2.DecodeString(1857160994, 4, 18, typeof(BrowserPane.ResponseSender)));
+                hours = (TextValue)(MainForm2.DecodeString(1857160994, 4, 18, typeof(BrowserPane.ResponseSender)) + hours);
             }
             return hours + Helpers.LookupTable.DecodeText(typeof(PayloadHelpers.ResourceIds), 2, 969720155) + minutes + Helpers.LookupTable.DecodeText(typeof(ResourceLoader4.RawIds), 2, 969720155) + seconds;
         }

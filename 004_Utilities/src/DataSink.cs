@@ -9,7 +9,8 @@ namespace Utilities
     /// A file opened for reading and writing at any position: Seek moves, b writes, Read reads
     /// (-1 at the end), x closes; a is the open stream. The mode text comes from a hidden string
     /// (a token here), so the file is opened for writing (made when missing) and for reading
-    /// only when it cannot be written.
+    /// only when it cannot be written. Writes are not buffered: the file can be read while it is
+    /// still open (ResourceLoader2.Decode reads the picture back before closing).
     /// </summary>
     internal class DataSink
     {
@@ -27,7 +28,7 @@ namespace Utilities
         {
             try
             {
-                a = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                a = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             }
             catch (UnauthorizedAccessException)
             {

@@ -62,7 +62,7 @@ namespace Utilities
             [SecuritySafeCritical]
             internal static TextValue ReadSource(int value, int key1, int key2)
             {
-                return (TextValue)value.ToString();
+                return (TextValue)value.ToString("x");
             }
 
             [SecuritySafeCritical]

@@ -171,7 +171,7 @@ namespace Utilities
 				return null;
 			}
 			object result = null;
-			System.IO.Stream stream = null;
+			ContentHolder stream = null;
 			object request = null;
 			object response;
 			try
@@ -186,7 +186,8 @@ namespace Utilities
 				{
 					return null;
 				}
-				stream = ((StringDecoder)response).GetSession().dr();
+				// The body comes as a plain Stream; it is read through a ContentHolder.
+				stream = (ContentHolder)((StringDecoder)response).GetSession().dr();
 				if (TextLoader.CheckFlag(ResourceCache.fs(context.Owner, url), 'ȵ', 'ș'))
 				{
 					// Files classed by the first check are returned as a raw handle. The second
