@@ -35,7 +35,8 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static object ResolveHandle<T0>(T0 path, int key1, int key2) where T0 : TextValue
         {
-            return g.BindingFactory.v(path, null);
+            // A picture file that is missing gives null, as a missing resource does.
+            return System.IO.File.Exists((string)path) ? g.BindingFactory.v(path, null) : null;
         }
     }
 }
