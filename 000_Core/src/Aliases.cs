@@ -21,3 +21,4 @@ global using lw = Utilities.Accessor;
 global using Record = y.ListItem;
 global using LookupTables = y.LookupTables;
 global using oh = y.TypeBinding;
+global using TransferHandler = Utilities.ILEmitter;

@@ -169,7 +169,7 @@ namespace Utilities
             // The adapter gets one display column, mapped to FileNameId, and the small download
             // icon.
             Owner = new TransferHandler(Host, ActiveRecords, Handle, new TextValue[] { ObjectConverters.CastEntry<string>(StringDecoder.DecodeString(null, 2, 1746457952), 'ˈ', 'ʹ') }, new int[] { FileNameId }, ResourceLoader4.drawable.download_small, DownloadViews.Context);
-            Owner.Rebind(DownloadViews.ResolveFileName(Host));
+            Owner.Reset(DownloadViews.ResolveFileName(Host));
             // Cursor may be null; in that case the adapter is still created, but no source is
             // attached to a cursor.
             if (Cursor != null)

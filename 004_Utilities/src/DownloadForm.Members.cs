@@ -226,7 +226,7 @@ namespace Utilities
         /// </summary>
         private static void Execute(Flag force, Context context)
         {
-            Owner.Rebind(DownloadViews.ResolveFileName((HostContext)context));
+            Owner.Reset(DownloadViews.ResolveFileName((HostContext)context));
             BindHandlers();
         }
 

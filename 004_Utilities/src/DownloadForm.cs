@@ -27,10 +27,10 @@ namespace Utilities {
             if (TextLoader.CheckFlag(Owner.Flag, '¸', '\u0094')) {
                 // Toggle: an already tracked cursor is removed, otherwise it is added with itself
                 // as both key and value.
-                if (Owner.Lookup.ContainsKey(((Downloader)bf).Cursor)) {
-                    Owner.Lookup.RemoveKey(((Downloader)bf).Cursor);
+                if (Owner.Mapping.ContainsKey(((Downloader)bf).Cursor)) {
+                    Owner.Mapping.RemoveKey(((Downloader)bf).Cursor);
                 } else {
-                    Owner.Lookup.Set(((Downloader)bf).Cursor, ((Downloader)bf).Cursor);
+                    Owner.Mapping.Set(((Downloader)bf).Cursor, ((Downloader)bf).Cursor);
                 }
                 BrowserHelpers.Finish(Owner, 582, 'ɞ');
             } else {

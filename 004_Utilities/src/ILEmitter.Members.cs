@@ -5,8 +5,20 @@ namespace Utilities
     /// <summary>
     /// The other halves of ILEmitter's two row closures: what Walk posts to the window's thread.
     /// </summary>
-    internal sealed partial class ILEmitter
+    internal sealed partial class ILEmitter : IFetchable
     {
+        /// <summary>The row (a Record) at a position.</summary>
+        public object GetItem(int position)
+        {
+            return x[position];
+        }
+
+        /// <summary>Names an entry of a hidden-string table; only its type is used.</summary>
+        internal sealed class DeliveryState { }
+
+        /// <summary>Names an entry of a hidden-string table; only its type is used.</summary>
+        internal sealed class ProgressState { }
+
         partial class ResultHolder
         {
             /// <summary>
