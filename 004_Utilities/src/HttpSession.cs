@@ -19,6 +19,7 @@ namespace Utilities {
         private int timeout;
         private int handlerTimeout;
         private ContentHolder cachedContent;
+        private System.IO.MemoryStream body;
         public HttpResponseMessage Response;
         internal static readonly int RetryLimit;
         internal static readonly int BufferSize;
@@ -33,12 +34,13 @@ namespace Utilities {
             context.k = value;
         }
         internal void SetAutoRedirect(bool value) {
+            context.m = value;
         }
         internal HeaderMap<TextValue, List<TextValue>> CreateHeaderMap() {
             return new HeaderMap<TextValue, List<TextValue>>();
         }
         public void SetUseCookies(bool value) {
-            context.m = value;
+            useCookies = value;
         }
         public void CreateClient() {
             HttpClientHandler handler = new HttpClientHandler();
@@ -96,7 +98,9 @@ namespace Utilities {
                     return ((PooledHttpClient)context.t).Dispatch(new ColumnValue(ObjectConverters.CastEntry<string>(url, 'z', '\u000B')), HttpCompletionOption.ResponseHeadersRead);
                 }
                 else {
-                    return context.t.GetAsync((Uri)new ColumnValue(ObjectConverters.CastEntry<string>(url, 'ƾ', 'Ǐ')), HttpCompletionOption.ResponseHeadersRead).Result;
+                    // The body written through GetResponseStream before the send is the content.
+                    context.h = new ByteArrayContent(body == null ? new byte[0] : body.ToArray());
+                    return context.t.SendAsync(new HttpRequestMessage(HttpMethod.Post, (Uri)new ColumnValue(ObjectConverters.CastEntry<string>(url, 'ƾ', 'Ǐ'))) { Content = context.h }, HttpCompletionOption.ResponseHeadersRead).Result;
                 }
             }
             // The method name is compared in upper case, so the check does not depend on how the
@@ -109,13 +113,17 @@ namespace Utilities {
             return null;
         }
         public Converted GetResponseStream() {
-            if (Response != null) {
+            // The request body can be written only until the request is sent.
+            if (Response == null) {
                 return ReadResponseStream();
             }
             throw new Exception(ConnectionPolicy.BuildText(7, 9, 847213402));
         }
         public Converted ReadResponseStream() {
-            return new Converted(HttpHelpers.GetContent<HttpRequestMessage>(new HttpRequestMessage(RequestHelpers.GetHttpMethod(504, 490), url), 616, 'Ƞ').ReadAsStreamAsync().Result);
+            if (body == null) {
+                body = new System.IO.MemoryStream();
+            }
+            return new Converted(body);
         }
         public string GetResponseText() {
             return ResponseHelper.GetStatusCode<HttpResponseMessage>(Response, 79, '*').ToString();
@@ -180,6 +188,8 @@ namespace Utilities {
             context = new ResponseHolder.RequestContext();
             context.k = StringTable.DecodeTypedEntry(1, typeof(DownloadViews.AdapterCategory), 968263936);
             context.a = new DictionaryStore<TextValue, TextValue>();
+            // Redirects are followed unless SetAutoRedirect turns it off.
+            context.m = true;
             url = address;
         }
         public void Reset() {

@@ -11,7 +11,7 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static void Dispatch<T0, T1>(T1 service, T0 command, int key1, int key2) where T0 : y.Command where T1 : CacheBase
         {
-            service.f(command);
+            service.SendBroadcast(command);
         }
 
         [SecuritySafeCritical]

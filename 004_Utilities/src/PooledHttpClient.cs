@@ -79,7 +79,7 @@ namespace Utilities
 
         public HttpResponseMessage Dispatch(Uri rUri, HttpCompletionOption completionOption)
         {
-            connectionState.Method = System.Net.Http.HttpMethod.Get;
+            connectionState.Method = System.Net.Http.HttpMethod.Post;
 
             return SendWithRedirects(rUri, completionOption);
         }

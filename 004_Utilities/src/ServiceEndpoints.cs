@@ -450,9 +450,10 @@ namespace Utilities {
 			IndexToggle = LookupException.ToFlag(false, 676, 677);
 			CacheToggle = LookupException.ToFlag(false, 79, 78);
 			PrefetchToggle = LookupException.ToFlag(false, 136, 137);
-			// The service binding: the command that starts the download service names it.
-			PrimaryBinding = null;
-			SecondaryBinding = null;
+			// The screens and the service the commands name: a download's notice and the
+			// dialogs' templates open the main window, the service commands start ButtonHelper.
+			PrimaryBinding = new TypeBinding(typeof(MainWindow2));
+			SecondaryBinding = new TypeBinding(typeof(MainWindow2));
 			TertiaryBinding = new TypeBinding(typeof(ButtonHelper));
 			QuaternaryBinding = null;
 			HostToggle = LookupException.ToFlag(true, 802, 803);
