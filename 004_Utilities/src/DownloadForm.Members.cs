@@ -62,6 +62,7 @@ namespace Utilities
         internal static TextValue EmptyRecord;
         internal static object ActiveItem;
         internal static Bound ChangedEvent;
+        private static bool receiving;
         internal static Bound ReadyEvent;
         internal static Flag act;
         internal static Flag IsActive;
@@ -101,18 +102,72 @@ namespace Utilities
             return BuildToolbar(request);
         }
 
+        /// <summary>
+        /// The downloads a toolbar action acts on: in select mode the picked ones, else all.
+        /// </summary>
+        private static TrackedList<Downloader> Targets()
+        {
+            TrackedList<Downloader> found = new TrackedList<Downloader>();
+            TextValue key = (TextValue)ConnectionPolicy.BuildText(0, 0, 847213543);
+            foreach (Record row in ActiveRecords.ToArray())
+            {
+                Downloader download = (Downloader)((DictionaryStore<TextValue, object>)row).Get(key);
+                if (!(bool)Owner.Flag || Owner.Mapping.ContainsKey(download.Cursor))
+                {
+                    found.Add(download);
+                }
+            }
+            return found;
+        }
+
         private Flag Evaluate(ItemRecord record)
         {
             return RunAction(MainForm2.ComputeCode<ItemRecord>(record, 'Χ', 1018));
         }
 
         /// <summary>
-        /// Runs the toolbar action with this code: settings, start all, pause all, select, or
-        /// refresh. Any other code is left to the caller, and false is returned.
+        /// Runs the toolbar action with this code: add (the new-download dialog), settings, start
+        /// all, pause all, select mode, pick all or none, start, pause or cancel the downloads
+        /// acted on, remove the finished ones, delete, or refresh. Any other code is left to the
+        /// caller, and false is returned.
         /// </summary>
         private static Flag RunAction(int code)
         {
-            if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.w, 267, 370))
+            if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.c, 0, 0) || code == MessageHandler.GetEnumValue<Enum>(lt.Action2.cn, 0, 0))
+            {
+                Host.ts(CreateView());
+            }
+            else if ((code == MessageHandler.GetEnumValue<Enum>(lt.Action2.qk, 0, 0) || code == MessageHandler.GetEnumValue<Enum>(lt.Action2.qa, 0, 0)) && (object)Owner != null)
+            {
+                Owner.Mapping.ClearAll();
+                if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.qk, 0, 0))
+                {
+                    foreach (Downloader download in Targets())
+                    {
+                        Owner.Mapping.Set(download.Cursor, download.Cursor);
+                    }
+                }
+                BindHandlers();
+            }
+            else if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.cj, 0, 0) || code == MessageHandler.GetEnumValue<Enum>(lt.Action2.cq, 0, 0) || code == MessageHandler.GetEnumValue<Enum>(lt.Action2.r, 0, 0))
+            {
+                foreach (Downloader download in Targets())
+                {
+                    DownloadViews.QueueDownload((Context)Host, download, (Flag)(code == MessageHandler.GetEnumValue<Enum>(lt.Action2.cj, 0, 0)));
+                }
+            }
+            else if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.qo, 0, 0))
+            {
+                DownloadViews.QueueDispose(Host);
+            }
+            else if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.l, 0, 0))
+            {
+                foreach (Downloader download in Targets())
+                {
+                    DownloadViews.QueueDelete(Host, download);
+                }
+            }
+            else if (code == MessageHandler.GetEnumValue<Enum>(lt.Action2.w, 267, 370))
             {
                 BindSettings(Host);
             }
@@ -141,11 +196,19 @@ namespace Utilities
         }
 
         /// <summary>
-        /// The page's list is in place: the adapter is set on it, and a click on a row reaches
-        /// OnSelectedIndexChanged.
+        /// The page's list is in place: the service's messages are received, the adapter is set
+        /// on the list, and a click on a row reaches OnSelectedIndexChanged.
         /// </summary>
         private void Refresh(int index)
         {
+            if (!receiving)
+            {
+                // The service's start, stop and pause messages redraw the list (ChangedEvent).
+                receiving = true;
+                ((Context)this).v(ChangedEvent, ServiceEndpoints.PathLabelM);
+                ((Context)this).v(ChangedEvent, ServiceEndpoints.PathLabelN);
+                ((Context)this).v(ChangedEvent, ServiceEndpoints.PathLabelO);
+            }
             Initialize();
             Cursor.Click -= OnSelectedIndexChanged;
             Cursor.Click += OnSelectedIndexChanged;
