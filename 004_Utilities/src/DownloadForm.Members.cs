@@ -95,11 +95,11 @@ namespace Utilities
         }
 
         /// <summary>
-        /// The toolbar request: its items are built by BuildToolbar.
+        /// The menu: the toolbar's items (BuildToolbar), then the program's menu (ActionMenu).
         /// </summary>
         public override Flag Dispatch(Request request)
         {
-            return BuildToolbar(request);
+            return BuildToolbar(request) & ActionMenu.BuildMenuItems(Host, request);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace Utilities
 
         private Flag Evaluate(ItemRecord record)
         {
-            return RunAction(MainForm2.ComputeCode<ItemRecord>(record, 'Χ', 1018));
+            return RunAction(MainForm2.ComputeCode<ItemRecord>(record, 'Χ', 1018)) || ActionMenu.DispatchMenuAction(record, Host);
         }
 
         /// <summary>
