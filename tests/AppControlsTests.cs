@@ -160,6 +160,8 @@ namespace App.Tests
         public void SettingsScreenShowsTheSettingsPageAndKeepsChangesAcrossARestart()
         {
             File.Delete(EntryLoader.FileSuffix);
+            EntryLoader.GetInstance(null).dataStr.Clear();
+            EntryLoader.GetInstance(null).dataBool.Clear();
             ItemBrowserForm screen = new ItemBrowserForm(new y.Command());
             screen.Refresh(Utilities.ResourceLoader4.XmlIds.settings_download, "App", "App");
             Pump();

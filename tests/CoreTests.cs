@@ -111,7 +111,7 @@ namespace App.Tests
                 string name = row.Get("name").ToString();
                 if (h.Update(name) < 0)
                 {
-                    h.ub(name, name, name, "0");
+                    h.ub(row, name, name, "0");
                 }
             }
         }
@@ -137,6 +137,8 @@ namespace App.Tests
         public void ACommandStartsAScreenThatRunsItsStepsMenuAndResult()
         {
             StepScreen.Steps.Clear();
+            HostContext main = Utilities.AppContext.aab;
+            Utilities.AppContext.aab = null;
             Command command = new Command(null, new TypeBinding(typeof(StepScreen)));
             command.c("url", (TextValue)"http://x/a.zip");
             HostContext screen = HostContext.Start(null, command, null, 0);
@@ -161,7 +163,7 @@ namespace App.Tests
             screen.Window.Close();
             Pump();
             Assert.Equal("destroy", StepScreen.Steps.Last());
-            Utilities.AppContext.aab = null;
+            Utilities.AppContext.aab = main;
         }
 
         [Fact]

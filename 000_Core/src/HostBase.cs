@@ -44,7 +44,8 @@ namespace g
         }
 
         /// <summary>
-        /// The rows changed: the list is filled again on its thread.
+        /// The rows changed: on its thread the list drops the rows whose record left and is
+        /// filled again (ResetLayout).
         /// </summary>
         public void td()
         {
@@ -54,10 +55,10 @@ namespace g
             }
             if (TargetListView.InvokeRequired)
             {
-                TargetListView.BeginInvoke(new Action(a));
+                TargetListView.BeginInvoke(new Action(ResetLayout));
                 return;
             }
-            a();
+            ResetLayout();
         }
     }
 }

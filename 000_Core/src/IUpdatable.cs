@@ -38,6 +38,8 @@ namespace g
                 }
             }
             LoadItemFromData(key, values);
+            // The first value (which the list does not show) is the row's text key.
+            Items[Items.Count - 1].Name = values.Length > 0 && values[0] != null ? values[0].ToString() : string.Empty;
         }
 
         public void l(int row, int column, object value)
@@ -85,14 +87,14 @@ namespace g
         }
 
         /// <summary>
-        /// The row whose key (the first value given to ub) has this text, or -1.
+        /// The row whose key (given to ub) or text key (its first value) has this text, or -1.
         /// </summary>
         public override int FindIndexByText(string text)
         {
             for (int row = 0; row < Items.Count; row++)
             {
                 object key = Items[row].Tag;
-                if (key != null && key.ToString() == text)
+                if ((key != null && key.ToString() == text) || Items[row].Name == text)
                 {
                     return row;
                 }

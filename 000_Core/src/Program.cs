@@ -5,9 +5,9 @@ using Utilities;
 namespace y
 {
     /// <summary>
-    /// The program's start: visual styles, the main window opened as any screen is (a command
-    /// naming its class; it starts the download service itself), then the message loop until
-    /// the main window closes.
+    /// The program's start: visual styles, the program's context (AppContext), the main window
+    /// opened from it as any screen is (a command naming its class; it starts the download
+    /// service itself), then the message loop until the main window closes.
     /// </summary>
     internal static class Program
     {
@@ -15,10 +15,21 @@ namespace y
         private static void Main()
         {
             ViewCoordinator.InitializeVisualStyles('\0', 0);
-            Command start = new Command(new Context(), new TypeBinding(typeof(MainWindow2)));
-            g.HostContext main = g.HostContext.Start(start.Source, start, null, 0);
+            g.HostContext main = Open();
             main.Window.FormClosed += delegate { Application.ExitThread(); };
             ControlHelpers3.EventSource.RunMessageLoop('\0', 0);
+        }
+
+        /// <summary>
+        /// Opens the main window from the program's context, which the window keeps (appState)
+        /// and ends when it is destroyed.
+        /// </summary>
+        internal static MainWindow2 Open()
+        {
+            AppContext program = new AppContext(new Command());
+            MainWindow2 main = (MainWindow2)g.HostContext.Start(program, new Command(program, new TypeBinding(typeof(MainWindow2))), null, 0);
+            main.appState = program;
+            return main;
         }
     }
 }

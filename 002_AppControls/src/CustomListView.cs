@@ -305,7 +305,7 @@ namespace App.Controls
 					return;
 				}
 			} else if (column == 13) {
-				if (SmallImageList.Images [row] != null) {
+				if (row < SmallImageList.Images.Count && SmallImageList.Images [row] != null) {
 					// The value is the small image edge in pixels; the large list is set to double
 					// it. For example, 16 gives 16x16 and 32x32. The new size applies to both
 					// lists at once.

@@ -13,8 +13,15 @@ namespace Utilities
     {
         public static HostContext r;
         public static HostContext aab;
-        public static TabControl aaa;
-        public static TabPage aae;
+        public static TabControl aaa = new TabControl();
+        public static TabPage aae = new TabPage();
+
+        static AppContext()
+        {
+            // The main window has one page, its list: the tab control holds that page until a
+            // screen with tabs sets its own.
+            aaa.TabPages.Add(aae);
+        }
 
         public AppContext(Command command) : base(command)
         {
