@@ -53,7 +53,13 @@ namespace App.Tests
 
         private static void Pick(HostContext main, string text)
         {
-            main.Window.MainMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+            for (int i = 0; i < main.CurrentRequest.gt(); i++)
+            {
+                if (main.CurrentRequest.gn(i).Item.Text == text)
+                {
+                    main.v(main.CurrentRequest.gn(i));
+                }
+            }
         }
 
         /// <summary>A download in the service's list, shown as a row of the main window.</summary>
@@ -132,6 +138,23 @@ namespace App.Tests
             Assert.False(DownloadForm.Owner.Mapping.ContainsKey(download.Cursor));
             DownloadForm.Owner.Flag = false;
             BindingCache.entries.Remove(download);
+        }
+
+        [Fact]
+        public void RemoveFinishedTakesTheFinishedDownloadsOffTheServiceAndTheList()
+        {
+            HostContext main = Main();
+            Downloader finished = AddRow(main, ErrorCodes2.ContentKind.Archive);
+            Downloader waiting = AddRow(main, ErrorCodes2.ContentKind.Video);
+            Pick(main, "sx_1857159909ee");
+            for (int i = 0; i < 50 && BindingCache.entries.Contains(finished); i++)
+            {
+                Pump(1);
+            }
+            Pump();
+            Assert.Equal(new[] { waiting }, BindingCache.entries);
+            Assert.Single(((ListView)DownloadForm.Cursor).Items);
+            BindingCache.entries.Remove(waiting);
         }
 
         [Fact]

@@ -310,12 +310,13 @@ namespace Utilities
         }
 
         /// <summary>
-        /// The rows have changed: the list draws them again.
+        /// The rows have changed: the list takes the service's downloads again and draws them.
         /// </summary>
         private static void BindHandlers()
         {
             if ((object)Owner != null)
             {
+                ApplyDataSource();
                 Owner.td();
             }
         }
