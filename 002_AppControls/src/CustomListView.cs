@@ -287,8 +287,10 @@ namespace App.Controls
 					var scaled = (BitmapWrapper)new Bitmap ((Bitmap)source, new Size (width, height));
 					if (scaled != null) {
 						// The square background is assigned first and then replaced by the scaled
-						// image at the same slot, which requires the row to already have an image
-						// at that index.
+						// image at the same slot; a row loaded without an image gets its slot here.
+						while (LargeImageList.Images.Count <= row) LargeImageList.Images.Add (background);
+						while (SmallImageList.Images.Count <= row) SmallImageList.Images.Add (background);
+						Items [row].ImageIndex = row;
 						LargeImageList.Images [row] = background;
 						LargeImageList.Images [row] = (Bitmap)scaled;
 						imageTag.ScaledBitmap = scaled;
@@ -305,7 +307,7 @@ namespace App.Controls
 					return;
 				}
 			} else if (column == 13) {
-				if (SmallImageList.Images [row] != null) {
+				if (row < SmallImageList.Images.Count && SmallImageList.Images [row] != null) {
 					// The value is the small image edge in pixels; the large list is set to double
 					// it. For example, 16 gives 16x16 and 32x32. The new size applies to both
 					// lists at once.
