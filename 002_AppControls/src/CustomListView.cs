@@ -287,8 +287,10 @@ namespace App.Controls
 					var scaled = (BitmapWrapper)new Bitmap ((Bitmap)source, new Size (width, height));
 					if (scaled != null) {
 						// The square background is assigned first and then replaced by the scaled
-						// image at the same slot, which requires the row to already have an image
-						// at that index.
+						// image at the same slot; a row loaded without an image gets its slot here.
+						while (LargeImageList.Images.Count <= row) LargeImageList.Images.Add (background);
+						while (SmallImageList.Images.Count <= row) SmallImageList.Images.Add (background);
+						Items [row].ImageIndex = row;
 						LargeImageList.Images [row] = background;
 						LargeImageList.Images [row] = (Bitmap)scaled;
 						imageTag.ScaledBitmap = scaled;
