@@ -29,7 +29,7 @@ namespace App.Tests
         public void Dispose()
         {
             MainForm2.f(null, folder);
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Text != "").ToList())
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Text != "" && f != Main().Window).ToList())
             {
                 form.Close();
             }
@@ -38,24 +38,17 @@ namespace App.Tests
 
         private static HostContext Main()
         {
-            y.Command start = new y.Command(new y.Context(), new y.TypeBinding(typeof(MainWindow2)));
-            HostContext main = HostContext.Start(start.Source, start, null, 0);
-            Pump();
-            return main;
+            return MainWindowTests.Main();
         }
 
         private static void Pump(int rounds = 10)
         {
-            for (int i = 0; i < rounds; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            MainWindowTests.Pump(rounds);
         }
 
         private static IEnumerable<Control> All(Control root)
         {
-            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+            return MainWindowTests.All(root);
         }
 
         /// <summary>The texts of the windows (and their controls) that the action opens.</summary>
@@ -123,8 +116,6 @@ namespace App.Tests
             Assert.StartsWith(url, (string)queued.Prefix);
             Assert.StartsWith("c.bin", (string)queued.Anchor2);
             Assert.Equal(temp, (string)queued.Source);
-            // Nothing in the program tells the list of an add yet: its refresh (CodeX) is sent here.
-            FormBuilder.AddMessage(((SliderView)main).Settings, ErrorCodes2.CodeX);
             Pump();
             Assert.Contains(((ListView)DownloadForm.Cursor).Items.Cast<ListViewItem>().SelectMany(r => r.SubItems.Cast<ListViewItem.ListViewSubItem>()), cell => (cell.Text ?? "").StartsWith("c.bin"));
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Text == "nb" && f.Visible);

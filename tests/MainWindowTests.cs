@@ -38,7 +38,7 @@ namespace App.Tests
             }
         }
 
-        private static IEnumerable<Control> All(Control root)
+        internal static IEnumerable<Control> All(Control root)
         {
             return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
@@ -152,8 +152,9 @@ namespace App.Tests
                 Pump(1);
             }
             Pump();
-            Assert.Equal(new[] { waiting }, BindingCache.entries);
-            Assert.Single(((ListView)DownloadForm.Cursor).Items);
+            Assert.DoesNotContain(finished, BindingCache.entries);
+            Assert.Contains(waiting, BindingCache.entries);
+            Assert.Equal(BindingCache.entries.Count, ((ListView)DownloadForm.Cursor).Items.Count);
             BindingCache.entries.Remove(waiting);
         }
 

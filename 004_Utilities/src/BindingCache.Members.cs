@@ -54,7 +54,8 @@ namespace Utilities
         /// <summary>
         /// Command A: reads the download that DownloadViews.DeferredUpdate wrote into the extras,
         /// under the same keys. A download already known gets the new settings through BuildNodes;
-        /// a new one is stored, queued and started when there is room.
+        /// a new one is stored, queued and started when there is room, and the windows redraw the
+        /// list.
         /// </summary>
         private void LoadBindings(Builder builder)
         {
@@ -101,6 +102,7 @@ namespace Utilities
             currentEntry = read;
             read.Sessions(ErrorCodes2.ContentKind.Video, (Flag)false);
             RefreshEntries();
+            Invalidate();
         }
 
         private static void Add(Downloader item)
