@@ -141,6 +141,23 @@ namespace App.Tests
         }
 
         [Fact]
+        public void TheSegmentViewShowsABarPerRunningSegmentFilledToItsPercent()
+        {
+            HostContext main = Main();
+            Downloader download = AddRow(main, ErrorCodes2.ContentKind.Video);
+            download.ContentLength = 1000;
+            download.Entries = new[] { new DownloadTask { ResumeOffset = 0, RangeEnd = 400, BytesDone = 100, IsBusy = true }, new DownloadTask { IsCancelled = true } };
+            int row = BindingCache.entries.IndexOf(download);
+            Form view = Opened(() => ((MainWindow2)main).GetContextToggle(new AppMenuItem("Segments") { Position = row, Depth = 9 }));
+            ProgressBar[] bars = All(view).OfType<IBindable>().ToArray();
+            Assert.Equal(10, bars.Length);
+            Assert.Equal(new[] { 25, 0 }, bars.Take(2).Select(b => b.Value));
+            Assert.Equal(new[] { true, false }, bars.Take(2).Select(b => b.Visible));
+            view.Close();
+            BindingCache.entries.Remove(download);
+        }
+
+        [Fact]
         public void RemoveFinishedTakesTheFinishedDownloadsOffTheServiceAndTheList()
         {
             HostContext main = Main();

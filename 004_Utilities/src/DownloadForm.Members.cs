@@ -102,6 +102,12 @@ namespace Utilities
             return BuildToolbar(request) & ActionMenu.BuildMenuItems(Host, request);
         }
 
+        /// <summary>The download of the row at a position.</summary>
+        private static Downloader RowDownload(int position)
+        {
+            return (Downloader)((DictionaryStore<TextValue, object>)ActiveRecords.GetItem(position)).Get((TextValue)ConnectionPolicy.BuildText(0, 0, 847213543));
+        }
+
         /// <summary>
         /// The downloads a toolbar action acts on: in select mode the picked ones, else all.
         /// </summary>
@@ -226,7 +232,7 @@ namespace Utilities
         /// <summary>
         /// The actions on a row, in the order of its context menu (tm opens it on a click).
         /// </summary>
-        private static readonly string[] RowActions = { "Open", "Open folder", "Copy path", "Restart", "Queue", "Stop", "Delete" };
+        private static readonly string[] RowActions = { "Open", "Open folder", "Copy path", "Restart", "Queue", "Stop", "Delete", "Info", "Edit address", "Segments" };
 
         public override void OnTrayMenu(NodeContextMenu menu, System.Windows.Forms.Control view)
         {
@@ -270,6 +276,15 @@ namespace Utilities
                     break;
                 case 6:
                     ApplyResult(item.Position);
+                    break;
+                case 7:
+                    DownloadViews.ConfigureFileView(RowDownload(item.Position), Host, null, (Flag)false, (Flag)false, Settings);
+                    break;
+                case 8:
+                    DownloadViews.InitializeDialog(RowDownload(item.Position), Host, Owner);
+                    break;
+                case 9:
+                    DownloadViews.ShowSegments(Host, RowDownload(item.Position));
                     break;
                 default:
                     return (Flag)false;
