@@ -57,9 +57,13 @@ namespace g
             box.TextChanged += listener.Callback;
         }
 
+        /// <summary>
+        /// Sets the text's background; a transparent one (which a text box can't have) shows
+        /// the dialog's colour.
+        /// </summary>
         public void cg(int color)
         {
-            box.BackColor = Color.FromArgb(color);
+            box.BackColor = Color.FromArgb(color).A == 0 ? SystemColors.Control : Color.FromArgb(color);
         }
 
         public void ck(float size)

@@ -47,9 +47,13 @@ namespace g
             Show(text, address.EndsWith(".txt") ? "text/plain" : "text/html");
         }
 
+        /// <summary>
+        /// Sets the background; a transparent one (which a text box can't have) shows the
+        /// dialog's colour.
+        /// </summary>
         public void qg(int color)
         {
-            BackColor = Color.FromArgb(color);
+            BackColor = Color.FromArgb(color).A == 0 ? SystemColors.Control : Color.FromArgb(color);
         }
 
         private void Show(string document, string mimeType)

@@ -819,16 +819,16 @@ namespace Utilities
 
 		internal static void ApplySession(HostContext host, ErrorSink sink, Flag close)
 		{
-			// The sink is stored before the null check, so passing null clears CurrentSink and
-			// nothing is shown, but the Dispatch below still runs with null.
+			// The language is stored before the null check, so passing null clears CurrentSink and
+			// saves nothing, and the Dispatch below makes the system's language the program's again.
 			FormBuilder.CurrentSink = sink;
 			if (FormBuilder.CurrentSink != null)
 			{
 				FormBuilder.ShowError(host, NetworkHelpers.LookupItem<ErrorSink>(sink, 'ˠ', 'ʦ'));
 			}
 			TabLayoutHost.Dispatch<ErrorSink>(FormBuilder.CurrentSink, 111, 77);
-			// The host is closed only when close is set, and only after the error has been shown
-			// and dispatched.
+			// The host is closed only when close is set, and only after the language has been
+			// saved and made the program's.
 			if ((bool)close)
 			{
 				host.Finish();

@@ -50,7 +50,7 @@ namespace Utilities
             [SecuritySafeCritical]
             internal static y.ErrorSink CreateInstance(int key1, int key2)
             {
-                return new y.ErrorSink(null);
+                return y.ErrorSink.Default ?? new y.ErrorSink(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
             }
 
             [SecuritySafeCritical]

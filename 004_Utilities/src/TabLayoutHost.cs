@@ -23,9 +23,9 @@ namespace Utilities
         }
 
         [SecuritySafeCritical]
-        internal static void Dispatch<T0>(T0 error, int key1, int key2) where T0 : y.ErrorSink
+        internal static void Dispatch<T0>(T0 language, int key1, int key2) where T0 : y.ErrorSink
         {
-            y.ErrorLogger.Report(error);
+            y.ErrorSink.Default = language;
         }
 
         [SecuritySafeCritical]

@@ -806,7 +806,7 @@ namespace Utilities {
             goto l40;
             l42:
             target = null;
-            if (!(RequestValidator.GetRuntimeType<object>(context, 'ǃ', 458) == typeof(SliderView)))
+            if (!typeof(SliderView).IsAssignableFrom(RequestValidator.GetRuntimeType<object>(context, 'ǃ', 458)))
             {
                 goto l44;
             }
