@@ -24,7 +24,8 @@ namespace Utilities
         [SecuritySafeCritical]
         internal static int ReadCount<T0>(T0 button, int key1, int key2) where T0 : g.IReadyState
         {
-            return g.ControlIds.Get(button);
+            // The position of the choice in its dialog (a choice has no id of its own).
+            return button.TabIndex;
         }
 
         [SecuritySafeCritical]
