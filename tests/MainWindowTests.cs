@@ -19,12 +19,11 @@ namespace App.Tests
         private static MainWindow2 main;
 
         /// <summary>
-        /// The main window, opened once by the program's start for all tests (the list screen's
-        /// state is the program's, as there is one main window).
+        /// The main window as the program's start opens it, kept for the tests while it is open.
         /// </summary>
         internal static HostContext Main()
         {
-            main = main ?? y.Program.Open();
+            main = main != null && !main.ft() ? main : y.Program.Open();
             Pump();
             return main;
         }

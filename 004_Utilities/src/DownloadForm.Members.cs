@@ -221,6 +221,17 @@ namespace Utilities
         }
 
         /// <summary>
+        /// The list screen closed: its list and the adapter on it go with it, so a list screen
+        /// opened later (as after a change of language) makes its own (Initialize).
+        /// </summary>
+        public override void OnCompleted()
+        {
+            Owner = null;
+            Cursor = null;
+            base.OnCompleted();
+        }
+
+        /// <summary>
         /// Back (Escape) on the list screen is its exit: with downloads pending it asks first,
         /// else it closes as the close mode says (DownloadViews.Process).
         /// </summary>
