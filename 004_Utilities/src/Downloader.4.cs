@@ -345,18 +345,18 @@ namespace Utilities
           }
 
           // Example: ContentLength 1000, segments resuming at 0 ending 499 and resuming at 700:
-          // the first moves Start to 500, the second gives the span 500 to 700.
+          // the first moves Start to 500, the second gives the span 500 to 699 (End inclusive).
           if (task.ResumeOffset > span.Start)
           {
-            span.End = task.ResumeOffset;
+            span.End = task.ResumeOffset - 1L;
             return span;
           }
 
           span.Start = task.RangeEnd + 1L;
         }
 
-        // A tail of zero length means the file is fully covered.
-        if (span.End - span.Start > 0L)
+        // End is inclusive: a tail that ends before it starts means the file is fully covered.
+        if (span.End >= span.Start)
         {
           return span;
         }

@@ -102,20 +102,20 @@ bool placed = false;
 // The new array has Level slots, so Level must be at least the number of live entries plus one.
 DownloadTask[] compacted = new DownloadTask[Level];
 int count = 0;
-for (int i = 0; i < Entries.Length; i++)
+for (int i = 0; i <= Entries.Length; i++)
 {
-if (i == index)
-{
-continue;
-}
-// A null slot is left right after slot, and its position is returned so the caller can lay out the
-// new child there.
+// A null slot is left right after slot (also when slot is last or index follows it), and its
+// position is returned so the caller can lay out the new child there.
 if (!placed && i == slot + 1)
 {
 compacted[count] = null;
 inserted = count;
 count++;
 placed = true;
+}
+if (i == index || i == Entries.Length)
+{
+continue;
 }
 if (Entries[i] != null && !(bool)Entries[i].IsCancelled && !(bool)Entries[i].IsStopRequested)
 {

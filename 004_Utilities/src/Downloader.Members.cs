@@ -277,8 +277,9 @@ namespace Utilities
         /// <summary>
         /// Lays out segment target and starts it. Its range is, in order: the explicit start and
         /// end; the second half of what slot has left (slot is then cut before it); a share of what
-        /// the segment at index has left, so Level segments get equal parts; the range saved in
-        /// Items; or the whole file. An empty range lays out nothing.
+        /// the segment at index has left, so Level segments get equal parts, unless Items saved a
+        /// range for target (a resumed download), which it then takes; or the whole file. An
+        /// empty range lays out nothing.
         /// </summary>
         private void LayoutChildren(int target, int slot, int index, long start, long end)
         {
@@ -296,7 +297,7 @@ namespace Utilities
                 task.RangeEnd = end;
                 task.ResumeOffset = start;
             }
-            else if ((object)parent != null)
+            else if ((object)parent != null && (slot >= 0 || (object)Items == null || target >= Items.Count || (object)Items[target] == null))
             {
                 long next = parent.ResumeOffset + parent.GetBytesDone();
                 long left = parent.RangeEnd - next + 1L;
