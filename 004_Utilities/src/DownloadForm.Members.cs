@@ -29,7 +29,6 @@ namespace Utilities
         {
             get
             {
-                TextValue key = (TextValue)ConnectionPolicy.BuildText(0, 0, 847213543);
                 TrackedList<Downloader> downloads = new TrackedList<Downloader>();
                 if (BindingCache.entries != null)
                 {
@@ -40,13 +39,13 @@ namespace Utilities
                 }
                 lock (rows)
                 {
-                    rows.RemoveAll(row => !downloads.Contains((Downloader)((DictionaryStore<TextValue, object>)row).Get(key)));
+                    rows.RemoveAll(row => !downloads.Contains(DownloadOf(row)));
                     foreach (Downloader download in downloads)
                     {
-                        if (!rows.Exists(row => (object)((DictionaryStore<TextValue, object>)row).Get(key) == (object)download))
+                        if (!rows.Exists(row => (object)DownloadOf(row) == (object)download))
                         {
                             Record row = new Record();
-                            ((DictionaryStore<TextValue, object>)row).AddItem(key, download);
+                            ((DictionaryStore<TextValue, object>)row).AddItem((TextValue)ConnectionPolicy.BuildText(0, 0, 847213543), download);
                             rows.Add(row);
                         }
                     }
@@ -102,10 +101,16 @@ namespace Utilities
             return BuildToolbar(request) & ActionMenu.BuildMenuItems(Host, request);
         }
 
+        /// <summary>The download a row holds, under the key the rows' readers use.</summary>
+        private static Downloader DownloadOf(Record row)
+        {
+            return (Downloader)((DictionaryStore<TextValue, object>)row).Get((TextValue)ConnectionPolicy.BuildText(0, 0, 847213543));
+        }
+
         /// <summary>The download of the row at a position.</summary>
         private static Downloader RowDownload(int position)
         {
-            return (Downloader)((DictionaryStore<TextValue, object>)ActiveRecords.GetItem(position)).Get((TextValue)ConnectionPolicy.BuildText(0, 0, 847213543));
+            return DownloadOf(ActiveRecords.GetItem(position));
         }
 
         /// <summary>
@@ -114,10 +119,9 @@ namespace Utilities
         private static TrackedList<Downloader> Targets()
         {
             TrackedList<Downloader> found = new TrackedList<Downloader>();
-            TextValue key = (TextValue)ConnectionPolicy.BuildText(0, 0, 847213543);
             foreach (Record row in ActiveRecords.ToArray())
             {
-                Downloader download = (Downloader)((DictionaryStore<TextValue, object>)row).Get(key);
+                Downloader download = DownloadOf(row);
                 if (!(bool)Owner.Flag || Owner.Mapping.ContainsKey(download.Cursor))
                 {
                     found.Add(download);

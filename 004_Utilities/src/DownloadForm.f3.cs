@@ -19,10 +19,9 @@ namespace Utilities
         /// </summary>
         protected virtual void OnEvent(EventArgs2 e)
         {
-            TextValue key = (TextValue)ConnectionPolicy.BuildText(0, 0, 847213543);
             foreach (Record row in ActiveRecords.ToArray())
             {
-                WriteItemDetails((Downloader)((DictionaryStore<TextValue, object>)row).Get(key), row);
+                WriteItemDetails(DownloadOf(row), row);
             }
             BindHandlers();
         }
