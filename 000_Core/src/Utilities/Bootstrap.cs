@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using g;
 using y;
@@ -58,36 +57,11 @@ namespace Utilities
         }
 
         /// <summary>
-        /// Shows a message in a small window at the corner of the screen for three seconds.
+        /// Shows a message in a small window at the corner of the screen, as a long notice (iy).
         /// </summary>
         public static void Register(Context context, TextValue message)
         {
-            OnUi(delegate
-            {
-                Form toast = new Form();
-                toast.FormBorderStyle = FormBorderStyle.None;
-                toast.ShowInTaskbar = false;
-                toast.TopMost = true;
-                toast.AutoSize = true;
-                toast.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-                toast.StartPosition = FormStartPosition.Manual;
-                Label text = new Label();
-                text.AutoSize = true;
-                text.Padding = new Padding(8);
-                text.Text = (string)message;
-                toast.Controls.Add(text);
-                Timer timer = new Timer();
-                timer.Interval = 3000;
-                timer.Tick += delegate
-                {
-                    timer.Dispose();
-                    toast.Close();
-                };
-                toast.Show();
-                Rectangle area = Screen.PrimaryScreen.WorkingArea;
-                toast.Location = new Point(area.Right - toast.Width, area.Bottom - toast.Height);
-                timer.Start();
-            });
+            iy.MakeText(context, message, iy.d).yx();
         }
 
         private static void OnUi(System.Action action)
