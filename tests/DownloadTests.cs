@@ -12,8 +12,9 @@ using TextValue = App.Data.StringValue;
 namespace App.Tests
 {
     /// <summary>
-    /// A small HTTP server on 127.0.0.1: /file answers ranged GETs (206 with Content-Range),
-    /// /moved redirects to /file, /upload takes a POST body, every other path is a 404.
+    /// A small HTTP server on 127.0.0.1: /file answers ranged GETs (206 with Content-Range) with
+    /// its body, /moved redirects to /file, /upload takes a POST body, every other path is a 404;
+    /// Calls counts the requests.
     /// </summary>
     public sealed class TestServer : IDisposable
     {
@@ -21,9 +22,11 @@ namespace App.Tests
         public readonly HttpListener Listener = new HttpListener();
         public readonly string Root;
         public byte[] Uploaded;
+        public int Calls;
 
-        public TestServer()
+        public TestServer(byte[] body = null)
         {
+            Body = body ?? Body;
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -40,6 +43,7 @@ namespace App.Tests
             {
                 HttpListenerContext context;
                 try { context = Listener.GetContext(); } catch { return; }
+                Interlocked.Increment(ref Calls);
                 ThreadPool.QueueUserWorkItem(_ => Answer(context));
             }
         }

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using App.Data;
@@ -88,30 +86,11 @@ namespace App.Tests
         [Fact]
         public void IconsDownloadOnlyOn200()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            byte[] png = File.ReadAllBytes(Png("a.png", 200, 100));
-            using (HttpListener server = new HttpListener())
+            using (TestServer server = new TestServer(File.ReadAllBytes(Png("a.png", 200, 100))))
             {
-                server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                server.Start();
-                new Thread(() =>
-                {
-                    while (server.IsListening)
-                    {
-                        HttpListenerContext call;
-                        try { call = server.GetContext(); } catch (Exception) { return; }
-                        call.Response.StatusCode = call.Request.Url.AbsolutePath == "/a.png" ? 200 : 404;
-                        call.Response.OutputStream.Write(png, 0, png.Length);
-                        call.Response.Close();
-                    }
-                }) { IsBackground = true }.Start();
                 ResourceLoader2 loader = new ResourceLoader2(new y.Context(), 0);
-                Assert.NotNull(loader.Download("http://127.0.0.1:" + port + "/a.png"));
-                Assert.Null(loader.Download("http://127.0.0.1:" + port + "/b.png"));
-                server.Stop();
+                Assert.NotNull(loader.Download(server.Root + "file.png"));
+                Assert.Null(loader.Download(server.Root + "b.png"));
             }
         }
 

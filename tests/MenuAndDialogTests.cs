@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using App.Data;
@@ -135,40 +134,24 @@ namespace App.Tests
         public void TheUpdateCheckFetchesThePageAtItsAddress()
         {
             TextValue address = Accessor.avo;
-            int port = new Random().Next(20000, 60000);
-            int calls = 0;
-            using (HttpListener server = new HttpListener())
+            using (TestServer server = new TestServer(System.Text.Encoding.UTF8.GetBytes("<p>version 9.9</p>")))
             {
-                server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                server.Start();
-                new Thread(() =>
-                {
-                    while (server.IsListening)
-                    {
-                        HttpListenerContext call;
-                        try { call = server.GetContext(); } catch (Exception) { return; }
-                        Interlocked.Increment(ref calls);
-                        byte[] page = System.Text.Encoding.UTF8.GetBytes("<p>version 9.9</p>");
-                        call.Response.OutputStream.Write(page, 0, page.Length);
-                        call.Response.Close();
-                    }
-                }) { IsBackground = true }.Start();
-                Accessor.avo = "http://127.0.0.1:" + port + "/version.html";
+                Accessor.avo = server.Root + "file";
                 try
                 {
                     // The menu's pick runs the check on a worker.
                     main.Window.MainMenuStrip.Items.Cast<ToolStripItem>().Last().PerformClick();
-                    for (int i = 0; i < 250 && calls == 0; i++)
+                    for (int i = 0; i < 250 && server.Calls == 0; i++)
                     {
                         Pump();
                         Thread.Sleep(20);
                     }
-                    Assert.Equal(1, calls);
+                    Assert.Equal(1, server.Calls);
                     // A page was read: true. The version's pattern is hidden, so no version is taken
                     // from it and neither the update prompt nor the up-to-date notice shows.
                     Assert.True(ActionMenu.ProcessAttachment(main, true, true));
-                    Accessor.avo = "http://127.0.0.1:" + port + "/";
-                    server.Stop();
+                    Accessor.avo = server.Root;
+                    server.Listener.Stop();
                     Assert.False(ActionMenu.ProcessAttachment(main, true, true));
                 }
                 finally
