@@ -98,7 +98,8 @@ namespace App.Tests
         public void TheWorkerAnswersACallbackWithItsLatestKeyThenFromMemory()
         {
             string wide = Png("wide.png", 300, 100), tall = Png("tall.png", 100, 300);
-            // Answers are posted to the window's thread (here the test's, made one by a control).
+            // Answers are posted to the main window's thread, as in the program.
+            MainWindowTests.Main();
             g.IRequestHandler view = new g.IRequestHandler { Key = wide };
             ResourceLoader2 loader = new ResourceLoader2(new y.Context(), 0);
             loader.isStrict = true;

@@ -345,7 +345,7 @@ namespace g
         /// </summary>
         internal void Launch(Builder extras)
         {
-            if (Utilities.AppContext.aab == null)
+            if (Utilities.AppContext.aab == null || Utilities.AppContext.aab.ft())
             {
                 Utilities.AppContext.aab = this;
             }

@@ -6,7 +6,7 @@ namespace Utilities
 {
     /// <summary>
     /// The program as a whole: r is the screen in front (the last one focused), aab the first
-    /// screen started (the main window); aaa and aae are the tab control of the main window and
+    /// screen started (the main window; a screen started after it closed takes its place); aaa and aae are the tab control of the main window and
     /// its page to show, once a screen with tabs sets them.
     /// </summary>
     public class AppContext : HostContext
