@@ -71,7 +71,8 @@ namespace App.Controls
             // be set by ApplyStyle before this call.
             if (control is TextBoxHost)
             {
-                this.Controls.Add(((TextBoxHost)control).Target);
+                control = ((TextBoxHost)control).Target;
+                this.Controls.Add(control);
             }
             else
             {
