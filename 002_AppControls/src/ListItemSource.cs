@@ -26,6 +26,7 @@ namespace App.Controls {
                 object element = Elements[i];
                 types[i] = ScrollTextBox.ControlExtensions.GetRuntimeType<object>(element, 303, 329);
             }
+            ColumnTypes = types;
         }
 
         /// <summary>
