@@ -132,6 +132,11 @@ namespace App.Tests
             Raise(text, typeof(ScrollTextBox), "WndProc", wheel);
             Assert.True(dialog.panels[0].Enabled);
             dialog.RefreshView();
+            // Without a first button the scroll box is still hooked.
+            MainForm plain = new MainForm.PanelFactory(screen).BuildForm();
+            plain.ArrangeAnchors(new ScrollTextBox(screen));
+            plain.SetEnabledState(true);
+            plain.RefreshView();
         }
 
         [Fact]

@@ -285,7 +285,10 @@ namespace App.Controls
 				ScrollTextBox scrollBox = (ScrollTextBox) ControlHelper2.GetControls<TableLayoutPanel>( footerPanel, '?', 18 )[ 0 ];
 				// Inside a scroll box, the first button stays disabled until the footer raises
 				// Scrolled. Each call adds another handler.
-				StyleHelpers.SetEnabled<Control>( panels[ 0 ], false, '\u0109', '\u010D' );
+				if ( panels[ 0 ] != null )
+				{
+					StyleHelpers.SetEnabled<Control>( panels[ 0 ], false, '\u0109', '\u010D' );
+				}
 				scrollBox.Scrolled += new EventHandler( OnFooterScrolled );
 			}
 			else
@@ -301,7 +304,10 @@ namespace App.Controls
 
 		private void OnFooterScrolled( object sender, EventArgs e ) 
 		{
-			StyleHelpers.SetEnabled<Control>( panels[ 0 ], true, '\u0019', '\u001D' );
+			if ( panels[ 0 ] != null )
+			{
+				StyleHelpers.SetEnabled<Control>( panels[ 0 ], true, '\u0019', '\u001D' );
+			}
 		}
 
 		/// <summary>
