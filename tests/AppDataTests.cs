@@ -87,6 +87,8 @@ namespace App.Tests
             Assert.Equal(3, input.ReadBuffer(buffer));
             input.Release();
             Assert.Equal("900150983cd24fb0d6963f7d28e17f72", (string)FileHasher.ComputeHash((StringValue)file));
+            // Hashing leaves the file free for a writer.
+            File.Open(file, FileMode.Open, FileAccess.Write, FileShare.None).Dispose();
         }
 
         [Fact]

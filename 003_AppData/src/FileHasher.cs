@@ -15,9 +15,21 @@ namespace App.Data
 			object opened = AddKeyException.OpenFile<string>(filePath, 301, 351);
 			FileStream stream = opened as FileStream;
 			
-			// Dashes are removed and letters lowered, so a 16-byte MD5 digest gives 32 hex
-			// characters.
-			return (StringValue)CacheAccessor.BytesToHex(md5.ComputeHash(stream), 341, 326).Replace("-", "").ToLower();
+			try
+			{
+				// Dashes are removed and letters lowered, so a 16-byte MD5 digest gives 32 hex
+				// characters.
+				return (StringValue)CacheAccessor.BytesToHex(md5.ComputeHash(stream), 341, 326).Replace("-", "").ToLower();
+			}
+			finally
+			{
+				IDisposable disposable = opened as IDisposable;
+				if (disposable != null)
+				{
+					disposable.Dispose();
+				}
+				md5.Dispose();
+			}
 		}
 
 		[SecuritySafeCritical]
