@@ -30,6 +30,7 @@ namespace App.Data
 				{
 					throw new StreamException(StreamWrapper.GetExceptionMessage<Exception>(socketException, 'ĥ', 313), socketException);
 				}
+				throw;
 			}
 			catch (Exception exception)
 			{
