@@ -206,16 +206,17 @@ namespace Utilities {
             if (entry.Mode != ErrorCodes2.ContentKind.Video) {
                 return;
             }
-            // A Threaded Video entry is written without the retry or slot checks; on this path
-            // WriteNode is reached twice in a row.
+            // A Threaded Video entry is written only when it has free slots and a running count
+            // below dq; otherwise it goes through the retry check like a Sequential one.
             int matches = CountMatches();
             int running = ((List<Downloader>)fo()).Count;
-            if (entry.Stage == Downloader.DownloadMode.Threaded) {
+            if (entry.Stage == Downloader.DownloadMode.Threaded && matches + running < MainForm2.dw((Context)backingStore) && running < MainForm2.dq((Context)(CacheBase)this)) {
                 WriteNode(entry);
+                return;
             } else if (ResolveCount(entry, (Flag)false) >= ServiceEndpoints.Version) {
                 ApplyHandle((Context)backingStore);
                 return;
-            } else if (entry.Stage == Downloader.DownloadMode.Sequential && matches + running >= MainForm2.dw((Context)backingStore)) {
+            } else if (entry.Stage == Downloader.DownloadMode.Threaded || entry.Stage == Downloader.DownloadMode.Sequential && matches + running >= MainForm2.dw((Context)backingStore)) {
                 Initialize((Flag)false);
                 return;
             }
