@@ -57,7 +57,7 @@ namespace Utilities {
                     Downloader item = entries.GetItem(index) as Downloader;
                     // A non-Threaded item with fewer qualifying predecessors than
                     // ServiceEndpoints.Version is skipped. Threaded items never block here.
-                    bool blocked = ResolveCount(item, LookupException.ToFlag(false, 319, 318)) < ServiceEndpoints.Version && item.Stage != Downloader.DownloadMode.Threaded;
+                    bool blocked = ResolveCount(item, LookupException.ToFlag(true, 319, 318)) < ServiceEndpoints.Version && item.Stage != Downloader.DownloadMode.Threaded;
                     Flag skip = LookupException.ToFlag(blocked, 524, 525);
                     Flag skipAny;
                     if (ControlHost.EvaluateCondition(skip, '\u0344', 782)) {
