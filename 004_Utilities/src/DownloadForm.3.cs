@@ -295,7 +295,7 @@ namespace Utilities
                 TextValue key = (TextValue)builder.t(StringTable.DecodeEntry('\u0083', '\u0019', 1811721997, 3));
                 // A toolbar is built only when both host checks pass. The row is registered
                 // whenever Host is non-null, independent of those checks.
-                if (Host.ft() && Host.fk())
+                if ((object)Host != null && Host.ft() && Host.fk())
                 {
                     FormBuilder.BuildToolbar((TextValue)Downloader.DecodeString(12L, 4, 568809969), key, Host);
                 }
