@@ -24,11 +24,11 @@ internal sealed partial class Helpers
 			IComparable<TextValue> firstKey = ResourceCache.hc(first.Anchor2);
 			var second = (Downloader)((DictionaryStore<TextValue, object>)right).Get(ObjectConverters.CastEntry<string>(ConnectionPolicy.BuildText(3, 8, 847213540), 'ə', 'Ȩ'));
 			IComparable<TextValue> secondKey = ResourceCache.hc(second.Anchor2);
-			// The left record is checked first, so when both are cancelled the result is -1 either
-			// way and the ordering is not symmetric.
+			// The left record is checked first; when both are cancelled the result is 0, so the
+			// ordering stays symmetric.
 			if (TextLoader.CheckFlag(first.IsCancelled, '̬', '̀'))
 			{
-				return -1;
+				return TextLoader.CheckFlag(second.IsCancelled, 'ȑ', 'Ƚ') ? 0 : -1;
 			}
 			if (TextLoader.CheckFlag(second.IsCancelled, 'ȑ', 'Ƚ'))
 			{
