@@ -13,7 +13,8 @@ namespace App.Tests
 {
     /// <summary>
     /// A small HTTP server on 127.0.0.1: /file answers ranged GETs (206 with Content-Range) with
-    /// its body, /moved redirects to /file, /upload takes a POST body, every other path is a 404;
+    /// its body, /moved redirects to /file, /loop to itself, /upload takes a POST body, every other
+    /// path is a 404;
     /// Calls counts the requests.
     /// </summary>
     public sealed class TestServer : IDisposable
@@ -58,6 +59,11 @@ namespace App.Tests
                 {
                     response.StatusCode = 302;
                     response.RedirectLocation = Root + "file";
+                }
+                else if (path.StartsWith("/loop"))
+                {
+                    response.StatusCode = 302;
+                    response.RedirectLocation = Root + "loop";
                 }
                 else if (path.StartsWith("/upload"))
                 {
@@ -150,6 +156,11 @@ namespace App.Tests
                 missing.CreateClient();
                 Assert.Equal(404, missing.GetStatusCode());
                 missing.DisposeResources();
+                // A redirect to itself ends after the handler's hop limit.
+                ResourceBase loop = Session(server.Root + "loop", pooled);
+                Assert.True(System.Threading.Tasks.Task.Run(() => loop.CreateClient()).Wait(30000));
+                Assert.Equal(302, loop.GetStatusCode());
+                loop.DisposeResources();
             }
         }
 

@@ -88,6 +88,7 @@ namespace Utilities
         {
             HttpResponseMessage rResponse = null;
             Uri currentUri = rUri;
+            int iRedirects = 0;
 
             this.completionOption = completionOption;
 
@@ -95,30 +96,31 @@ namespace Utilities
             {
                 rResponse = ConnectAndSend(currentUri);
 
-                // Redirects are followed only while the handler allows it. With no hop limit, a
-                // redirect cycle loops forever.
-                if (!connectionState.Handler.AllowAutoRedirect || !IsRedirect(rResponse))
+                // Redirects are followed only while the handler allows it, and at most
+                // MaxAutomaticRedirections times.
+                if (!connectionState.Handler.AllowAutoRedirect || !IsRedirect(rResponse) || iRedirects >= connectionState.Handler.MaxAutomaticRedirections)
                 {
                     return rResponse;
                 }
 
+                iRedirects++;
+
                 // Each hop opens a new socket in ConnectAndSend, so the previous connection is
                 // closed before the next request.
                 CloseConnection();
-
-                // The original URI is compared with the current URI, which was set from the
-                // previous hop's Location header. So a scheme change is caught one hop late, after
-                // the differently-schemed request has already been sent.
-                if (!string.Equals(rUri.Scheme, currentUri.Scheme))
-                {
-                    throw new Exception("HttpClient redirect scheme changed. ");
-                }
 
                 Uri location = rResponse.Headers.Location;
 
                 if (location != null && !location.IsAbsoluteUri)
                 {
                     location = new Uri(currentUri, location);
+                }
+
+                // The original URI is compared with the resolved Location, so a scheme change is
+                // caught before the next request is sent.
+                if (location != null && !string.Equals(rUri.Scheme, location.Scheme))
+                {
+                    throw new Exception("HttpClient redirect scheme changed. ");
                 }
 
                 currentUri = location;
@@ -147,7 +149,7 @@ namespace Utilities
             connectionState.Response = new HttpResponseMessage();
 
             // NotFound is the status reported if the status line is never parsed, for example
-            // after a timeout or an empty reply.
+            // after an empty reply.
             connectionState.Response.StatusCode = HttpStatusCode.NotFound;
 
             connectionState.Response.RequestMessage = new HttpRequestMessage(connectionState.Method, rUri);
@@ -204,6 +206,8 @@ namespace Utilities
 
                         connectionState.Connection.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, (int)Timeout.TotalMilliseconds);
 
+                        connectionState.Connection.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, (int)Timeout.TotalMilliseconds);
+
                         // Bind must come before Connect. Once the socket is connected, its source
                         // address can no longer be chosen.
                         connectionState.Connection.Bind(localEndPoint);
@@ -257,6 +261,8 @@ namespace Utilities
                     connectionState.Connection = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
                     connectionState.Connection.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, (int)Timeout.TotalMilliseconds);
+
+                    connectionState.Connection.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, (int)Timeout.TotalMilliseconds);
 
                     connectionState.Connection.Connect(iPEndPoint);
 
@@ -335,6 +341,8 @@ namespace Utilities
                 {
                     throw;
                 }
+
+                throw new TransferException("HttpClient send SocketError.TimedOut. ", ex);
             }
 
             return connectionState.Response;
@@ -482,9 +490,8 @@ namespace Utilities
 
                 if (connectionState.Host.Contains("\r\n\r\n"))
                 {
-                    // The match is case-sensitive and needs exactly one space after the colon. A
-                    // lowercase "content-length" leaves the length at 0.
-                    Match match = new Regex(@"Content-Length: ([0-9]+)[^\n]*\r\n").Match(connectionState.Host);
+                    // The match ignores case and allows any spaces or tabs after the colon.
+                    Match match = new Regex(@"Content-Length:[ \t]*([0-9]+)[^\n]*\r\n", RegexOptions.IgnoreCase).Match(connectionState.Host);
 
                     // A length of "0" is skipped, since the length was already reset to 0 above.
                     if (match.Groups[1].Success && !match.Groups[1].ToString().Equals("0"))
@@ -535,7 +542,7 @@ namespace Utilities
 
                     // Content-* headers belong on the content object. HttpResponseMessage.Headers
                     // rejects them even when validation is skipped.
-                    if (aHeaderPair[0].StartsWith("Content-"))
+                    if (aHeaderPair[0].StartsWith("Content-", StringComparison.OrdinalIgnoreCase))
                     {
                         requestContent.Headers.TryAddWithoutValidation(aHeaderPair[0].Trim(), sHeaderValue);
                     }
@@ -592,11 +599,11 @@ namespace Utilities
 
             protected override bool TryComputeLength(out long length)
             {
-                // This reports whatever lengthSource holds and always claims the length is known.
-                // The length parsed from the response is not used here.
-                length = lengthSource.Value;
+                // This reports the length parsed from the response, and claims it is known only
+                // when it is positive.
+                length = owner != null ? owner.connectionState.Length : 0L;
 
-                return true;
+                return length > 0L;
             }
         }
     }
