@@ -585,7 +585,10 @@ namespace Utilities
 							try
 							{
 								HttpHeaderHelpers.LockObject<object>((ItemCollection<PendingRequest>)items, ref locked, 'ʠ', 763);
-								owner.queue.Items.ri();
+								if (owner.queue.Items.rn() == 0)
+								{
+									owner.queue.Items.ri();
+								}
 							}
 							finally
 							{
