@@ -249,8 +249,8 @@ namespace Utilities {
             FormBuilder.ShowAlert(UserSettings.ToHandle<CacheBase>(backingStore, 'Ǳ', 469), StringDecryptor.ExtractValue<Context>(handle, 'ă', 'Ě').b(ResourceLoader4.ResourceIds.go));
         }
         /// <summary>
-        /// Counts the Sequential entries that DownloadViews does not report as inactive. A null
-        /// entries list gives 0.
+        /// Counts the Sequential entries that DownloadViews reports as running. A null entries
+        /// list gives 0.
         /// </summary>
         internal static int CountMatches() {
             int matches = 0;
@@ -263,14 +263,14 @@ namespace Utilities {
                 }
                 for (int index = 0; index < entries.GetCount(); index++) {
                     object entry = entries.GetItem(index);
-                    Flag inactive = DownloadViews.IsInactiveState(entry as Downloader);
+                    Flag running = DownloadViews.IsRunning(entry as Downloader);
                     Flag match;
-                    if (ControlHost.EvaluateCondition(inactive, 'Ȑ', 601)) {
-                        match = inactive;
+                    if (ControlHost.EvaluateCondition(running, 'Ȑ', 601)) {
+                        match = running;
                     } else {
                         // This cast throws if an entry is not a Downloader, whereas the 'as' cast
                         // above yields null.
-                        match = ResponseHelper.IntersectBits(inactive, LookupException.ToFlag(((Downloader) entry).Stage == Downloader.DownloadMode.Sequential, 151, 150), 782, '̘');
+                        match = ResponseHelper.IntersectBits(running, LookupException.ToFlag(((Downloader) entry).Stage == Downloader.DownloadMode.Sequential, 151, 150), 782, '̘');
                     }
                     if (TextLoader.CheckFlag(match, 'ʩ', 'ʅ')) {
                         matches++;

@@ -187,7 +187,7 @@ namespace Utilities
                 }
                 foreach (Downloader item in entries)
                 {
-                    if ((object)item != null && !(bool)DownloadViews.IsInactiveState(item))
+                    if ((object)item != null && !(bool)DownloadViews.IsRunning(item))
                     {
                         item.Deferred = null;
                     }
@@ -237,7 +237,7 @@ namespace Utilities
                 {
                     foreach (Downloader item in entries)
                     {
-                        if ((bool)DownloadViews.IsInactiveState(item) && item.Stage == Downloader.DownloadMode.Threaded)
+                        if ((bool)DownloadViews.IsRunning(item) && item.Stage == Downloader.DownloadMode.Threaded)
                         {
                             running.Add(item);
                         }
@@ -259,7 +259,7 @@ namespace Utilities
                 {
                     foreach (Downloader item in entries)
                     {
-                        if ((bool)DownloadViews.IsInactiveState(item) || ((bool)queued && (object)item != null && item.Mode == ErrorCodes2.ContentKind.Video))
+                        if ((bool)DownloadViews.IsRunning(item) || ((bool)queued && (object)item != null && item.Mode == ErrorCodes2.ContentKind.Video))
                         {
                             found.Add(item);
                         }

@@ -390,7 +390,7 @@ namespace Utilities
         /// <summary>
         /// True for a download that runs: it is starting (Xml) or fetching (Audio).
         /// </summary>
-        internal static Flag IsInactiveState(Downloader downloader)
+        internal static Flag IsRunning(Downloader downloader)
         {
             return (Flag)((object)downloader != null && (downloader.Mode == ErrorCodes2.ContentKind.Audio || downloader.Mode == ErrorCodes2.ContentKind.Xml));
         }
