@@ -87,7 +87,7 @@ namespace App.Controls
             this.AttachCueHandler();
         }
 
-        public void SetReadOnlyState(bool a)
+        public void SetEditable(bool a)
         {
             SetTextBoxFlag<TextBoxBase>(this, !a, 551, 580);
         }
@@ -108,7 +108,7 @@ namespace App.Controls
         public void SetEnabledState(bool a)
         {
             // 126 ^ 29 = 99, so this also sets ReadOnly, to the inverse of the flag, just as
-            // SetReadOnlyState does.
+            // SetEditable does.
             SetTextBoxFlag<TextBoxBase>(this, !a, 126, 29);
         }
 
@@ -144,11 +144,11 @@ namespace App.Controls
             // makes it editable.
             if (a == global::y.dm.w)
             {
-                this.SetReadOnlyState(false);
+                this.SetEditable(false);
             }
             else
             {
-                this.SetReadOnlyState(true);
+                this.SetEditable(true);
             }
         }
 

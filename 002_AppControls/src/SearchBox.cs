@@ -123,9 +123,9 @@ namespace App.Controls
             this.Editor.ResetLayout();
         }
 
-        public void SetCount(int count)
+        public void SetInputType(int inputType)
         {
-            this.Editor.UpdateReadOnly(count);
+            this.Editor.UpdateReadOnly(inputType);
         }
 
         /// <summary>
