@@ -3,7 +3,7 @@ using System;
 namespace Utilities
 {
     /// <summary>
-    /// An error of the download cache, caught per piece in Downloader.6 and printed there.
+    /// An error of the download cache, caught per piece in Downloader.Metadata and printed there.
     /// </summary>
     internal class CacheException : Exception
     {

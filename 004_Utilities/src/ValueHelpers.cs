@@ -11,7 +11,7 @@ namespace Utilities
     internal static partial class ValueHelpers
     {
         /// <summary>
-        /// Keys XOR 27 set the single-line mode of the URL box (DownloadViews.5); keys XOR 28 set
+        /// Keys XOR 27 set the single-line mode of the URL box (DownloadViews.Dialog); keys XOR 28 set
         /// select-all-on-focus on the editor of FormBuilder.
         /// </summary>
         [SecuritySafeCritical]

@@ -5,7 +5,7 @@ namespace Utilities
 {
     /// <summary>
     /// The states of Process's close dialog and of the workers QueueDispose, QueueDelete and
-    /// ScheduleAction start (DownloadViews.3 makes and fills them).
+    /// ScheduleAction start (DownloadViews.Responses makes and fills them).
     /// </summary>
     internal sealed partial class DownloadViews
     {
