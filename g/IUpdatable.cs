@@ -4,7 +4,7 @@ using y;
 namespace g
 {
     /// <summary>
-    /// The list of a screen, 002's CustomListView under the names the download manager uses:
+    /// The list of a screen, App.Controls' CustomListView under the names the download manager uses:
     /// ux adds a column, ub a row (its key, then its cells), l sets a cell (column 1 the
     /// picture, columns from 2 the texts), t reads a cell, Update finds a row by its key,
     /// ua allows choosing several rows.

@@ -6,7 +6,7 @@ using y;
 namespace g
 {
     /// <summary>
-    /// An alert dialog, shown with 002's MainForm: a title (an), a message (SetMessage), a view
+    /// An alert dialog, shown with App.Controls' MainForm: a title (an), a message (SetMessage), a view
     /// (qw) or single choices (bv.w), and up to three buttons (f or SetButton with c, w or l;
     /// a and SetPositiveButton for c, y and SetNegativeButton for l). A button runs its action
     /// with the dialog and closes it. qd (SetCancelable) says whether Escape closes it, qj

@@ -5,7 +5,7 @@ using y;
 namespace g
 {
     /// <summary>
-    /// The source of a screen's list (002's ListItemSource under the download manager's
+    /// The source of a screen's list (App.Controls' ListItemSource under the download manager's
     /// names): x is its rows, h the list it fills, n the types of its columns, b the icon
     /// size; yx hides columns by name, td fills the list again.
     /// </summary>

@@ -47,7 +47,7 @@ namespace App.Data
 		}
 
 		/// <summary>
-		/// Proxy helpers that 004 calls as ConfigStore.ConfigSnapshot.X: each stands for one member
+		/// Proxy helpers that Utilities calls as ConfigStore.ConfigSnapshot.X: each stands for one member
 		/// call on its first argument; the two trailing numbers are keys that are not checked.
 		/// </summary>
 		internal static class ConfigSnapshot

@@ -6,7 +6,7 @@ namespace g
 {
     /// <summary>
     /// Listeners of dialogs: a click on a dialog's button or choice (ActionTask, the same as
-    /// 002's EventSource), and a dialog that closed (bg, DismissHandler).
+    /// App.Controls' EventSource), and a dialog that closed (bg, DismissHandler).
     /// </summary>
     public static class EventBinding
     {

@@ -14,7 +14,7 @@ namespace App.Data
         }
 
         /// <summary>
-        /// Stand-in for the hidden-string decoder that 004 calls with three arguments: it decodes
+        /// Stand-in for the hidden-string decoder that Utilities calls with three arguments: it decodes
         /// nothing and returns a token made from the two numbers that select the entry (shift XOR
         /// code).
         /// </summary>

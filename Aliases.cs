@@ -10,7 +10,7 @@ global using CommandInfo = y.Command;
 global using ErrorLog = y.ErrorLogger;
 global using ISessionInfo = y.CommandTarget;
 global using MainForm2 = g.HostContext;
-// 004_Utilities imports neither App.Data nor App.Controls: their types (Flag, ConfigStore, Logger,
+// Utilities imports neither App.Data nor App.Controls: their types (Flag, ConfigStore, Logger,
 // DictionaryStore, TrackedList, ActionButton, MainForm, ...) are seen everywhere (core-design.md).
 global using App.Data;
 global using App.Controls;

@@ -3,7 +3,7 @@ using App.Controls;
 namespace g
 {
     /// <summary>
-    /// An image the program shows (an icon, a picture), as 002's BitmapWrapper holds one.
+    /// An image the program shows (an icon, a picture), as App.Controls' BitmapWrapper holds one.
     /// </summary>
     public class Binding : BitmapWrapper
     {
