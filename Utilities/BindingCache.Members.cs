@@ -331,7 +331,7 @@ namespace Utilities
         /// </summary>
         private void RefreshEntries()
         {
-            ScanItems(MainForm2.dw(UserSettings.ToHandle<CacheBase>(this, '̡', 773)), 0, (Flag)false);
+            ScanItems(MainForm2.MaxDownloads(UserSettings.ToHandle<CacheBase>(this, '̡', 773)), 0, (Flag)false);
         }
 
         /// <summary>
@@ -370,7 +370,7 @@ namespace Utilities
         /// </summary>
         private Flag sf(Context handle)
         {
-            TextValue folder = MainForm2.iy(handle);
+            TextValue folder = MainForm2.DownloadFolder(handle);
             return (Flag)((object)folder != null && System.IO.Directory.Exists((string)folder));
         }
 

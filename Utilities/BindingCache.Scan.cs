@@ -22,7 +22,7 @@ namespace Utilities {
                 return;
             }
             int running = ((System.Collections.Generic.List<Downloader>) fo()).Count;
-            int maxRunning = MainForm2.dq(UserSettings.ToHandle<CacheBase>(this, 'Ǜ', 511));
+            int maxRunning = MainForm2.MaxThreaded(UserSettings.ToHandle<CacheBase>(this, 'Ǜ', 511));
             // Only Threaded items are held back by the running limit; the short-circuit means
             // maxRunning is compared for Threaded items alone.
             if (item.Stage != Downloader.DownloadMode.Threaded || maxRunning > running) {
@@ -52,7 +52,7 @@ namespace Utilities {
                 // and not a stale one.
                 entryCount = CountMatches();
                 int queued = ((System.Collections.Generic.List<Downloader>) fo()).Count;
-                int maxQueued = MainForm2.dq(UserSettings.ToHandle<CacheBase>(this, '\u0017', 51));
+                int maxQueued = MainForm2.MaxThreaded(UserSettings.ToHandle<CacheBase>(this, '\u0017', 51));
                 for (int index = startIndex; index < entries.GetCount(); index++) {
                     Downloader item = entries.GetItem(index) as Downloader;
                     // A non-Threaded item with fewer qualifying predecessors than
@@ -76,13 +76,13 @@ namespace Utilities {
                     } else {
                         // With force set, an item whose Depth2 reaches the store's retry limit
                         // counts as limit-reached.
-                        limitReached = ResponseHelper.IntersectBits(force, LookupException.ToFlag(item.Depth2 >= MainForm2.os(UserSettings.ToHandle<CacheBase>(backingStore, 'ʮ', 650)), 123, 122), 733, 'ˋ');
+                        limitReached = ResponseHelper.IntersectBits(force, LookupException.ToFlag(item.Depth2 >= MainForm2.RetryLimit(UserSettings.ToHandle<CacheBase>(backingStore, 'ʮ', 650)), 123, 122), 733, 'ˋ');
                     }
                     if (TextLoader.CheckFlag(limitReached, 'Ά', 'Ϊ')) {
                         // Only an item sitting exactly at the limit gets the note and the
                         // increment. Items already past it are skipped, so the note is appended
                         // once per item.
-                        if (item.Depth2 != MainForm2.os(UserSettings.ToHandle<CacheBase>(backingStore, '̊', 814))) {
+                        if (item.Depth2 != MainForm2.RetryLimit(UserSettings.ToHandle<CacheBase>(backingStore, '̊', 814))) {
                             continue;
                         }
                         item.AppendText(ObjectConverters.CastEntry<string>(Helpers.LookupTable.DecodeText(typeof(ExplorerView.SelectionState), 2, 969722171), 'Ä', 'µ'));
@@ -97,7 +97,7 @@ namespace Utilities {
                     } else {
                         item.Lookup = LookupException.ToFlag(false, 195, 194);
                     }
-                    Flag option = MainForm2.ot(UserSettings.ToHandle<CacheBase>(backingStore, 'M', 105));
+                    Flag option = MainForm2.RetryFailed(UserSettings.ToHandle<CacheBase>(backingStore, 'M', 105));
                     Flag withForce;
                     if (ControlHost.EvaluateCondition(option, 'ȋ', 578)) {
                         withForce = option;
@@ -167,12 +167,12 @@ namespace Utilities {
                         DrainQueues();
                         this.Refresh();
                         TextLoader.CheckFlag(force, 'T', 'x');
-                        WriteNodeChildren(item, MainForm2.dw(HttpHelpers.ResolveTarget<CacheBase>(backingStore, 168, 'Ì')));
+                        WriteNodeChildren(item, MainForm2.MaxDownloads(HttpHelpers.ResolveTarget<CacheBase>(backingStore, 168, 'Ì')));
                     } else {
                         // Items that are not Document or Text are handled here. Only Video passes,
                         // under the same force and option rules as Document, and it still needs
                         // Ready or the fallback.
-                        Flag videoOption = MainForm2.ot(UserSettings.ToHandle<CacheBase>(backingStore, 'ʒ', 694));
+                        Flag videoOption = MainForm2.RetryFailed(UserSettings.ToHandle<CacheBase>(backingStore, 'ʒ', 694));
                         Flag videoForced;
                         if (ControlHost.EvaluateCondition(videoOption, 'Ǫ', 419)) {
                             videoForced = videoOption;
@@ -216,7 +216,7 @@ namespace Utilities {
                 Flag notStarted = !started;
                 // Finishing runs only when this scan started nothing and no active entries remain.
                 Flag idle = notStarted && (Flag) (CountMatches() == 0);
-                if ((bool) (idle && MainForm2.df((Context) (CacheBase) this))) {
+                if ((bool) (idle && MainForm2.StopWhenIdle((Context) (CacheBase) this))) {
                     fb();
                     fm();
                 }

@@ -32,8 +32,8 @@ namespace Utilities {
                 return;
             }
             int remoteThread = ((List<Downloader>)fo()).Count;
-            int localSampler = MainForm2.dq((Context)(CacheBase)this);
-            // A Sequential entry always loads; a Threaded one loads only while the count from dq
+            int localSampler = MainForm2.MaxThreaded((Context)(CacheBase)this);
+            // A Sequential entry always loads; a Threaded one loads only while the count from MaxThreaded
             // is above the running count, e.g. 4 against 3 loads and 3 against 3 does not.
             if (aa.Stage != Downloader.DownloadMode.Threaded || localSampler > remoteThread) {
                 aa.Load();
@@ -48,13 +48,13 @@ namespace Utilities {
         }
         /// <summary>
         /// ab is the slot limit. Threaded entries need both free slots and a running count below
-        /// dq; once ResolveCount reaches ServiceEndpoints.Version the entry is flagged instead of
+        /// MaxThreaded; once ResolveCount reaches ServiceEndpoints.Version the entry is flagged instead of
         /// retried; Sequential entries need free slots only.
         /// </summary>
         private void WriteNodeChildren(Downloader aa, int ab) {
             int c = CountMatches();
             int threadNum = ((List<Downloader>)fo()).Count;
-            int bufIndex = MainForm2.dq((Context)(CacheBase)this);
+            int bufIndex = MainForm2.MaxThreaded((Context)(CacheBase)this);
             // Any other content kind only reports an error, and only when PrimaryToggle is set.
             if (aa.Mode == ErrorCodes2.ContentKind.Document || aa.Mode == ErrorCodes2.ContentKind.Text) {
                 if (aa.Stage == Downloader.DownloadMode.Threaded && c + threadNum < ab && threadNum < bufIndex) {
@@ -90,7 +90,7 @@ namespace Utilities {
         private void WriteTree(Downloader aa, int ab) {
             int c = CountMatches();
             object threadLock = fo();
-            int bufIndex = MainForm2.dq((Context)(CacheBase)this);
+            int bufIndex = MainForm2.MaxThreaded((Context)(CacheBase)this);
             if (aa.Mode == ErrorCodes2.ContentKind.Video || aa.Mode == ErrorCodes2.ContentKind.Json || aa.Mode == ErrorCodes2.ContentKind.Text || aa.Mode == ErrorCodes2.ContentKind.Document) {
                 int running = ((List<Downloader>)(threadLock as TrackedList<Downloader>)).Count;
                 if (aa.Stage == Downloader.DownloadMode.Threaded && c + running < ab && running < bufIndex) {
@@ -186,13 +186,13 @@ namespace Utilities {
             }
             aa.IsTrusted = (Flag)false;
             if (entry.Mode == ErrorCodes2.ContentKind.Document && !(bool)entry.Buffered) {
-                WriteNodeChildren(entry, MainForm2.dw((Context)backingStore));
+                WriteNodeChildren(entry, MainForm2.MaxDownloads((Context)backingStore));
                 return;
             }
             // A buffered entry whose Baseline fails the check against UnknownLabel is routed
             // through the limit checks; one that passes the check on line 167 is written directly.
             if ((bool)entry.Buffered && (object)entry.Baseline != null && !(bool)NetworkHelpers2.ResolveValue<object, TextValue>(entry.Baseline, ErrorCodes2.UnknownLabel, 304, 349)) {
-                WriteNodeChildren(entry, MainForm2.dw((Context)backingStore));
+                WriteNodeChildren(entry, MainForm2.MaxDownloads((Context)backingStore));
                 return;
             }
             if ((bool)entry.Buffered && (object)entry.Baseline != null && (bool)entry.Baseline.ConvertTo((object)ErrorCodes2.UnknownLabel)) {
@@ -207,16 +207,16 @@ namespace Utilities {
                 return;
             }
             // A Threaded Video entry is written only when it has free slots and a running count
-            // below dq; otherwise it goes through the retry check like a Sequential one.
+            // below MaxThreaded; otherwise it goes through the retry check like a Sequential one.
             int matches = CountMatches();
             int running = ((List<Downloader>)fo()).Count;
-            if (entry.Stage == Downloader.DownloadMode.Threaded && matches + running < MainForm2.dw((Context)backingStore) && running < MainForm2.dq((Context)(CacheBase)this)) {
+            if (entry.Stage == Downloader.DownloadMode.Threaded && matches + running < MainForm2.MaxDownloads((Context)backingStore) && running < MainForm2.MaxThreaded((Context)(CacheBase)this)) {
                 WriteNode(entry);
                 return;
             } else if (ResolveCount(entry, (Flag)false) >= ServiceEndpoints.Version) {
                 ApplyHandle((Context)backingStore);
                 return;
-            } else if (entry.Stage == Downloader.DownloadMode.Threaded || entry.Stage == Downloader.DownloadMode.Sequential && matches + running >= MainForm2.dw((Context)backingStore)) {
+            } else if (entry.Stage == Downloader.DownloadMode.Threaded || entry.Stage == Downloader.DownloadMode.Sequential && matches + running >= MainForm2.MaxDownloads((Context)backingStore)) {
                 Initialize((Flag)false);
                 return;
             }

@@ -174,7 +174,7 @@ namespace Utilities
 			DownloadViews.ScheduleAction((Context)base.Host, downloader, base.Settings, LookupException.ToFlag(false, 735, 734));
 			// When the host requests it, the follow-up runs delayed and an hv message is queued on
 			// Settings.
-			if ((bool)MainForm2.di(base.Host))
+			if ((bool)MainForm2.CloseAfterStart(base.Host))
 			{
 				DownloadForm.act = (Flag)true;
 				DownloadViews.ScheduleDelayedAction(base.Host);
@@ -195,7 +195,7 @@ namespace Utilities
 				return;
 			}
 			DownloadViews.ScheduleAction((Context)base.Host, DownloadState, base.Settings, (Flag)false);
-			if ((bool)MainForm2.di(base.Host))
+			if ((bool)MainForm2.CloseAfterStart(base.Host))
 			{
 				DownloadForm.act = (Flag)true;
 				DownloadViews.ScheduleDelayedAction(base.Host);
@@ -234,7 +234,7 @@ namespace Utilities
 		{
 			// Shows the dialog when the host asks for it or no URL is known; otherwise, with a URL
 			// and no form requested, the download starts right away.
-			Flag showForm = MainForm2.it(this);
+			Flag showForm = MainForm2.ShowDialog(this);
 			Flag needsForm = ControlHost.EvaluateCondition(showForm, '˯', 677) ? showForm : ResourceLoader3.CombineItems(showForm, LookupException.ToFlag((object)DownloadState.Prefix == null, 79, 78), 248, '\u0089');
 			Flag showNow = ControlHost.EvaluateCondition(needsForm, 'ͩ', 803) ? needsForm : ResourceLoader3.CombineItems(needsForm, LookupException.ToFlag(Delayer.t<string, string>(DesignSurface.EntryComparer.ToStringKey<TextValue>(DownloadState.Prefix, 654, 732), StringDecryptor.DecodeString(2, 331856314, 2L, null), 123, '\u001F'), 915, 914), 846, '̿');
 			if (TextLoader.CheckFlag(showNow, 'B', 'n'))
@@ -243,7 +243,7 @@ namespace Utilities
 				return;
 			}
 			Flag hasPrefix = (Flag)((object)DownloadState.Prefix != null);
-			if ((bool)(hasPrefix && !MainForm2.it(this)))
+			if ((bool)(hasPrefix && !MainForm2.ShowDialog(this)))
 				StartDownloadTimer();
 		}
 
@@ -260,7 +260,7 @@ namespace Utilities
 				DownloadState.ContentLength = 0L;
 				DownloadState.Threshold = 0L;
 				DownloadState.Prefix = ResourceLoader4.CastToComparable<object>(uri, 'ϭ', 903);
-				DownloadState.Source = MainForm2.iy(base.Host);
+				DownloadState.Source = MainForm2.DownloadFolder(base.Host);
 				DownloadState.Anchor2 = DataFormatter.ConvertSafely(DownloadState.Prefix);
 				DownloadState.Label3 = DownloadState.Anchor2;
 				if ((object)DownloadState.Prefix != null)
@@ -296,7 +296,7 @@ namespace Utilities
 						IsDownloading = LookupException.ToFlag(true, 949, 948);
 					}
 					DownloadState.Label3 = DownloadState.Anchor2;
-					DownloadState.Source = MainForm2.iy(base.Host);
+					DownloadState.Source = MainForm2.DownloadFolder(base.Host);
 					Flag noName = LookupException.ToFlag((object)DownloadState.Anchor2 == null, 919, 918);
 					Flag emptyName = ControlHost.EvaluateCondition(noName, 'Θ', 978) ? noName : ResourceLoader3.CombineItems(noName, NetworkHelpers2.ResolveValue<object, TextValue>(DownloadState.Anchor2, StringDecryptor.DecodeString(8, 331856304, 9L, null), 666, 759), 336, 'ġ');
 					// Falls back to a name derived from the URL when the extras gave none or gave
@@ -318,7 +318,7 @@ namespace Utilities
 					if (NetworkAdapterInfo.HasPrefix<string, string>(action, StringDecryptor.DecodeString(5, 331856766, 12L, action), 168, 219) || NetworkAdapterInfo.HasPrefix<string, string>(action, Helpers.LookupTable.DecodeText(typeof(DependencyGraph.NodeInfo), 0, 969719825), 374, 261))
 					{
 						DownloadState.Prefix = ObjectConverters.CastEntry<string>(action, 'ģ', 'Œ');
-						DownloadState.Source = MainForm2.iy(base.Host);
+						DownloadState.Source = MainForm2.DownloadFolder(base.Host);
 						DownloadState.Anchor2 = DataFormatter.ConvertSafely(DownloadState.Prefix);
 						DownloadState.Label3 = DownloadState.Anchor2;
 						StartProbe();
@@ -331,7 +331,7 @@ namespace Utilities
 			// and an allowed save action; every condition must hold in that order.
 			Flag notDefault = hasPrefix && !DownloadState.Prefix.ConvertTo((object)StringDecryptor.DecodeString(1, 331856313, 1L, action));
 			Flag notSequential = notDefault && !DownloadState.IsEnabled;
-			Flag singleConnection = notSequential && (Flag)(MainForm2.dn(base.Host) == 1);
+			Flag singleConnection = notSequential && (Flag)(MainForm2.Connections(base.Host) == 1);
 			Flag promptSave = singleConnection && FormBuilder.CreateSaveAction((Context)base.Host, Accessor.vk + StringTable.DecodeTypedEntry(0, typeof(FormBuilder.ApplyHandler), 968264329));
 			if ((bool)promptSave)
 			{
@@ -427,7 +427,7 @@ namespace Utilities
 			Flag skip = ControlHost.EvaluateCondition(noUrl, 'ƛ', 465) ? noUrl : ResourceLoader3.CombineItems(noUrl, NetworkHelpers2.ResolveValue<object, TextValue>(DownloadState.Prefix, StringDecryptor.DecodeString(7, 331856319, 4L, null), 701, 720), 803, '͒');
 			if (TextLoader.CheckFlag(skip, '̷', '̛'))
 				return;
-			if (!TextLoader.CheckFlag(MainForm2.on(this), 'ʱ', 'ʝ'))
+			if (!TextLoader.CheckFlag(MainForm2.ProbeUrl(this), 'ʱ', 'ʝ'))
 				return;
 			// The probe runs on a worker thread; its results reach the UI only through the delayed
 			// ShowProbeResult call.
@@ -480,7 +480,7 @@ namespace Utilities
 			{
 				ChunkSizeBox = (CommandOwner)(object)RequestHelper.ResolveControl<HostContext>(form, ResourceLoader4.ViewIds.downloadchunksmaxstr, 789, 825);
 				ConnectionsControl = (ActionButton)(object)((HostContext)form).tx(ResourceLoader4.ViewIds.conns);
-				uq.y(base.Host, ConnectionsControl, MainForm2.dn(base.Host));
+				uq.y(base.Host, ConnectionsControl, MainForm2.Connections(base.Host));
 			}
 			SpeedCombo = (ComboControl)(object)((HostContext)form).tx(-1000100);
 			ModeCombo = (ComboControl)(object)((HostContext)form).tx(-1000101);
@@ -525,7 +525,7 @@ namespace Utilities
 
 		internal void BindButton(HostContext host, ActionButton button, int index)
 		{
-			uq.y(host, button, MainForm2.dn(host));
+			uq.y(host, button, MainForm2.Connections(host));
 		}
 
 		public override void OnDataReceived(int requestCode, int resultCode, Command data)
@@ -546,11 +546,11 @@ namespace Utilities
 						DownloadState.Anchor2 = (TextValue)StringDecryptor.DecodeString(1, 331856313, 11L, null);
 					ResolveDestination(DownloadState, (Context)base.Host);
 					LocalPathBox.ca((ColumnKey)DownloadState.Anchor2);
-					MainForm2.f((Context)this, folder as TextValue);
+					MainForm2.SetDownloadFolder((Context)this, folder as TextValue);
 				}
 			}
 			OnLayoutChanged();
-			uq.y(base.Host, ConnectionsControl, MainForm2.dn(base.Host));
+			uq.y(base.Host, ConnectionsControl, MainForm2.Connections(base.Host));
 		}
 
 		internal void OnLayoutChanged()
@@ -599,7 +599,7 @@ namespace Utilities
 			}
 			// Mode 3 needs at least two connections; with fewer, a notice is shown and the
 			// download does not start.
-			if (MainForm2.oc(host) == 3 && MainForm2.dn(host) < 2)
+			if (MainForm2.SplitMode(host) == 3 && MainForm2.Connections(host) < 2)
 			{
 				object confirm = new EventBinding.ActionTask(state => { });
 				FormBuilder.BuildGroupBox(Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(host, '\u0099', '\u0080'), ResourceLoader4.ResourceIds.kd, 217, '\u008E'), Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(host, 'Ǳ', 'Ǩ'), ResourceLoader4.ResourceIds.ry, 228, '³'), host, Helpers.LookupTable.ConvertItem<CommandTarget>(StringDecryptor.ExtractValue<Context>(host, 'İ', 'ĩ'), PayloadHelpers.ResourceIds.ResourceIdTt, 475, 'ƌ'), (EventBinding.ActionTask)confirm, LookupException.ToFlag(false, 132, 133));
@@ -614,13 +614,13 @@ namespace Utilities
 				object accept = new EventBinding.ActionTask(state =>
 				{
 					FormBuilder.ShowMessage((Context)host, prompt);
-					MainForm2.n(host, LookupException.ToFlag(true, 1014, 1015));
+					MainForm2.SetShowDialog(host, LookupException.ToFlag(true, 1014, 1015));
 					StartDownloadTimer();
 				});
 				object decline = new EventBinding.ActionTask(state =>
 				{
 					FormBuilder.ShowMessage((Context)host, prompt);
-					MainForm2.n(host, LookupException.ToFlag(false, 717, 716));
+					MainForm2.SetShowDialog(host, LookupException.ToFlag(false, 717, 716));
 					StartDownloadTimer();
 				});
 				FormBuilder.BuildLabeledButton(((Context)host).t().b(ResourceLoader4.ResourceIds.rv), new lq((string)ServiceEndpoints.BuildApiBaseUrl(host)), host, ((Context)host).t().b(PayloadHelpers.ResourceIds.ResourceIdGg), accept as EventBinding.ActionTask, ((Context)host).t().b(PayloadHelpers.ResourceIds.ResourceIdBp), (EventBinding.ActionTask)decline, (Flag)true);
@@ -651,7 +651,7 @@ namespace Utilities
 				return;
 			// Without a host folder there is nothing to download into, so a message is posted and
 			// no window is built.
-			if ((object)MainForm2.iy(host) == null)
+			if ((object)MainForm2.DownloadFolder(host) == null)
 			{
 				DownloadViews.PostMessage(host, null);
 				return;
@@ -730,7 +730,7 @@ namespace Utilities
 			// Falls back to the host's folder when neither the browse result nor setup gave one;
 			// if that is null too, the start stops here.
 			if ((object)DownloadState.Source == null)
-				DownloadState.Source = MainForm2.iy(base.Host);
+				DownloadState.Source = MainForm2.DownloadFolder(base.Host);
 			if ((object)DownloadState.Source == null)
 			{
 				// With no folder the guard is reset before returning, so the user can pick a
@@ -777,11 +777,11 @@ namespace Utilities
 			// An existing file is handled by the host's mode: with 1 the item view opens, with 3
 			// the download goes ahead only if ResolveEntry agrees, and with any other mode the
 			// file is overwritten by starting directly.
-			if (((Context2)target).r() && MainForm2.il(base.Host) == 1)
+			if (((Context2)target).r() && MainForm2.ExistingFileMode(base.Host) == 1)
 			{
 				DownloadViews.ConfigureItemView(DownloadState, base.Host, null, base.Highlighted, (Flag)true, base.Settings, (Flag)false);
 			}
-			else if (((Context2)target).r() && MainForm2.il(base.Host) == 3)
+			else if (((Context2)target).r() && MainForm2.ExistingFileMode(base.Host) == 3)
 			{
 				if ((bool)BindingCache.ResolveEntry(DownloadState, base.Host))
 					ApplySettings(DownloadState);
@@ -820,7 +820,7 @@ namespace Utilities
 
 		private static void ResolveDestination(Downloader downloader, Context context)
 		{
-			if (MainForm2.ir(context) == 3)
+			if (MainForm2.RenameMode(context) == 3)
 				BindingCache.ResolveEntry(downloader, context);
 		}
 

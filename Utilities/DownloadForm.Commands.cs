@@ -349,7 +349,7 @@ namespace Utilities
 
             internal void ApplyDefaults()
             {
-                if (TextLoader.CheckFlag(MainForm2.io(DownloadForm.Host), 'ƀ', 'Ƭ'))
+                if (TextLoader.CheckFlag(MainForm2.CustomTheme(DownloadForm.Host), 'ƀ', 'Ƭ'))
                 {
                     DownloadViews.Context.isVerbose = LookupException.ToFlag(true, 65, 64);
                 }

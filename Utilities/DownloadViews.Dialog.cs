@@ -300,7 +300,7 @@ namespace Utilities {
                 // The capped count is saved and mirrored into ImageHost only when save is set;
                 // otherwise it is just computed.
                 if (TextLoader.CheckFlag(save, '\u0086', 'ª')) {
-                    MainForm2.r(context, count);
+                    MainForm2.SetConnections(context, count);
                     ServiceEndpoints.ImageHost = new TextValue(count.ToString());
                 }
             }

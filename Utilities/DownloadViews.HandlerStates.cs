@@ -328,11 +328,11 @@ namespace Utilities
             /// </summary>
             internal void OnShown(object state)
             {
-                MainForm2.v(Owner, LookupException.ToFlag(true, 178, 179));
+                MainForm2.SetWindowShown(Owner, LookupException.ToFlag(true, 178, 179));
                 FormBuilder.ShowMessage((Context)Owner, Label);
-                // single is true only when MainForm2.dn reports exactly one item for the owner;
+                // single is true only when MainForm2.Connections reports exactly one item for the owner;
                 // zero or several items give false.
-                Flag single = LookupException.ToFlag(MainForm2.dn(Owner) == 1, 296, 297);
+                Flag single = LookupException.ToFlag(MainForm2.Connections(Owner) == 1, 296, 297);
                 // When EvaluateCondition accepts single, it is used as is and no save action is
                 // created. Otherwise it is intersected with the result of CreateSaveAction, which
                 // does create the save action.
@@ -354,9 +354,9 @@ namespace Utilities
             /// </summary>
             internal void OnHidden(object state)
             {
-                MainForm2.v(Owner, LookupException.ToFlag(false, 195, 194));
+                MainForm2.SetWindowShown(Owner, LookupException.ToFlag(false, 195, 194));
                 FormBuilder.ShowMessage((Context)Owner, Label);
-                Flag single = LookupException.ToFlag(MainForm2.dn(Owner) == 1, 511, 510);
+                Flag single = LookupException.ToFlag(MainForm2.Connections(Owner) == 1, 511, 510);
                 Flag shouldNotify = ControlHost.EvaluateCondition(single, 'Ȋ', 579)
                     ? single
                     : ResponseHelper.IntersectBits(single, FormBuilder.CreateSaveAction((Context)Owner, RequestHelper.ConcatValues<TextValue, string>(Accessor.vk, StringDecoder.DecodeString(null, 7, 1746457815), 201, 'ü')), 303, 'Ĺ');

@@ -198,7 +198,7 @@ namespace Utilities
 
             internal void Restore()
             {
-                MainForm2.v(Target, Setting);
+                MainForm2.SetWindowShown(Target, Setting);
             }
         }
 

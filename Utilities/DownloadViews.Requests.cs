@@ -51,9 +51,9 @@ namespace Utilities
 			// Mode stays 0, leaving the result unscaled, unless the host flag check passes. Mode 1
 			// halves the result and mode 3 doubles it, so 100 becomes 50 or 200. Integer division
 			// drops the remainder, so 101 also becomes 50.
-			if (TextLoader.CheckFlag(MainForm2.io(host), 'Š', 'Ō'))
+			if (TextLoader.CheckFlag(MainForm2.CustomTheme(host), 'Š', 'Ō'))
 			{
-				mode = MainForm2.im(host);
+				mode = MainForm2.IconScale(host);
 			}
 			Context.isStrict = LookupException.ToFlag(true, 470, 471);
 			if (mode == 1)
@@ -160,7 +160,7 @@ namespace Utilities
 			{
 				WriteKey(context, writer as ResourceBase, url);
 			}
-			int retries = MainForm2.iu(context);
+			int retries = MainForm2.TimeoutSeconds(context);
 			Flag footerToggle = ServiceEndpoints.FooterToggleF;
 			Flag useFooterLimit = ControlHost.EvaluateCondition(footerToggle, '̆', 847)
 				? footerToggle
@@ -182,7 +182,7 @@ namespace Utilities
 			{
 				((ResourceBase)writer).SetTimeoutSeconds(retries);
 			}
-			if ((bool)MainForm2.ff(context))
+			if ((bool)MainForm2.NoCompression(context))
 			{
 				((ResourceBase)writer).AddPair(StringDecryptor.DecodeString(8, 331856345, 6L, null), Helpers.LookupTable.DecodeText(typeof(NodeWrapper.ChildBuffer), 5, 969720151));
 			}
@@ -194,7 +194,7 @@ namespace Utilities
 		protected static void WriteKey(y.Context context, ResourceBase request, TextValue key)
 		{
 			object resolved = null;
-			Flag enabled = MainForm2.dr(context);
+			Flag enabled = MainForm2.SendKey(context);
 			Flag shouldWrite = ControlHost.EvaluateCondition(enabled, 'Β', 987)
 				? enabled
 				: ResponseHelper.IntersectBits(enabled, LookupException.ToFlag(ServiceEndpoints.LogFlagJ, 863, 862), 779, '̝');

@@ -82,13 +82,13 @@ namespace Utilities
 				command = new Command(SharedContext, ServiceEndpoints.PrimaryBinding);
 				// Default row id; replaced by Cursor only when the context flag below is set.
 				ActiveRowId = ServiceEndpoints.DefaultMaxItems;
-				if (TextLoader.CheckFlag(MainForm2.q(SharedContext), 'ɜ', 'ɰ'))
+				if (TextLoader.CheckFlag(MainForm2.OngoingNotice(SharedContext), 'ɜ', 'ɰ'))
 				{
 					ActiveRowId = Cursor;
 				}
 			}
 
-			Flag ongoing = MainForm2.q(SharedContext);
+			Flag ongoing = MainForm2.OngoingNotice(SharedContext);
 			// Video rows are never ongoing, while Archive, Text, Script and Json rows always are;
 			// other kinds keep the context default.
 			if (Mode == ErrorCodes2.ContentKind.Video)
@@ -182,7 +182,7 @@ namespace Utilities
 						}
 					}
 
-					if (TextLoader.CheckFlag(MainForm2.dj(SharedContext), 'ϲ', 'Ϟ'))
+					if (TextLoader.CheckFlag(MainForm2.ShowNotice(SharedContext), 'ϲ', 'Ϟ'))
 					{
 						Dispatcher2 dispatcher = new Dispatcher2 { aow = this };
 
@@ -247,10 +247,10 @@ namespace Utilities
 
 								// The open command becomes the click action only when the host
 								// mode is not 1 and the footer toggle or mode 2 allows it.
-								if (MainForm2.of(Host) != 1)
+								if (MainForm2.ClickMode(Host) != 1)
 								{
 									Flag footerToggle = ServiceEndpoints.FooterToggleT;
-									if (TextLoader.CheckFlag(ControlHost.EvaluateCondition(footerToggle, 'ñ', 184) ? footerToggle : ResponseHelper.IntersectBits(footerToggle, LookupException.ToFlag(MainForm2.of(Host) == 2, 488, 489), 779, '̝'), 'Æ', 'ê'))
+									if (TextLoader.CheckFlag(ControlHost.EvaluateCondition(footerToggle, 'ñ', 184) ? footerToggle : ResponseHelper.IntersectBits(footerToggle, LookupException.ToFlag(MainForm2.ClickMode(Host) == 2, 488, 489), 779, '̝'), 'Æ', 'ê'))
 									{
 										command = openCommand;
 									}
@@ -259,7 +259,7 @@ namespace Utilities
 								SessionFactory.GetInstance(Host).g(GetDisplayName(), LookupException.ToFlag(false, 835, 834));
 
 								object previewBinding = null;
-								Flag previewEnabled = MainForm2.@if(Host);
+								Flag previewEnabled = MainForm2.ShowPreview(Host);
 								Flag showPreview;
 								// When the preview setting is off, a cached entry for Anchor2 is
 								// required before a thumbnail is loaded.
@@ -295,22 +295,22 @@ namespace Utilities
 						// An alert survives only when the caller asked for it, the global setting
 						// allows it, and the per-kind setting matches: du for Archive, dh for
 						// Text, ds for Audio.
-						Flag alertCheck = ControlHost.EvaluateCondition(alert, 'Ñ', 152) ? alert : ResponseHelper.IntersectBits(alert, MainForm2.de(SharedContext), 183, '¡');
+						Flag alertCheck = ControlHost.EvaluateCondition(alert, 'Ñ', 152) ? alert : ResponseHelper.IntersectBits(alert, MainForm2.NoticeAlert(SharedContext), 183, '¡');
 						Flag alertResult;
 						if (!ControlHost.EvaluateCondition(alertCheck, '̡', 872))
 						{
 							Flag finished = LookupException.ToFlag(Mode == ErrorCodes2.ContentKind.Archive, 1000, 1001);
-							Flag stateMatch = ControlHost.EvaluateCondition(finished, 'Ǖ', 412) ? finished : ResponseHelper.IntersectBits(finished, MainForm2.du(SharedContext), 41, '?');
+							Flag stateMatch = ControlHost.EvaluateCondition(finished, 'Ǖ', 412) ? finished : ResponseHelper.IntersectBits(finished, MainForm2.NoticeFinished(SharedContext), 41, '?');
 							if (!ControlHost.EvaluateCondition(stateMatch, 'Ȅ', 590))
 							{
 								Flag running = LookupException.ToFlag(Mode == ErrorCodes2.ContentKind.Text, 989, 988);
-								stateMatch = ResourceLoader3.CombineItems(stateMatch, ControlHost.EvaluateCondition(running, 'Ͳ', 827) ? running : ResponseHelper.IntersectBits(running, MainForm2.dh(SharedContext), 1002, 'ϼ'), 175, 'Þ');
+								stateMatch = ResourceLoader3.CombineItems(stateMatch, ControlHost.EvaluateCondition(running, 'Ͳ', 827) ? running : ResponseHelper.IntersectBits(running, MainForm2.NoticeRunning(SharedContext), 1002, 'ϼ'), 175, 'Þ');
 							}
 
 							if (!ControlHost.EvaluateCondition(stateMatch, 'Ơ', 490))
 							{
 								Flag playing = LookupException.ToFlag(Mode == ErrorCodes2.ContentKind.Audio, 40, 41);
-								stateMatch = ResourceLoader3.CombineItems(stateMatch, ControlHost.EvaluateCondition(playing, 'ƙ', 464) ? playing : ResponseHelper.IntersectBits(playing, MainForm2.ds(SharedContext), 670, 'ʈ'), 713, 'ʸ');
+								stateMatch = ResourceLoader3.CombineItems(stateMatch, ControlHost.EvaluateCondition(playing, 'ƙ', 464) ? playing : ResponseHelper.IntersectBits(playing, MainForm2.NoticeAudio(SharedContext), 670, 'ʈ'), 713, 'ʸ');
 							}
 
 							alertResult = ResponseHelper.IntersectBits(alertCheck, stateMatch, 866, 'ʹ');
@@ -331,15 +331,15 @@ namespace Utilities
 							alert = LookupException.ToFlag(false, 882, 883);
 						}
 
-						Flag soundCheck = ControlHost.EvaluateCondition(sound, 'ͥ', 812) ? sound : ResponseHelper.IntersectBits(sound, MainForm2.dg(SharedContext), 589, 'ɛ');
+						Flag soundCheck = ControlHost.EvaluateCondition(sound, 'ͥ', 812) ? sound : ResponseHelper.IntersectBits(sound, MainForm2.NoticeSound(SharedContext), 589, 'ɛ');
 						Flag soundResult;
 						if (!ControlHost.EvaluateCondition(soundCheck, '÷', 190))
 						{
 							// Sound follows the same rule as the alert, using dg as the master
 							// setting.
-							soundResult = soundCheck & ((Flag)(Mode == ErrorCodes2.ContentKind.Archive) && MainForm2.du(SharedContext)
-								|| (Flag)(Mode == ErrorCodes2.ContentKind.Text) && MainForm2.dh(SharedContext)
-								|| (Flag)(Mode == ErrorCodes2.ContentKind.Audio) && MainForm2.ds(SharedContext));
+							soundResult = soundCheck & ((Flag)(Mode == ErrorCodes2.ContentKind.Archive) && MainForm2.NoticeFinished(SharedContext)
+								|| (Flag)(Mode == ErrorCodes2.ContentKind.Text) && MainForm2.NoticeRunning(SharedContext)
+								|| (Flag)(Mode == ErrorCodes2.ContentKind.Audio) && MainForm2.NoticeAudio(SharedContext));
 						}
 						else
 						{
@@ -357,10 +357,10 @@ namespace Utilities
 
 						// Vibration needs the caller's flag, the dt setting and the per-kind
 						// setting; when all pass, vibrate keeps its incoming value.
-						Flag vibrateCheck = vibrate && MainForm2.dt(SharedContext)
-							&& ((Flag)(Mode == ErrorCodes2.ContentKind.Archive) && MainForm2.du(SharedContext)
-								|| (Flag)(Mode == ErrorCodes2.ContentKind.Text) && MainForm2.dh(SharedContext)
-								|| (Flag)(Mode == ErrorCodes2.ContentKind.Audio) && MainForm2.ds(SharedContext));
+						Flag vibrateCheck = vibrate && MainForm2.NoticeVibrate(SharedContext)
+							&& ((Flag)(Mode == ErrorCodes2.ContentKind.Archive) && MainForm2.NoticeFinished(SharedContext)
+								|| (Flag)(Mode == ErrorCodes2.ContentKind.Text) && MainForm2.NoticeRunning(SharedContext)
+								|| (Flag)(Mode == ErrorCodes2.ContentKind.Audio) && MainForm2.NoticeAudio(SharedContext));
 
 						if ((bool)vibrateCheck)
 						{
@@ -408,7 +408,7 @@ namespace Utilities
 				// seconds.
 				IComparable<TextValue> message = Footer + ResourceLoader3.DecodeString(1109386538, typeof(TabLayoutHost), 2, 6L) + DataFormatter.FormatDuration(EndOffset - StartTicks, 1d) + (suffix as TextValue);
 				// The message is registered only when the host's om setting is on.
-				if ((bool)MainForm2.om(Host))
+				if ((bool)MainForm2.ToastOnFinish(Host))
 				{
 					Bootstrap.Register(Host, message as TextValue);
 				}

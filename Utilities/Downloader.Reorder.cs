@@ -146,11 +146,11 @@ if (!(bool)Badge)
 {
 return -1;
 }
-if (!(bool)MainForm2.op(SharedContext) && failed != 0)
+if (!(bool)MainForm2.TolerateFailedParts(SharedContext) && failed != 0)
 {
 return -1;
 }
-if ((bool)MainForm2.op(SharedContext) && failed >= Level)
+if ((bool)MainForm2.TolerateFailedParts(SharedContext) && failed >= Level)
 {
 return -1;
 }

@@ -123,7 +123,7 @@ namespace Utilities
 
       if (TextLoader.CheckFlag(ProcessingService.Negate(this.IsEnabled, 'ǡ', 'ǉ'), '³', '\u009F'))
       {
-        this.Level = MainForm2.dn(Downloader.SharedContext);
+        this.Level = MainForm2.Connections(Downloader.SharedContext);
       }
       else
       {
@@ -157,15 +157,15 @@ namespace Utilities
       // Buffering is only allowed with more than one worker; with Level 1 it is always off.
       if (this.Level > 1)
       {
-        this.IsBuffered = (bool)MainForm2.fo(Downloader.SharedContext);
+        this.IsBuffered = (bool)MainForm2.BufferedWrite(Downloader.SharedContext);
       }
       else
       {
         this.IsBuffered = false;
       }
 
-      this.IsBusy2 = (bool)MainForm2.ol(Downloader.SharedContext);
-      this.Source = MainForm2.iy(Downloader.SharedContext);
+      this.IsBusy2 = (bool)MainForm2.KeepAwake(Downloader.SharedContext);
+      this.Source = MainForm2.DownloadFolder(Downloader.SharedContext);
 
       if ((bool)attach)
       {

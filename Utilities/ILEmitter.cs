@@ -281,7 +281,7 @@ namespace Utilities
 			internal void Invoke()
 			{
 				IComparable<TextValue> context = this.Parent.Scope.GetContext();
-				Flag active = MainForm2.io(this.Parent.Target);
+				Flag active = MainForm2.CustomTheme(this.Parent.Target);
 				Flag matched;
 				if (ControlHost.EvaluateCondition(active, 'ǐ', 409))
 				{

@@ -16,7 +16,7 @@ namespace Utilities {
 			base.OnAttached(builder);
 			NodeHandle.CreateToken<Command>(Helpers.LookupTable.ToDescriptor<HostContext>(this, 796, 817), '˓', 649);
 			ProcessingService.ProcessItem(DownloadForm.Host, Settings, LookupException.ToFlag(true, 524, 525));
-			if (MainForm2.dn(DownloadForm.Host) == 1)
+			if (MainForm2.Connections(DownloadForm.Host) == 1)
 				FormBuilder.ScheduleUpdate((Context)DownloadForm.Host, (TextValue)Downloader.DecodeString(0L, 8, 568809767));
 			base.fp().@or(Accessor.t);
 		}

@@ -17,18 +17,18 @@ namespace App.Tests
     /// </summary>
     public class DialogTests : IDisposable
     {
-        private readonly TextValue folder = MainForm2.iy(null);
+        private readonly TextValue folder = MainForm2.DownloadFolder(null);
         private readonly string temp = Path.Combine(Path.GetTempPath(), "dialogs-" + Guid.NewGuid().ToString("N"));
 
         public DialogTests()
         {
             Directory.CreateDirectory(temp);
-            MainForm2.f(null, (TextValue)temp);
+            MainForm2.SetDownloadFolder(null, (TextValue)temp);
         }
 
         public void Dispose()
         {
-            MainForm2.f(null, folder);
+            MainForm2.SetDownloadFolder(null, folder);
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Text != "" && f != Main().Window).ToList())
             {
                 form.Close();
