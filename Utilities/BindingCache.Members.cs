@@ -161,7 +161,7 @@ namespace Utilities
         {
             if ((bool)stop)
             {
-                TrackedList<Downloader> running = (TrackedList<Downloader>)sq((Flag)false);
+                TrackedList<Downloader> running = (TrackedList<Downloader>)RunningDownloads((Flag)false);
                 foreach (Downloader item in running)
                 {
                     item.ApplyFlag((Flag)true);
@@ -213,22 +213,10 @@ namespace Utilities
             }
         }
 
-        // The scan found nothing to start and nothing runs: the locks are released and the
-        // windows are told that the service stopped.
-        private void fb()
-        {
-            ReleaseResources();
-        }
-
-        private void fm()
-        {
-            SendStopMessage();
-        }
-
         /// <summary>
         /// The Threaded downloads that run.
         /// </summary>
-        private static TrackedList<Downloader> fo()
+        private static TrackedList<Downloader> RunningThreaded()
         {
             TrackedList<Downloader> running = new TrackedList<Downloader>();
             lock (syncLock)
@@ -250,7 +238,7 @@ namespace Utilities
         /// <summary>
         /// The downloads that run, and with queued set also those that wait (Video).
         /// </summary>
-        internal static object sq(Flag queued)
+        internal static object RunningDownloads(Flag queued)
         {
             TrackedList<Downloader> found = new TrackedList<Downloader>();
             lock (syncLock)
@@ -302,7 +290,7 @@ namespace Utilities
         /// <summary>
         /// A download's row changed: the windows are told to draw it again.
         /// </summary>
-        internal static void m(Downloader item, Flag forced)
+        internal static void RowChanged(Downloader item, Flag forced)
         {
             if (backingStore != null)
             {
@@ -368,7 +356,7 @@ namespace Utilities
         /// <summary>
         /// Whether the download folder of the store can take files.
         /// </summary>
-        private Flag sf(Context handle)
+        private Flag CanWriteFolder(Context handle)
         {
             TextValue folder = MainForm2.DownloadFolder(handle);
             return (Flag)((object)folder != null && System.IO.Directory.Exists((string)folder));

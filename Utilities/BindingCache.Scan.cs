@@ -21,7 +21,7 @@ namespace Utilities {
                 RequestValidator.LogException<System.Exception>(ex, 725, 690);
                 return;
             }
-            int running = ((System.Collections.Generic.List<Downloader>) fo()).Count;
+            int running = ((System.Collections.Generic.List<Downloader>) RunningThreaded()).Count;
             int maxRunning = MainForm2.MaxThreaded(UserSettings.ToHandle<CacheBase>(this, 'Ǜ', 511));
             // Only Threaded items are held back by the running limit; the short-circuit means
             // maxRunning is compared for Threaded items alone.
@@ -42,7 +42,7 @@ namespace Utilities {
                 HttpHeaderHelpers.LockObject<object>(obj, ref lockTaken, 'μ', 999);
                 // When the store check fails, the store is hooked and the scan ends before any
                 // item is touched.
-                if (TextLoader.CheckFlag(ProcessingService.Negate(sf(UserSettings.ToHandle<CacheBase>(backingStore, 'Ʋ', 406)), 'ɴ', 'ɜ'), 'ǜ', 'ǰ')) {
+                if (TextLoader.CheckFlag(ProcessingService.Negate(CanWriteFolder(UserSettings.ToHandle<CacheBase>(backingStore, 'Ʋ', 406)), 'ɴ', 'ɜ'), 'ǜ', 'ǰ')) {
                     FormBuilder.HookApply(UserSettings.ToHandle<CacheBase>(backingStore, 'ů', 331), Helpers.LookupTable.ConvertItem<CommandTarget>(Helpers.ValueComparer.ResolveItem<CacheBase>(this, '\u009C', 203), ResourceLoader4.ResourceIds.kv, 824, 'ͯ'));
                     return;
                 }
@@ -51,7 +51,7 @@ namespace Utilities {
                 // entryCount is recomputed here, so each scan begins from the current active count
                 // and not a stale one.
                 entryCount = CountMatches();
-                int queued = ((System.Collections.Generic.List<Downloader>) fo()).Count;
+                int queued = ((System.Collections.Generic.List<Downloader>) RunningThreaded()).Count;
                 int maxQueued = MainForm2.MaxThreaded(UserSettings.ToHandle<CacheBase>(this, '\u0017', 51));
                 for (int index = startIndex; index < entries.GetCount(); index++) {
                     Downloader item = entries.GetItem(index) as Downloader;
@@ -217,8 +217,8 @@ namespace Utilities {
                 // Finishing runs only when this scan started nothing and no active entries remain.
                 Flag idle = notStarted && (Flag) (CountMatches() == 0);
                 if ((bool) (idle && MainForm2.StopWhenIdle((Context) (CacheBase) this))) {
-                    fb();
-                    fm();
+                    ReleaseResources();
+                    SendStopMessage();
                 }
             } finally {
                 // The lock is released only if it was actually acquired, which also covers an

@@ -31,7 +31,7 @@ namespace Utilities {
                 ErrorLogger.o(e);
                 return;
             }
-            int remoteThread = ((List<Downloader>)fo()).Count;
+            int remoteThread = ((List<Downloader>)RunningThreaded()).Count;
             int localSampler = MainForm2.MaxThreaded((Context)(CacheBase)this);
             // A Sequential entry always loads; a Threaded one loads only while the count from MaxThreaded
             // is above the running count, e.g. 4 against 3 loads and 3 against 3 does not.
@@ -53,7 +53,7 @@ namespace Utilities {
         /// </summary>
         private void WriteNodeChildren(Downloader aa, int ab) {
             int c = CountMatches();
-            int threadNum = ((List<Downloader>)fo()).Count;
+            int threadNum = ((List<Downloader>)RunningThreaded()).Count;
             int bufIndex = MainForm2.MaxThreaded((Context)(CacheBase)this);
             // Any other content kind only reports an error, and only when PrimaryToggle is set.
             if (aa.Mode == ErrorCodes2.ContentKind.Document || aa.Mode == ErrorCodes2.ContentKind.Text) {
@@ -89,7 +89,7 @@ namespace Utilities {
         /// </summary>
         private void WriteTree(Downloader aa, int ab) {
             int c = CountMatches();
-            object threadLock = fo();
+            object threadLock = RunningThreaded();
             int bufIndex = MainForm2.MaxThreaded((Context)(CacheBase)this);
             if (aa.Mode == ErrorCodes2.ContentKind.Video || aa.Mode == ErrorCodes2.ContentKind.Json || aa.Mode == ErrorCodes2.ContentKind.Text || aa.Mode == ErrorCodes2.ContentKind.Document) {
                 int running = ((List<Downloader>)(threadLock as TrackedList<Downloader>)).Count;
@@ -209,7 +209,7 @@ namespace Utilities {
             // A Threaded Video entry is written only when it has free slots and a running count
             // below MaxThreaded; otherwise it goes through the retry check like a Sequential one.
             int matches = CountMatches();
-            int running = ((List<Downloader>)fo()).Count;
+            int running = ((List<Downloader>)RunningThreaded()).Count;
             if (entry.Stage == Downloader.DownloadMode.Threaded && matches + running < MainForm2.MaxDownloads((Context)backingStore) && running < MainForm2.MaxThreaded((Context)(CacheBase)this)) {
                 WriteNode(entry);
                 return;

@@ -221,7 +221,7 @@ namespace Utilities
         /// </summary>
         internal Flag ComputeResult(Flag result)
         {
-            object items = BindingCache.sq(LookupException.ToFlag(false, 67, 66));
+            object items = BindingCache.RunningDownloads(LookupException.ToFlag(false, 67, 66));
             string message = StringDecryptor.DecodeString(3, 331856315, 14L, null);
             TrackedList<Downloader> downloads = items as TrackedList<Downloader>;
             if (downloads != null && ((System.Collections.Generic.List<Downloader>)downloads).Count > 0)

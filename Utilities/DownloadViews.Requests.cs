@@ -7,7 +7,7 @@ namespace Utilities
 	{
 		internal static object GetItems(g.HostContext host)
 		{
-			object items = BindingCache.sq(LookupException.ToFlag(false, 1001, 1000));
+			object items = BindingCache.RunningDownloads(LookupException.ToFlag(false, 1001, 1000));
 			if (!(items is TrackedList<Downloader>))
 			{
 				return null;

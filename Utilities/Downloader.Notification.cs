@@ -36,7 +36,7 @@ namespace Utilities
 
 			if ((bool)notify)
 			{
-				BindingCache.m(this, Lookup);
+				BindingCache.RowChanged(this, Lookup);
 			}
 		}
 
