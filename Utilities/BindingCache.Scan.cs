@@ -21,7 +21,7 @@ namespace Utilities {
                 RequestValidator.LogException<System.Exception>(ex, 725, 690);
                 return;
             }
-            int running = ((System.Collections.Generic.List<Downloader>) RunningThreaded()).Count;
+            int running = RunningThreaded().Count;
             int maxRunning = MainForm2.MaxThreaded(UserSettings.ToHandle<CacheBase>(this, 'Ǜ', 511));
             // Only Threaded items are held back by the running limit; the short-circuit means
             // maxRunning is compared for Threaded items alone.
@@ -51,7 +51,7 @@ namespace Utilities {
                 // entryCount is recomputed here, so each scan begins from the current active count
                 // and not a stale one.
                 entryCount = CountMatches();
-                int queued = ((System.Collections.Generic.List<Downloader>) RunningThreaded()).Count;
+                int queued = RunningThreaded().Count;
                 int maxQueued = MainForm2.MaxThreaded(UserSettings.ToHandle<CacheBase>(this, '\u0017', 51));
                 for (int index = startIndex; index < entries.GetCount(); index++) {
                     Downloader item = entries.GetItem(index) as Downloader;

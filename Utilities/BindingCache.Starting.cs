@@ -31,11 +31,11 @@ namespace Utilities {
                 ErrorLogger.o(e);
                 return;
             }
-            int remoteThread = ((List<Downloader>)RunningThreaded()).Count;
-            int localSampler = MainForm2.MaxThreaded((Context)(CacheBase)this);
+            int running = RunningThreaded().Count;
+            int maxThreaded = MainForm2.MaxThreaded((Context)(CacheBase)this);
             // A Sequential entry always loads; a Threaded one loads only while the count from MaxThreaded
             // is above the running count, e.g. 4 against 3 loads and 3 against 3 does not.
-            if (aa.Stage != Downloader.DownloadMode.Threaded || localSampler > remoteThread) {
+            if (aa.Stage != Downloader.DownloadMode.Threaded || maxThreaded > running) {
                 aa.Load();
             }
             // The pause message is sent whether or not the entry loaded.
@@ -53,11 +53,11 @@ namespace Utilities {
         /// </summary>
         private void WriteNodeChildren(Downloader aa, int ab) {
             int c = CountMatches();
-            int threadNum = ((List<Downloader>)RunningThreaded()).Count;
-            int bufIndex = MainForm2.MaxThreaded((Context)(CacheBase)this);
+            int running = RunningThreaded().Count;
+            int maxThreaded = MainForm2.MaxThreaded((Context)(CacheBase)this);
             // Any other content kind only reports an error, and only when PrimaryToggle is set.
             if (aa.Mode == ErrorCodes2.ContentKind.Document || aa.Mode == ErrorCodes2.ContentKind.Text) {
-                if (aa.Stage == Downloader.DownloadMode.Threaded && c + threadNum < ab && threadNum < bufIndex) {
+                if (aa.Stage == Downloader.DownloadMode.Threaded && c + running < ab && running < maxThreaded) {
                     ProcessItem(aa);
                     return;
                 }
@@ -67,7 +67,7 @@ namespace Utilities {
                     }
                     return;
                 }
-                if (aa.Stage == Downloader.DownloadMode.Sequential && c + threadNum < ab) {
+                if (aa.Stage == Downloader.DownloadMode.Sequential && c + running < ab) {
                     ProcessItem(aa);
                     return;
                 }
@@ -89,11 +89,11 @@ namespace Utilities {
         /// </summary>
         private void WriteTree(Downloader aa, int ab) {
             int c = CountMatches();
-            object threadLock = RunningThreaded();
-            int bufIndex = MainForm2.MaxThreaded((Context)(CacheBase)this);
+            TrackedList<Downloader> threaded = RunningThreaded();
+            int maxThreaded = MainForm2.MaxThreaded((Context)(CacheBase)this);
             if (aa.Mode == ErrorCodes2.ContentKind.Video || aa.Mode == ErrorCodes2.ContentKind.Json || aa.Mode == ErrorCodes2.ContentKind.Text || aa.Mode == ErrorCodes2.ContentKind.Document) {
-                int running = ((List<Downloader>)(threadLock as TrackedList<Downloader>)).Count;
-                if (aa.Stage == Downloader.DownloadMode.Threaded && c + running < ab && running < bufIndex) {
+                int running = threaded.Count;
+                if (aa.Stage == Downloader.DownloadMode.Threaded && c + running < ab && running < maxThreaded) {
                     WriteNode(aa);
                     return;
                 }
@@ -209,7 +209,7 @@ namespace Utilities {
             // A Threaded Video entry is written only when it has free slots and a running count
             // below MaxThreaded; otherwise it goes through the retry check like a Sequential one.
             int matches = CountMatches();
-            int running = ((List<Downloader>)RunningThreaded()).Count;
+            int running = RunningThreaded().Count;
             if (entry.Stage == Downloader.DownloadMode.Threaded && matches + running < MainForm2.MaxDownloads((Context)backingStore) && running < MainForm2.MaxThreaded((Context)(CacheBase)this)) {
                 WriteNode(entry);
                 return;
