@@ -36,7 +36,7 @@ namespace Utilities
 
         /// <summary>
         /// A byte span of the file, Start to End inclusive. CharBuffer is a control-flow table:
-        /// DispatchMenuAction (uj.each.clr.cs) takes a next state from entry 10, and
+        /// ActionMenu.DispatchMenuAction takes a next state from entry 10, and
         /// ServiceEndpoints.ReadHeaderValue rewrites entry 127, which nothing reads as a state.
         /// The other entries stay zero.
         /// </summary>

@@ -860,7 +860,7 @@ namespace Utilities
 
 		private static ErrorSink CurrentSink;
 
-		// Control-flow table: ActionMenu's state machines (uj.each.clr.cs) take their next state
+		// Control-flow table: ActionMenu's state machines take their next state
 		// from entries 351, 375, 83, 234 and 483 (entry - constant), and from entry 12 minus
 		// itself, always 0. The other entries stay zero.
 		internal static int[] Lookup = new int[484];

@@ -2,7 +2,7 @@ namespace Utilities
 {
     internal sealed partial class PooledHttpClient
     {
-        // Control-flow table: ActionMenu's state machines (uj.each.clr.cs) take their next state
+        // Control-flow table: ActionMenu's state machines take their next state
         // from entries 13, 191, 313, 238, 73 and 97 (entry - constant); entry 51 is only mixed
         // into another table and NotifyChannel rewrites entry 167 from 167 and 171, which
         // nothing reads as a state. The other entries stay zero.
@@ -20,7 +20,7 @@ namespace Utilities
 
         public sealed partial class StreamingContent
         {
-            // Control-flow table: ActionMenu's state machines (uj.each.clr.cs) take their next
+            // Control-flow table: ActionMenu's state machines take their next
             // state from entries 546, 94 minus 184, 124 minus 59, 246, 381, 555 and 248 (entry,
             // entry - constant or a difference); the language dialog rewrites entry 475 from 475
             // and 125, which nothing reads as a state. The other entries, 184 and 59 among them,

@@ -1,6 +1,6 @@
 namespace Utilities
 {
-    /// <summary>Holds a table that drives the state machines of ActionMenu (uj.each.clr.cs).</summary>
+    /// <summary>Holds a table that drives the state machines of ActionMenu.</summary>
     internal static class Resources2
     {
         // Control-flow table: ActionMenu's state machines take their next state from entries 457

@@ -4,7 +4,7 @@ namespace Utilities
     /// The MIME types of files by name or extension, shared by every caller (GetInstance): the
     /// open command of a finished download and its icon query take the type, and IsValid tells
     /// whether a file name has a known type. It also holds a table that drives the state
-    /// machines of ActionMenu (uj.each.clr.cs).
+    /// machines of ActionMenu.
     /// </summary>
     internal sealed partial class SessionFactory
     {

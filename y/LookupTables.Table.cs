@@ -2,7 +2,7 @@ namespace y
 {
     public static partial class LookupTables
     {
-        // Control-flow table: ActionMenu's state machines (Utilities uj.each.clr.cs) take their next
+        // Control-flow table: ActionMenu's state machines take their next
         // state from entry 189 (entry - constant) and from entry 95 minus itself, always 0;
         // RunStateMachine rewrites entry 176 from 176 and 186, which nothing reads as a state.
         // The other entries stay zero.

@@ -2,7 +2,7 @@ namespace App.Data
 {
     public partial class ConnectionSettings
     {
-        // Control-flow table: ActionMenu's state machines (Utilities uj.each.clr.cs) take their next
+        // Control-flow table: ActionMenu's state machines take their next
         // state from entries 361, 89, 69 minus 93, 279 times 6, 48, 219 minus 278 and 379. The
         // other entries, 93, 279 and 278 among them, are zero.
         internal static byte[] buffer = new byte[380];
