@@ -1,4 +1,4 @@
-// Names that stand for one type elsewhere in the program (see GUIDE.md): each points at the fullest.
+// Names that stand for one type elsewhere in the program: each points at the fullest.
 global using TextValue = App.Data.StringValue;
 global using KeyValue = App.Data.StringValue;
 global using RowCursor = DataAccess.DataReaderWrapper;
@@ -11,7 +11,7 @@ global using ErrorLog = y.ErrorLogger;
 global using ISessionInfo = y.CommandTarget;
 global using MainForm2 = g.HostContext;
 // Utilities imports neither App.Data nor App.Controls: their types (Flag, ConfigStore, Logger,
-// DictionaryStore, TrackedList, ActionButton, MainForm, ...) are seen everywhere (core-design.md).
+// DictionaryStore, TrackedList, ActionButton, MainForm, ...) are seen everywhere.
 global using App.Data;
 global using App.Controls;
 global using Worker = App.Data.WorkerThread;
