@@ -23,11 +23,7 @@ namespace App.Data
 			}
 			finally
 			{
-				IDisposable disposable = opened as IDisposable;
-				if (disposable != null)
-				{
-					disposable.Dispose();
-				}
+				CloseStream<FileStream>(stream, 453, 'ǘ');
 				md5.Dispose();
 			}
 		}
