@@ -33,8 +33,8 @@ namespace Utilities {
             }
             int running = RunningThreaded().Count;
             int maxThreaded = MainForm2.MaxThreaded((Context)(CacheBase)this);
-            // A Sequential entry always loads; a Threaded one loads only while the count from MaxThreaded
-            // is above the running count, e.g. 4 against 3 loads and 3 against 3 does not.
+            // A Sequential entry always loads; a Threaded one loads only while the count from
+            // MaxThreaded is above the running count, e.g. 4 against 3 loads and 3 against 3 does not.
             if (aa.Stage != Downloader.DownloadMode.Threaded || maxThreaded > running) {
                 aa.Load();
             }
@@ -48,8 +48,8 @@ namespace Utilities {
         }
         /// <summary>
         /// ab is the slot limit. Threaded entries need both free slots and a running count below
-        /// MaxThreaded; once ResolveCount reaches ServiceEndpoints.Version the entry is flagged instead of
-        /// retried; Sequential entries need free slots only.
+        /// MaxThreaded; once ResolveCount reaches ServiceEndpoints.Version the entry is flagged
+        /// instead of retried; Sequential entries need free slots only.
         /// </summary>
         private void WriteNodeChildren(Downloader aa, int ab) {
             int c = CountMatches();
