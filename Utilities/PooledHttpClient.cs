@@ -569,8 +569,6 @@ namespace Utilities
 
             public bool hasData;
 
-            private LookupException.Slot lengthSource;
-
             public StreamingContent(string sScheme)
             {
                 content = sScheme;
