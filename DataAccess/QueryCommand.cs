@@ -11,6 +11,11 @@ namespace DataAccess
 
         public KeyValue CommandText;
 
+        /// <summary>
+        /// The values of the statement's '?' parameters, in order.
+        /// </summary>
+        public System.Collections.Generic.List<object> Arguments = new System.Collections.Generic.List<object>();
+
         public QueryCommand(DatabaseConnection connection)
         {
             this.connection = connection;
@@ -20,6 +25,10 @@ namespace DataAccess
         {
             SQLiteCommand command = connection.Connection.CreateCommand();
             command.CommandText = (string)CommandText;
+            foreach (object argument in Arguments)
+            {
+                command.Parameters.Add(new SQLiteParameter { Value = argument is KeyValue ? argument.ToString() : argument });
+            }
             return command;
         }
 

@@ -33,6 +33,10 @@ namespace DataAccess
         {
             QueryCommand command = new QueryCommand(session);
             command.CommandText = commandText;
+            if (arguments != null)
+            {
+                command.Arguments.AddRange(arguments);
+            }
 
             return new RowCursor(command.CreateReader());
         }
@@ -54,6 +58,7 @@ namespace DataAccess
             object statement = AppendKey<string, KeyValue>(QueryCommand.LookupString(2, 1522639507, 4), tableName, 164, 208);
             System.IComparable<KeyValue> columns = QueryCommand.ConvertToText<string>(QueryCommand.LookupString(5, 1522639525, 2), '̅', 858);
             object values = QueryCommand.ConvertToText<string>(QueryCommand.LookupString(2, 1522639653, 15), 'Ο', 960);
+            QueryCommand command = new QueryCommand(session);
 
             // track the first entry
             bool first = true;
@@ -70,7 +75,8 @@ namespace DataAccess
 
                 if (entry.Value != null)
                 {
-                    values = QueryCommand.ConvertToText<string>(JoinPair<object, object>(DataReaderWrapper.ConvertToString<KeyValue>(values as KeyValue, '̙', 842), entry.Value, 74, 78), 'Ư', 496);
+                    values = QueryCommand.ConvertToText<string>(JoinPair<object, object>(DataReaderWrapper.ConvertToString<KeyValue>(values as KeyValue, '̙', 842), '?', 74, 78), 'Ư', 496);
+                    command.Arguments.Add(entry.Value);
                 }
                 else
                 {
@@ -86,7 +92,8 @@ namespace DataAccess
             statement = (KeyValue)statement + (KeyValue)values;
             statement = (KeyValue)statement + QueryCommand.LookupString(0, 1522639642, 4);
 
-            new QueryCommand(session) { CommandText = statement as KeyValue }.Execute();
+            command.CommandText = statement as KeyValue;
+            command.Execute();
             return (int)session.GetLastInsertRowId();
         }
 
@@ -98,7 +105,12 @@ namespace DataAccess
             object statement = ReaderState.ResolveValue<string, KeyValue>(DataReaderWrapper.Combine<KeyValue, KeyValue>(ReaderState.ResolveValue<string, KeyValue>(AppendKey<string, KeyValue>(QueryCommand.LookupString(7, 1522639439, 2), tableName, 980, 928), QueryCommand.LookupString(7, 1522639452, 3), 950, 'Ϙ'), columnName, 183, 188), QueryCommand.LookupString(6, 1522639447, 2), 543, 'ɱ');
 
             // execute statement, and return records affected
-            int result = new QueryCommand(session) { CommandText = (KeyValue)statement }.Execute();
+            QueryCommand command = new QueryCommand(session) { CommandText = (KeyValue)statement };
+            if (arguments != null)
+            {
+                command.Arguments.AddRange(arguments);
+            }
+            int result = command.Execute();
             return result;
         }
 
@@ -110,6 +122,7 @@ namespace DataAccess
             System.IComparable<KeyValue> statement = AppendKey<string, KeyValue>(QueryCommand.LookupString(1, 1522639466, 5), tableName, 338, 294);
             object clause = QueryCommand.ConvertToText<string>(QueryCommand.LookupString(6, 1522639463, 6), 'ǝ', 386);
             object tail = AppendKey<string, KeyValue>(QueryCommand.LookupString(1, 1522639450, 7), suffix, 562, 582);
+            QueryCommand command = new QueryCommand(session);
 
             // track the first entry
             bool first = true;
@@ -124,7 +137,8 @@ namespace DataAccess
 
                 if (entry.Value != null)
                 {
-                    clause = QueryCommand.ConvertToText<string>(JoinPair<object, object>(DataReaderWrapper.ConvertToString<KeyValue>(clause as KeyValue, '̑', 834), entry.Value, 35, 39), 'ɟ', 512);
+                    clause = QueryCommand.ConvertToText<string>(JoinPair<object, object>(DataReaderWrapper.ConvertToString<KeyValue>(clause as KeyValue, '̑', 834), '?', 35, 39), 'ɟ', 512);
+                    command.Arguments.Add(entry.Value);
                 }
                 else
                 {
@@ -139,10 +153,15 @@ namespace DataAccess
             {
                 statement = ((object)statement as KeyValue) + (tail as KeyValue);
             }
+            if (arguments != null)
+            {
+                command.Arguments.AddRange(arguments);
+            }
             statement = ((object)statement as KeyValue) + QueryCommand.LookupString(6, 1522639644, 8);
 
             // execute statement, and return records affected
-            return new QueryCommand(session) { CommandText = (object)statement as KeyValue }.Execute();
+            command.CommandText = (object)statement as KeyValue;
+            return command.Execute();
         }
 
         /// <summary>

@@ -27,6 +27,10 @@ namespace App.Tests
             Assert.False(rows.Advance());
             rows.Reset();
             Assert.False(rows.IsOpen);
+            DataReaderWrapper found = executor.Invoke<object>((StringValue)"SELECT id FROM items WHERE name = ?", new StringValue[] { "b" });
+            Assert.True(found.Advance());
+            Assert.Equal(2L, found.GetValue(0));
+            found.Reset();
             executor.session.Close();
         }
     }
