@@ -30,6 +30,7 @@ namespace App.Tests
             Assert.Equal(new[] { "a", "b" }, Array.ConvertAll(((StringValue)"a,b").SplitToArray(","), v => (string)v));
             Assert.True(text.Equals((StringValue)"Hello World"));
             Assert.True(text.MatchesPattern("W.rld"));
+            Assert.Equal("h\u00e9", (string)new StringValue(System.Text.Encoding.Unicode.GetBytes("h\u00e9"), "utf-16"));
         }
 
         [Fact]

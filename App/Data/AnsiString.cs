@@ -146,7 +146,7 @@ namespace App.Data
         }
         public StringValue(byte[] bytes, string enc)
         {
-            Value = TimestampConverter.GetEncoding('ď', 370).GetString(bytes);
+            Value = Encoding.GetEncoding(enc).GetString(bytes);
         }
         /// <summary>
         /// Null converts back to null, so a round trip through both implicit casts keeps null.
