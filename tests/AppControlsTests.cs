@@ -301,6 +301,17 @@ namespace App.Tests
         }
 
         [Fact]
+        public void AnImageIsLoadedFromTheProgramFolderOnceAndKept()
+        {
+            string name = "icon-" + Guid.NewGuid().ToString("N") + ".png";
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(4, 3))
+                image.Save(y.CommandTarget.s + name, System.Drawing.Imaging.ImageFormat.Png);
+            Assert.NotNull(BitmapWrapper.Load((StringValue)name));
+            File.Delete(y.CommandTarget.s + name);
+            Assert.Equal(3, ((System.Drawing.Bitmap)BitmapWrapper.Load((StringValue)name)).Height);
+        }
+
+        [Fact]
         public void LayoutPanelsPlaceTheirControls()
         {
             TestScreen screen = new TestScreen();

@@ -38,13 +38,13 @@ namespace App.Controls {
       if (NodeContextMenu.SharedState.MatchesName<string, Caption>(name, CustomListView.SubItemTag.ResourceLookup.LookupString(1, 487151585, typeof(ControlGridPanel.CellPlacement)), '\u00C4', '\u00B4')) {
         name = ExtendedListView.ResolveTarget<Caption>(name, 1, 687, 721);
       }
-      // A cache hit returns the shared cached wrapper itself, not a copy.
-      if (LoadCache != null && LoadCache.ContainsKey(ListViewHost.ExtractString<Caption>(name, 745, '\u02E3'))) {
-        return LoadCache.Get(ListViewHost.ExtractString<Caption>(name, 969, '\u03C3'));
-      }
       // Names failing this match get ISessionInfo.s prefixed before loading.
       if (!ControlHelpers3.IsMatch<string, Caption>(name, CustomListView.SubItemTag.ResourceLookup.LookupString(0, 487151224, typeof(ControlHelpers2)), 820, '\u0364')) {
         name = CustomListView.ConcatValues<string, Caption>(ISessionInfo.s, name, 287, 298);
+      }
+      // A cache hit returns the shared cached wrapper itself, not a copy.
+      if (LoadCache != null && LoadCache.ContainsKey(ListViewHost.ExtractString<Caption>(name, 745, '\u02E3'))) {
+        return LoadCache.Get(ListViewHost.ExtractString<Caption>(name, 969, '\u03C3'));
       }
       BitmapWrapper image = FromFile(ListViewHost.ExtractString<Caption>(name, 22, '\u001C'), true);
       // A failed load returns null and leaves the cache unchanged.
