@@ -176,10 +176,10 @@ namespace Utilities {
                 return null;
 
             var table = new DictionaryStore<int, Record>();
-            // A tracked download reports one record from bytes read, ignoring segments. This
-            // division has no zero-length guard.
+            // A tracked download reports one record from bytes read, ignoring segments; an unknown
+            // size gives 0, as in ComputePercent.
             if (TextLoader.CheckFlag(downloader.IsTracked, '\u0095', '¹')) {
-                int percent = (int)((double)downloader.BytesRead / (double)downloader.ContentLength * 100d);
+                int percent = downloader.ContentLength == 0L ? 0 : (int)((double)downloader.BytesRead / (double)downloader.ContentLength * 100d);
                 table.Set(0, CreateStatusRecord(0, percent, AdapterCategory.Failed));
                 return table;
             }
@@ -192,7 +192,7 @@ namespace Utilities {
             // When useTotal is false, a single record from ActiveCount stands for the whole
             // download instead of per-segment records.
             if (TextLoader.CheckFlag(ProcessingService.Negate(useTotal, 'ɂ', 'ɪ'), 'Δ', 'θ')) {
-                int percent = (int)((double)downloader.ActiveCount / (double)downloader.ContentLength * 100d);
+                int percent = downloader.ContentLength == 0L ? 0 : (int)((double)downloader.ActiveCount / (double)downloader.ContentLength * 100d);
                 table.Set(0, CreateStatusRecord(0, percent, AdapterCategory.Failed));
                 return table;
             }

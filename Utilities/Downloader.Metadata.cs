@@ -109,9 +109,10 @@ namespace Utilities
                         }
                         catch (CacheException ex)
                         {
-                            // A cache failure affects only this piece, and the loop goes on with
-                            // the next one.
+                            // A piece that cannot be copied would leave a gap: the failure ends the
+                            // join, which the outer handler reports as Yield.
                             DesignSurface.CloseStream<CacheException>(ex, 'ɾ', 'Ȇ');
+                            throw;
                         }
                         catch (OutOfMemoryException ex)
                         {
@@ -129,9 +130,7 @@ namespace Utilities
                     {
                         // This runs even when the copy fails or throws. The write position then
                         // moves to the start captured before the copy plus this piece's BytesDone,
-                        // whatever Copy left in Cursor2 through its ref. A piece that hits a
-                        // CacheException therefore still takes up its own range, so later pieces
-                        // keep their places.
+                        // whatever Copy left in Cursor2 through its ref.
                         Cursor2 = (ILongValue)(offset + task.BytesDone);
                     }
                 }

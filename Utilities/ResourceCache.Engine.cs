@@ -14,7 +14,7 @@ namespace Utilities
         /// the cursor, chunkBytes at a time; the cursor moves past each chunk written. The piece
         /// begins at resumeOffset in the download, which is where the cursor stands when the
         /// pieces are joined in order. A file that cannot be read or written throws a
-        /// CacheException, which costs only this piece.
+        /// CacheException, which ends the join.
         /// </summary>
         internal static void Copy(TextValue source, long from, long count, long resumeOffset, TextValue target, int chunkBytes, ref ILongValue cursor)
         {

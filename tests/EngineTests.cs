@@ -167,7 +167,18 @@ namespace App.Tests
         }
 
         [Fact]
-        public void ThePartsAreJoinedInOrderIntoTheFileAndRemoved()
+        public void PercentagesOfAnUnknownSizeAreZero()
+        {
+            Downloader tracked = new Downloader { IsTracked = (Flag)true, BytesRead = 500 };
+            Downloader whole = new Downloader { ActiveCount = 500 };
+            foreach (var table in new[] { DownloadViews.BuildPercentageTable(tracked, (Flag)true), DownloadViews.BuildPercentageTable(whole, (Flag)false) })
+                Assert.Equal(0, table.Get(0).AsEnumerable().ElementAt(1).Value);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ThePartsAreJoinedInOrderIntoTheFileAndRemoved(bool partLost)
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid())).FullName;
             string cwd = Environment.CurrentDirectory;
@@ -185,9 +196,18 @@ namespace App.Tests
                     File.WriteAllBytes(part, body.Skip(at).Take(sizes[i]).ToArray());
                     d.Entries[2 - i] = new DownloadTask { Job2 = d, Target = (TextValue)part, ResumeOffset = at, RangeEnd = at + sizes[i] - 1, BytesDone = sizes[i] };
                 }
+                if (partLost)
+                    File.Delete(Path.Combine(dir, "part1"));
                 d.BeginWork();
-                for (int i = 0; i < 100 && !d.Dirty; i++)
+                for (int i = 0; i < 100 && d.Mode != ErrorCodes2.ContentKind.Notice && d.Mode != ErrorCodes2.ContentKind.Yield; i++)
                     Thread.Sleep(50);
+                if (partLost)
+                {
+                    // A part that cannot be read fails the join instead of leaving a gap.
+                    Assert.Equal(ErrorCodes2.ContentKind.Yield, d.Mode);
+                    Assert.False(d.Dirty);
+                    return;
+                }
                 Assert.Equal(ErrorCodes2.ContentKind.Notice, d.Mode);
                 Assert.Equal(body, File.ReadAllBytes((string)d.ResolveOwner()));
                 Assert.Empty(Directory.GetFiles(dir, "part*"));
