@@ -16,6 +16,17 @@ namespace DataAccess
         /// </summary>
         public System.Collections.Generic.List<object> Arguments = new System.Collections.Generic.List<object>();
 
+        /// <summary>
+        /// Adds the given values, if any, to the arguments.
+        /// </summary>
+        public void Bind(KeyValue[] values)
+        {
+            if (values != null)
+            {
+                Arguments.AddRange(values);
+            }
+        }
+
         public QueryCommand(DatabaseConnection connection)
         {
             this.connection = connection;

@@ -33,10 +33,7 @@ namespace DataAccess
         {
             QueryCommand command = new QueryCommand(session);
             command.CommandText = commandText;
-            if (arguments != null)
-            {
-                command.Arguments.AddRange(arguments);
-            }
+            command.Bind(arguments);
 
             return new RowCursor(command.CreateReader());
         }
@@ -106,10 +103,7 @@ namespace DataAccess
 
             // execute statement, and return records affected
             QueryCommand command = new QueryCommand(session) { CommandText = (KeyValue)statement };
-            if (arguments != null)
-            {
-                command.Arguments.AddRange(arguments);
-            }
+            command.Bind(arguments);
             int result = command.Execute();
             return result;
         }
@@ -153,10 +147,7 @@ namespace DataAccess
             {
                 statement = ((object)statement as KeyValue) + (tail as KeyValue);
             }
-            if (arguments != null)
-            {
-                command.Arguments.AddRange(arguments);
-            }
+            command.Bind(arguments);
             statement = ((object)statement as KeyValue) + QueryCommand.LookupString(6, 1522639644, 8);
 
             // execute statement, and return records affected
